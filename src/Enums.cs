@@ -1,0 +1,75 @@
+public enum GP_InvitationType
+{
+	INVITATION_TYPE_REAL_TIME,
+	INVITATION_TYPE_TURN_BASED
+}
+public enum GP_QuestSortOrder
+{
+	SORT_ORDER_RECENTLY_UPDATED_FIRST,
+	SORT_ORDER_ENDING_SOON_FIRST
+}
+public enum GP_QuestState
+{
+	/// <summary>
+	/// Numbering starts at 1, so 0 is not a named state and a default-initialized value matches no
+	/// member.
+	/// </summary>
+	STATE_UPCOMING = 1,
+	STATE_OPEN,
+	STATE_ACCEPTED,
+	STATE_COMPLETED,
+	STATE_EXPIRED,
+	STATE_FAILED
+}
+public enum GP_RTM_MessageType
+{
+	Reliable,
+	Unreliable
+}
+public enum GP_RTM_PackageType
+{
+	RELIABLE,
+	UNRELIABLE
+}
+public enum GP_RTM_ParticipantStatus
+{
+	STATUS_NOT_INVITED_YET,
+	STATUS_INVITED,
+	STATUS_JOINED,
+	STATUS_DECLINED,
+	STATUS_LEFT,
+	STATUS_FINISHED,
+	STATUS_UNRESPONSIVE
+}
+public enum GP_RTM_RoomStatus
+{
+	/// <summary>
+	/// ROOM_VARIANT_DEFAULT is -1, which puts ROOM_STATUS_INVITING at 0 and the rest at 1 through
+	/// 3.
+	/// </summary>
+	ROOM_VARIANT_DEFAULT = -1,
+	ROOM_STATUS_INVITING,
+	ROOM_STATUS_AUTO_MATCHING,
+	ROOM_STATUS_CONNECTING,
+	ROOM_STATUS_ACTIVE
+}
+public enum GP_TBM_MatchesSortOrder
+{
+	SORT_ORDER_MOST_RECENT_FIRST,
+	SORT_ORDER_SOCIAL_AGGREGATION
+}
+public enum GP_TBM_MatchStatus
+{
+	MATCH_STATUS_AUTO_MATCHING,
+	MATCH_STATUS_ACTIVE,
+	MATCH_STATUS_COMPLETE,
+	MATCH_STATUS_EXPIRED,
+	MATCH_STATUS_CANCELED
+}
+public enum GP_TBM_MatchTurnStatus
+{
+	MATCH_TURN_STATUS_INVITED,
+	MATCH_TURN_STATUS_MY_TURN,
+	MATCH_TURN_STATUS_THEIR_TURN,
+	MATCH_TURN_STATUS_COMPLETE
+}

@@ -1,0 +1,32 @@
+using UnityEngine;
+
+public class UIHoverProxy : MonoBehaviour
+{
+	[SerializeField] GameObject target;
+	
+	//==============// Unity Functions //==============//
+	#region Unity Functions
+	
+	void Start ()
+	{
+		// With no target assigned, the component switches itself off.
+		if (target == null)
+		{
+			enabled = false;
+		}
+	}
+
+	#endregion
+	
+	//==============// Events //==============//
+	#region Events
+	
+	void OnHover (bool isOver)
+	{
+		// Passes NGUI hover events on to the target. DontRequireReceiver avoids an error when the
+		// target has no OnHover.
+		target.SendMessage("OnHover", isOver, SendMessageOptions.DontRequireReceiver);
+	}
+
+	#endregion
+}
