@@ -1,4 +1,5 @@
 using UnityEngine;
+using GameDataEditor;
 
 public class ButtonControl : MonoBehaviour {
 	private GameDataEditor.GDEglobal_dataData data;

@@ -102,6 +102,7 @@ public class ButtonSprite : MonoBehaviour {
 		GameObject ui_root = GameObject.Find("UI Root");
 		GameObject planplay = ui_root.transform.Find("PanelPlay").gameObject;
 		PanelPlay panelScript = planplay.GetComponent<PanelPlay>();
+		panelScript.setPanelLevelNum();
 		panelScript.PlayMoveIn();
 
 		if(int.Parse(gameObject.name)==6 &&

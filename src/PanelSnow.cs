@@ -1,4 +1,5 @@
 using UnityEngine;
+using GameDataEditor;
 
 /// <summary>
 /// Lists every level with fewer than three stars as a button on swipeable pages of 4 by 3, plus one

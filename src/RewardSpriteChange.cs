@@ -1,4 +1,5 @@
 using UnityEngine;
+using GameDataEditor;
 
 /// <summary>
 /// Marks a daily reward day, named 1-based, as claimed or not; the day equal to days shows the

@@ -1,4 +1,5 @@
 using UnityEngine;
+using GameDataEditor;
 
 /// <summary>
 /// Shows the stored star rating of the level whose number is this object's name.

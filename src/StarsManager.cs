@@ -1,5 +1,6 @@
 using UnityUtilityBelt;
 using UnityEngine;
+using GameDataEditor;
 
 /// <summary>
 /// Shows the star count of the current level as up to three star objects.

@@ -1,0 +1,36 @@
+// Small helpers for the scene builders: objects, components, prefab assets, NGUI buttons, labels and sprites.
+using UnityEngine;
+
+public static class SceneKit {
+	public static GameObject Obj(string name, GameObject parent = null, bool active = true) {
+		var g = new GameObject(name);
+		if (parent != null) g.transform.SetParent(parent.transform, false);
+		if (!active) g.SetActive(false);
+		return g;
+	}
+	public static T Add<T>(GameObject go) where T : Component { return go.AddComponent<T>(); }
+	// A prefab asset: outside the scene until Instantiate makes a live copy.
+	public static GameObject Prefab(string name) {
+		var g = new GameObject(name);
+		Engine.MakeAsset(g);
+		return g;
+	}
+	// A UIButton whose onClick calls target.method (with arg when the method takes one).
+	public static UIButton Button(GameObject go, MonoBehaviour target, string method, object arg = null) {
+		var b = go.GetComponent<UIButton>() ?? go.AddComponent<UIButton>();
+		var d = new EventDelegate(target, method);
+		d.argument = arg;
+		b.onClick.Add(d);
+		return b;
+	}
+	public static UILabel Label(GameObject parent, string name, string text = "") {
+		var l = Add<UILabel>(Obj(name, parent));
+		l.text = text;
+		return l;
+	}
+	public static UISprite Sprite(GameObject parent, string name, string spriteName = "") {
+		var s = Add<UISprite>(Obj(name, parent));
+		s.spriteName = spriteName;
+		return s;
+	}
+}

@@ -1,0 +1,5 @@
+/// <summary>
+/// The plain cell: everything as the base panel.
+/// </summary>
+public class BasicPanel : PanelDefinition {
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// The boss bear's animation states (BearAnimationControl.AnimationStateMachine).
+/// </summary>
+public enum BearAnimationState {
+	Idle,
+	HIT,
+	ATTACK,
+	DEAD
+}

@@ -1,0 +1,5 @@
+/// <summary>
+/// The ordinary coloured piece (pieceTypes[0]).
+/// </summary>
+public class NormalPiece : PieceDefinition {
+}
