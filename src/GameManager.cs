@@ -664,7 +664,8 @@ public class GameManager : MonoBehaviour {
 		busy--;
 	}
 
-	/// <summary>A move was made: counts it, runs the onPlayerMove hooks and the level's per-move rules.</summary>
+	/// <summary>A move was made: counts it, runs the onPlayerMove hooks and the level's per-move rules (and the
+	/// bear's attack countdown).</summary>
 	void playerMoved(Board a, Board b, bool guided) {
 		WinningConditions wc = JMFUtils.wc;
 		moves++;
@@ -689,6 +690,8 @@ public class GameManager : MonoBehaviour {
 			wc.StartCoroutine(wc.RaomdMonsterMove());
 		if (wc.PopList.Count > 0)
 			wc.StartCoroutine(wc.changePopStatus());
+		if (wc.isAttackBearGame && wc.isHaveAttackCount)
+			gum.countdonwAttack();
 		notifyBoardHasChanged();
 	}
 
@@ -783,8 +786,9 @@ public class GameManager : MonoBehaviour {
 			animScript.show("PieceEffect", board[x, y].localPos);
 	}
 
-	/// <summary>A collected goal object flies to its slot on the top bar (goal type as GameUIManager.typeList);
-	/// when it lands the goal counts there are shown again. Colour pieces (type 1) still needed fill the star bar.</summary>
+	/// <summary>A collected goal object flies from position to its slot on the top bar (goal type as
+	/// GameUIManager.typeList; slotNum picks the colour or kind for types 1, 3 and 6); when it lands the goal counts
+	/// there are shown again. Colour pieces (type 1) still needed fill the star bar.</summary>
 	public void PieceFlyup(int type, Vector3 position, int slotNum = -1, float delay = 0) {
 		StartCoroutine(flyup(type, position, slotNum, delay));
 	}
@@ -794,11 +798,35 @@ public class GameManager : MonoBehaviour {
 			gum.typeCurrentCount++;
 		if (delay > 0)
 			yield return new WaitForSeconds(delay);
-		GameObject g = new GameObject("Flyup " + type);
-		g.transform.position = position;
-		yield return new WaitForSeconds(0.5f);
-		Destroy(g);
+		UISprite icon = goalIcon(type, slotNum);
+		GameObject slot = icon != null ? gum.getSlotUIPostion(icon.spriteName) : null;
+		if (slot != null) {
+			GameObject g = new GameObject("Flyup " + icon.spriteName);
+			g.transform.parent = slot.transform.parent;
+			g.AddComponent<UISprite>().spriteName = icon.spriteName;
+			// the board point through the game camera to the screen, then into the UI camera's world
+			Vector3 from = position;
+			if (Camera.main != null && UICamera.currentCamera != null) {
+				from = Camera.main.WorldToScreenPoint(position);
+				from.z = 0;
+				from = UICamera.currentCamera.ScreenToWorldPoint(from);
+			}
+			for (float t = 0; t < 0.5f; t += Time.deltaTime) {
+				g.transform.position = Vector3.Lerp(from, slot.transform.position, t / 0.5f);
+				yield return null;
+			}
+			Destroy(g);
+		}
 		wc.UpdateUICountLabel();
 		gum.updateScoreLable(score);
+	}
+	/// <summary>The top bar's icon of a goal type.</summary>
+	UISprite goalIcon(int type, int slotNum) {
+		UISprite[] kinds = type == 1 ? gum.normalpiece_skin : type == 3 ? gum.Treasure_skin : type == 6 ? gum.upMonster_skin : null;
+		if (kinds != null)
+			return slotNum >= 0 && slotNum < kinds.Length ? kinds[slotNum] : null;
+		UISprite[] one = { gum.randomMonster_skin, null, gum.shade_skin, gum.boss_skin, null, gum.lollipop_skin, gum.Christmastree_skin,
+			gum.colorJelly_skin, gum.specialHV_skin, gum.specialBoom_skin, gum.specialRainbow_skin };
+		return type >= 2 && type <= 12 ? one[type - 2] : null;
 	}
 }

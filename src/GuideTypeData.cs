@@ -5,7 +5,8 @@
 /// front, the list ending with -1. Cells are {x, y} on the board, y growing upward.
 /// Lessons: level 1 three in a row and column; 7 the horizontal striped piece; 8 the vertical one;
 /// 10 the L-shaped bomb and the pet reward; 15 the targets; 27 the top rows; after each booster gift
-/// (levels 5, 12, 18, 25) the next level shows that booster.
+/// (levels 5, 12, 18, 25) the next level shows that booster. The swaps of levels 1, 7, 8 and 10 make their
+/// lines on those levels' designed start boards (the scene's piece layout, host LevelExtras).
 /// </summary>
 public class GuideTypeData {
 	const int Levels = 50, Steps = 3;
@@ -29,15 +30,16 @@ public class GuideTypeData {
 		Step(0, GuideType.Guide_gameLayer, GuideGameLNewPlayType.Guide_three_V.ToString(), new int[] { 4, 2, 3, 2 }, 3, 1, 3, 2, 3, 3, 4, 2);
 		// Level 6: the single-cell booster (gift of level 5).
 		Step(5, GuideType.Guide_gameLayerProperty, GuideGameLPropertyType.Guide_property_one.ToString(), new int[] { 3, 3, 3, 3 }, 3, 3);
-		// Level 7: four in a row makes a striped piece at (5,5); matching it clears its row.
-		Step(6, GuideType.Guide_gameLayer, GuideGameLNewPlayType.Guide_four_H_Create.ToString(), new int[] { 5, 4, 5, 5 }, 2, 5, 3, 5, 4, 5, 5, 5, 5, 4);
-		Step(6, GuideType.Guide_gameLayer, GuideGameLNewPlayType.Guide_four_H_Bomb.ToString(), new int[] { 5, 5, 5, 4 }, 5, 5, 5, 4);
-		// Level 8: four in a column, then its striped piece.
-		Step(7, GuideType.Guide_gameLayer, GuideGameLNewPlayType.Guide_four_V_Create.ToString(), new int[] { 3, 2, 2, 2 }, 2, 2, 2, 3, 2, 4, 2, 5, 3, 2);
-		Step(7, GuideType.Guide_gameLayer, GuideGameLNewPlayType.Guide_four_V_Bomb.ToString(), new int[] { 2, 2, 3, 2 }, 2, 2, 3, 2);
-		// Level 10: an L of five makes a bomb, then the bomb; the last step tells of the pet reward.
-		Step(9, GuideType.Guide_gameLayer, GuideGameLNewPlayType.Guide_L_Create.ToString(), new int[] { 4, 1, 3, 1 }, 1, 1, 2, 1, 3, 1, 3, 2, 3, 3, 4, 1);
-		Step(9, GuideType.Guide_gameLayer, GuideGameLNewPlayType.Guide_L_Bomb.ToString(), new int[] { 3, 1, 4, 1 }, 3, 1, 4, 1);
+		// Level 7: A from (4,6) drops into a row A A _ A: four make a striped piece at (4,5); moved down onto
+		// the column A A below it, it clears its row.
+		Step(6, GuideType.Guide_gameLayer, GuideGameLNewPlayType.Guide_four_H_Create.ToString(), new int[] { 4, 6, 4, 5 }, 2, 5, 3, 5, 4, 5, 5, 5, 4, 6);
+		Step(6, GuideType.Guide_gameLayer, GuideGameLNewPlayType.Guide_four_H_Bomb.ToString(), new int[] { 4, 5, 4, 4 }, 4, 5, 4, 4, 4, 3, 4, 2);
+		// Level 8: four in a column (the striped piece falls to (2,2)), then the striped piece moved right onto A A.
+		Step(7, GuideType.Guide_gameLayer, GuideGameLNewPlayType.Guide_four_V_Create.ToString(), new int[] { 3, 4, 2, 4 }, 2, 2, 2, 3, 2, 4, 2, 5, 3, 4);
+		Step(7, GuideType.Guide_gameLayer, GuideGameLNewPlayType.Guide_four_V_Bomb.ToString(), new int[] { 2, 2, 3, 2 }, 2, 2, 3, 2, 4, 2, 5, 2);
+		// Level 10: an L of five makes a bomb at (3,1), then the bomb moved right onto A A; the last step tells of the pet reward.
+		Step(9, GuideType.Guide_gameLayer, GuideGameLNewPlayType.Guide_L_Create.ToString(), new int[] { 3, 0, 3, 1 }, 1, 1, 2, 1, 3, 1, 3, 2, 3, 3, 3, 0);
+		Step(9, GuideType.Guide_gameLayer, GuideGameLNewPlayType.Guide_L_Bomb.ToString(), new int[] { 3, 1, 4, 1 }, 3, 1, 4, 1, 5, 1, 6, 1);
 		Step(9, GuideType.Guide_gameLayer, "Guide_10_3", none);
 		// Level 13: the 3 x 3 booster (gift of level 12).
 		Step(12, GuideType.Guide_gameLayerProperty, GuideGameLPropertyType.Guide_property_nine.ToString(), new int[] { 3, 3, 3, 3 }, 2, 2, 3, 2, 4, 2, 2, 3, 3, 3, 4, 3, 2, 4, 3, 4, 4, 4);

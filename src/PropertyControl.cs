@@ -241,7 +241,7 @@ public class PropertyControl : MonoBehaviour {
             }
 
 
-            Board board_2 = gm.board[i, tag + 1];
+            Board board_2 = tag + 1 < gm.boardHeight ? gm.board[i, tag + 1] : null;
             if (board_2 != null && board_2.piece != null && board_2.piece.thisPiece)
             {
                 // The row above bumps up by 0.2 as the sweep reaches column i. A second tween
@@ -262,7 +262,7 @@ public class PropertyControl : MonoBehaviour {
             }
 
 
-            Board board_3 = gm.board[i, tag - 1];
+            Board board_3 = tag > 0 ? gm.board[i, tag - 1] : null;
             if (board_3 != null && board_3.piece != null && board_3.piece.thisPiece)
             {
                 // The row below does the mirror of the row above: first down, then back.

@@ -847,10 +847,12 @@ public bool treasureRequiredWin = true;
         // A lost game offers more moves when moves ran out, a monster escaped (2) or a countdown
         // bomb went off (3). Code 3 is kept. Otherwise running out of moves wins over 2: with
         // noMoreType 2 and moves used up, the panel is shown with 0.
-        if ((gm.moves >= allowedMoves && !isPlayerWon()) || (noMoreType == 2 && !isPlayerWon()) || (noMoreType == 3 && !isPlayerWon()))
+        if ((gm.moves >= allowedMoves && !isPlayerWon()) || (noMoreType == 2 && !isPlayerWon()) || (noMoreType == 3 && !isPlayerWon()) || (isTimerGame && TimeGiven <= timeKeeper && !isPlayerWon()))
         {
             if (noMoreType == 3)
                 noMoreType = 3;
+            else if (isTimerGame && TimeGiven <= timeKeeper)
+                noMoreType = 1;
             else if (gm.moves >= allowedMoves)
                 noMoreType = 0;
             else if (noMoreType == 2)

@@ -10,18 +10,20 @@ public static class BoardSetup {
 	static readonly Dictionary<string, string> codes = new Dictionary<string, string> {
 		{"NormalPiece", "N"}, {"HorizontalPiece", "H"}, {"VerticalPiece", "V"}, {"BombPiece", "B"}, {"SpecialFive", "F"},
 		{"LollipopPiece", "L"}, {"LollipopPiece_2", "l"}, {"ConiPiece", "C"}, {"CountDownBoom", "D"}, {"MoveUpMonster", "M"},
-		{"PopPieceOff", "P"}, {"PopPieceOn", "Q"}, {"PieceDefinition", "?"},
+		{"PopPieceOff", "P"}, {"PopPieceOn", "Q"}, {"TreasurePiece", "T"},
 		{"EmptyPanel", "E"}, {"BlockPanel", "X"}, {"ShadedPanel", "S"}, {"BossPanel", "O"}, {"ChristmasTreePanel", "T"},
-		{"ColorJellyPanel", "J"}, {"ChocolatePanel", "C"}, {"FlowerPanel", "F"}
+		{"ColorJellyPanel", "J"}, {"ChocolatePanel", "C"}, {"FlowerPanel", "F"}, {"FlowerPotPanel", "U"}, {"RandomMonsterPanel", "R"},
+		{"BearAttackPanel", "A"}
 	};
 
 	/// <summary>Adds GameManager to levelRoot with default settings (9 x 9, 5 colours). Indexes:
 	/// pieceTypes [0] Normal, [1] Horizontal, [2] Vertical (the snowman booster's two), [3] Bomb, [4] SpecialFive,
-	/// [5] Lollipop, [6] Lollipop_2, [7] coin, [8] countdown bomb, [9] climbing monster, [10] treasure (part 4:
-	/// a non-spawning placeholder for now), [11] PopPieceOff, [12] PopPieceOn;
+	/// [5] Lollipop, [6] Lollipop_2, [7] coin, [8] countdown bomb, [9] climbing monster, [10] treasure,
+	/// [11] PopPieceOff, [12] PopPieceOn;
 	/// panelTypes [0] Basic, [1] Empty (the row booster passes over it), [2] Block, [3] Shaded, [4] the bear's
-	/// panel (part 4: Basic for now), [5] Boss, [6] ChristmasTree, [7] ColorJelly, [8]-[11] spare (Basic),
-	/// [12] Chocolate, [13] flower pot (part 4: Basic for now), [14] Flower, [15] random monster (part 4: Basic).</summary>
+	/// panel (BearAttackPanel), [5] Boss, [6] ChristmasTree, [7] ColorJelly, [8]-[11] spare (Basic),
+	/// [12] Chocolate, [13] flower pot, [14] Flower, [15] random monster. Treasure and climbing-monster goal arrays get
+	/// one entry per kind's skin unless set.</summary>
 	public static GameManager BuildCore(GameObject levelRoot) {
 		WinningConditions wc = levelRoot.GetComponent<WinningConditions>();
 		if (wc == null)
@@ -41,7 +43,7 @@ public static class BoardSetup {
 			Piece<ConiPiece>(pm, "Coin", 1, false, false),
 			Piece<CountDownBoom>(pm, "CountDown", 6, false, true),
 			Piece<MoveUpMonster>(pm, "Monster", 6, false, true),
-			Piece<PieceDefinition>(pm, "Treasure", 3, false, false),
+			Piece<TreasurePiece>(pm, "Treasure", 3, false, false),
 			Piece<PopPieceOff>(pm, "PopOff", 6, false, false),
 			Piece<PopPieceOn>(pm, "PopOn", 6, false, true)
 		};
@@ -52,14 +54,21 @@ public static class BoardSetup {
 		gm.pieceTypes[12].GetComponent<PopPieceOn>().wc = wc;
 		gm.panelTypes = new PanelDefinition[] {
 			Panel<BasicPanel>(levelRoot, "Basic", 0), Panel<EmptyPanel>(levelRoot, "Empty", 0), Panel<BlockPanel>(levelRoot, "Block", 1),
-			Panel<ShadedPanel>(levelRoot, "Shaded", 2), Panel<BasicPanel>(levelRoot, "Bear", 0), Panel<BossPanel>(levelRoot, "Boss", 0),
+			Panel<ShadedPanel>(levelRoot, "Shaded", 2), Panel<BearAttackPanel>(levelRoot, "Bear", 3), Panel<BossPanel>(levelRoot, "Boss", 0),
 			Panel<ChristmasTreePanel>(levelRoot, "Tree", 3), Panel<ColorJellyPanel>(levelRoot, "Jelly", 1), Panel<BasicPanel>(levelRoot, "Spare8", 0),
 			Panel<BasicPanel>(levelRoot, "Spare9", 0), Panel<BasicPanel>(levelRoot, "Spare10", 0), Panel<BasicPanel>(levelRoot, "Spare11", 0),
-			Panel<ChocolatePanel>(levelRoot, "Chocolate", 1), Panel<BasicPanel>(levelRoot, "FlowerPot", 0), Panel<FlowerPanel>(levelRoot, "Flower", 2),
-			Panel<BasicPanel>(levelRoot, "RandomMonster", 0)
+			Panel<ChocolatePanel>(levelRoot, "Chocolate", 1), Panel<FlowerPotPanel>(levelRoot, "FlowerPot", 1), Panel<FlowerPanel>(levelRoot, "Flower", 2),
+			Panel<RandomMonsterPanel>(levelRoot, "RandomMonster", 3)
 		};
 		gm.panelTypes[1].hasNoSkin = true;
-		levelRoot.GetComponent<BossPanel>().wc = wc;
+		BossPanel boss = levelRoot.GetComponent<BossPanel>();
+		boss.wc = wc;
+		boss.BossEffect = Skin("BossEffect");
+		boss.BossDeadEffect = Skin("BossDeadEffect");
+		if (wc.spawnTreasuerType == null)
+			wc.spawnTreasuerType = new int[3];
+		if (wc.upMonsterCollected == null)
+			wc.upMonsterCollected = new int[6];
 		levelRoot.GetComponent<ChocolatePanel>().wc = wc;
 		levelRoot.GetComponent<ColorJellyPanel>().wc = wc;
 		levelRoot.GetComponent<FlowerPanel>().wc = wc;
@@ -117,7 +126,7 @@ public static class BoardSetup {
 		StringBuilder sb = new StringBuilder();
 		sb.Append("board " + gm.boardWidth + "x" + gm.boardHeight + " score " + gm.score + " moves " + gm.moves + " " + gm.gameState + "\n");
 		for (int y = gm.boardHeight - 1; y >= 0; y--) {
-			sb.Append(y.ToString().PadLeft(2) + " |");
+			StringBuilder row = new StringBuilder(y.ToString().PadLeft(2) + " |");
 			for (int x = 0; x < gm.boardWidth; x++) {
 				Board b = board[x, y];
 				string cell = b.isFilled ? Code(b.pd) + b.piece.slotNum : b.panel.pnd.isFillable(b.panel) ? "." : "";
@@ -125,9 +134,9 @@ public static class BoardSetup {
 					cell += "*";
 				if (!(b.panel.pnd is BasicPanel))
 					cell += "/" + Code(b.panel.pnd) + b.panel.durability;
-				sb.Append(" " + cell.PadRight(6));
+				row.Append(" " + cell.PadRight(6));
 			}
-			sb.Append("\n");
+			sb.Append(row.ToString().TrimEnd() + "\n");
 		}
 		sb.Append("    ");
 		for (int x = 0; x < gm.boardWidth; x++)

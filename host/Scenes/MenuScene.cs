@@ -153,7 +153,7 @@ public static class MenuScene {
 		Btn(pb, "BuyButton", buy, "buyPets");
 		Btn(pb, "BuyRMBButton", buy, "buyPets_costRMB");
 		Btn(pb, "BackButton", mb, "Back_BuyPetPanel");
-		Add<CoinNumber>(Lbl(pb, "Coins", "0"));
+		Add<PetPanelCoinNum>(Lbl(pb, "Coins"));
 		GameObject po = buy.PanelBuyPetOver = Obj("PanelBuyPetOver", bp, false);
 		buy.pets = Pets(po);
 		buy.PetGrade = Label(po, "Grade");
@@ -168,6 +168,7 @@ public static class MenuScene {
 		// more page (slides in and out by its clips)
 		GameObject more = mb.MorePanel = Obj("MorePanel", root);
 		Clips(more, "morePanel", "closeMorePanel");
+		Label(more, "Title", "More");
 		Btn(more, "BackButton", mb, "Back_MorePanel");
 		Btn(more, "RateButton", mb, "OpenUrl", mb.apdroidAppUrl);
 
@@ -177,13 +178,13 @@ public static class MenuScene {
 		Clips(ex, "exitPanel", "exitPanel1", "exitPanel2", "exitPanel_back", "exitPanel1_back", "exitPanel2_back");
 		era.app_urls = new string[] { "market://details?id=com.example.promo1", "market://details?id=com.example.promo2", "market://details?id=com.example.promo3" };
 		era.banners = new GameObject[3];
-		for (int i = 0; i < 3; i++) era.banners[i] = Btn(ex, "Banner" + i, mb, "OpenUrl", era.app_urls[i]).gameObject;
+		for (int i = 0; i < 3; i++) era.banners[i] = Button(SceneKit.Sprite(ex, "Banner" + i, "banner" + i).gameObject, mb, "OpenUrl", era.app_urls[i]).gameObject;
 		era.banner_url = Label(ex, "Url");
 		Btn(ex, "NoButton", mb, "ExitNo");
 		Btn(ex, "QuitButton", mb, "QuitGame");
 
 		// shop: tabs, arrow, packages, boosters, coin packs
-		GameObject shop = mb.ShopPanel = Obj("PanelShop", root, false);
+		GameObject shop = mb.ShopPanel = buy.ShopPanel = Obj("PanelShop", root, false);
 		LevelScneShopManager sm = Add<LevelScneShopManager>(shop);
 		sm.audioPlayer = ap;
 		sm.coinNum = Label(shop, "Coins");
@@ -210,18 +211,22 @@ public static class MenuScene {
 		hpm.shopCoinPanel = shop;
 		hpm.heartPanel = hp;
 		hpm.topHeartLbl = hu.heart_num;
+		Label(hp, "Price", ConfigData.buyHeartCoin.ToString());
 		Btn(hp, "BuyButton", hpm, "BuyButtonCallBack");
 		Btn(hp, "CloseButton", hpm, "CloseMyself");
 
 		// Facebook login-ok and logout panels
 		mb.FBLoginOk = Obj("FBLoginOk", root, false);
+		Label(mb.FBLoginOk, "Title", "Facebook connected");
 		Btn(mb.FBLoginOk, "OkButton", mb, "CloseLoginOK");
 		fbm.FbLogoutPanel = Obj("FBLogoutPanel", root, false);
+		Label(fbm.FbLogoutPanel, "Title", "Log out of Facebook?");
 		Btn(fbm.FbLogoutPanel, "OkButton", fbm, "LogOutOk");
 		Btn(fbm.FbLogoutPanel, "NoButton", fbm, "LogOutNot");
 
 		// Google Play panel (achievements, leaderboards) and friends list
 		GameObject gp = gl.GameCenterPanel = Obj("GooglePanel", root, false);
+		Label(gp, "Title", "Google Play");
 		Btn(gp, "AchievementsButton", Add<GoogleAchievements>(gp), "ShowGoogleAchievements");
 		Btn(gp, "LeaderboardsButton", Add<GoogleLeaderBoards>(gp), "ShowGoogleLoaderBoards");
 		Btn(gp, "CloseButton", gl, "closeGooglePanel");

@@ -39,6 +39,8 @@ namespace UnityEngine {
 		static GameObject mouseDownOn;
 
 		public static void Reset(string prefsPath, int seed) {
+			// The old world quits: its behaviours get OnDisable/OnDestroy, so static events lose their listeners.
+			foreach (var g in Live()) if (g.transform.parentT == null && !g.destroyed) DestroyNow(g);
 			PlayerPrefs.Bind(prefsPath);
 			foreach (var g in all.Concat(assets).ToArray()) Kill(g);
 			all.Clear(); assets.Clear(); pending.Clear(); routines.Clear(); invokes.Clear(); doomed.Clear(); scenes.Clear(); loads.Clear();

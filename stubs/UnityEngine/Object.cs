@@ -110,7 +110,7 @@ namespace UnityEngine {
 		}
 
 		static bool CopyValue(ref object v, Type type, Dictionary<Object, Object> map, int depth) {
-			if (v == null || type.IsValueType || v is string) return true;
+			if (v == null || type.IsValueType || v is string || v.GetType().IsValueType) return true;
 			if (v is Object o) { if (map.TryGetValue(o, out var m)) v = m; return true; }
 			if (v is Array a) {
 				var na = (Array)a.Clone();

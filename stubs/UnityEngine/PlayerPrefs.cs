@@ -13,7 +13,7 @@ namespace UnityEngine {
 		internal static void Bind(string file) {
 			Flush();
 			path = file; st = new Store(); dirty = false;
-			if (file != null && File.Exists(file)) st = JsonSerializer.Deserialize<Store>(File.ReadAllText(file)) ?? new Store();
+			if (file != null && File.Exists(file) && new FileInfo(file).Length > 0) st = JsonSerializer.Deserialize<Store>(File.ReadAllText(file)) ?? new Store();
 		}
 		internal static void Flush() {
 			if (!dirty || path == null) return;

@@ -30,6 +30,7 @@ public class UIButton : UIButtonColor {
 public class UIButtonExtended : UIButton {
 }
 
+[System.Serializable]
 public class EventDelegate {
 	public delegate void Callback();
 	public MonoBehaviour target;
@@ -38,6 +39,7 @@ public class EventDelegate {
 	public object argument;
 	Callback mCall;
 
+	public EventDelegate() { }
 	public EventDelegate(MonoBehaviour target, string methodName) { this.target = target; this.methodName = methodName; }
 	public EventDelegate(Callback call) { mCall = call; }
 

@@ -1,0 +1,91 @@
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+// Goals and obstacles through a level scene (level 3) whose settings turn them on. Each test swaps (2,1) and (2,0)
+// to line up colour 0 at x 0..2 of row 0 (extra start pieces and panels as given).
+public class GoalTests {
+	const string Line = "0,0,0,0;1,0,0,0;2,1,0,0;2,0,0,1;3,0,0,2;2,2,0,3";
+	static GameManager Play(out Runner r, float wait, string pieces, string panels, params string[] sets) {
+		var all = new List<string>(sets) { "GameManager.pieceLayout=" + Line + pieces, "GameManager.panelLayout=" + panels };
+		r = new Runner(LoadTests.Prefs(), 1, "3", all);
+		r.Exec("wait 1.5");
+		r.Exec("tap 2 1");
+		r.Exec("tap 2 0");
+		r.Exec("wait " + wait);
+		Assert.Empty(Engine.Errors);
+		return JMFUtils.gm;
+	}
+	// (2 moves: one used, one turned into a special at the end; the result's saving after GameOver expects levels 1
+	// and 2 played before level 3)
+	static void Won(Runner r) {
+		r.Exec("wait 12");
+		Assert.True(JMFUtils.wc.isPlayerWon());
+		Assert.True(JMFUtils.gm.gameState == GameState.GameOver, r.Show());
+	}
+
+	[Fact]
+	public void ColourGoalCountedDownWins() {
+		var gm = Play(out var r, 1, "", "", "WinningConditions.isScoreGame=false", "WinningConditions.allowedMoves=2", "WinningConditions.numToGet=3");
+		Assert.True(gm.matchCount[0] >= 3 && gm.gum.typeCurrentCount >= 3);
+		Won(r);
+	}
+
+	[Fact]
+	public void ClearedShadesWin() {
+		var gm = Play(out var r, 1, "", "0,0,3,1;1,0,3,1;2,0,3,1", "WinningConditions.isScoreGame=false", "WinningConditions.allowedMoves=2", "WinningConditions.isGetTypesGame=false",
+			"WinningConditions.isClearShadedGame=true", "WinningConditions.shadesRequiredNeed=3", "WinningConditions.shadesEndsGame=true");
+		Assert.Equal(0, JMFUtils.wc.shadesRequiredNeed);
+		Assert.False(gm.board[1, 0].panel.pnd is ShadedPanel);
+		Won(r);
+	}
+
+	[Fact]
+	public void TreasureAtItsGoalCountsDown() {
+		var gm = Play(out _, 3, ";1,1,10,0", "", "WinningConditions.isTreasureGame=true", "WinningConditions.spawnTreasuerType=2",
+			"WinningConditions.treasureGoal=1:0", "WinningConditions.maxOnScreen=1");
+		Assert.Equal(1, JMFUtils.wc.spawnTreasuerType[0]);
+		Assert.False(gm.board[1, 0].pd is TreasurePiece);
+	}
+
+	[Fact]
+	public void RandomMonsterDestroyedCountsDown() {
+		Play(out _, 2, "", "1,1,15,1", "WinningConditions.isRandomMonsterGame=true", "WinningConditions.randomMonsterNeed=2");
+		Assert.Equal(1, JMFUtils.wc.randomMonsterNeed);
+		Assert.Empty(JMFUtils.wc.randomMosnsterList);
+	}
+
+	[Fact]
+	public void ChocolateSpreadsAfterAMoveThatBrokeNone() {
+		var gm = Play(out _, 2.5f, "", "6,6,12,1");
+		Assert.Equal(2, JMFUtils.wc.chocolatePanelList.Count);
+		Assert.Equal(1, gm.moves);
+	}
+
+	[Fact]
+	public void BossLosesHealthAndItsDeathWins() {
+		var gm = Play(out var r, 1, "", "1,1,5,3", "WinningConditions.isScoreGame=false", "WinningConditions.allowedMoves=2", "WinningConditions.isGetTypesGame=false",
+			"WinningConditions.isBossGame=true", "WinningConditions.bossEndGame=true", "WinningConditions.totalbloodcount=3");
+		var wc = JMFUtils.wc;
+		Assert.Equal("2", wc.BloodBarobj.GetComponent<BloodBar1>().current_count);
+		gm.board[1, 1].SplashDamage();
+		gm.board[1, 1].SplashDamage();
+		Assert.True(wc.isBossDead);
+		Won(r);
+	}
+
+	[Fact]
+	public void ClimbingMonsterAtTheTopLoses() {
+		var gm = Play(out var r, 4, ";4,7,9,5", "", "WinningConditions.isUpMonsterGame=true", "WinningConditions.upMonsterCollected=0,0,0,0,0,2",
+			"WinningConditions.upMonsterGoal=4:8");
+		Assert.Equal(2, JMFUtils.wc.noMoreType);
+		Assert.True(gm.gum.monsterwon.activeSelf);
+	}
+
+	[Fact]
+	public void CountdownBombAtZeroLoses() {
+		var gm = Play(out var r, 4, ";8,8,8,5", "", "WinningConditions.BoomMoves=1");
+		Assert.Equal(3, JMFUtils.wc.noMoreType);
+		Assert.True(gm.gum.timeboontrigger.activeSelf);
+	}
+}

@@ -1,0 +1,148 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+public class MapTests {
+	const string Stars = "\"global_item_level_infos\":\"[[3,1,1],[2,1,1],[1,1,1],[3,1,1],[3,1,1],[3,1,1],[3,1,1],[3,1,1],[2,1,1]]\"";
+
+	// A saved player state (PlayerPrefs ints and strings) in a fresh prefs file; the cross-scene statics cleared.
+	static string Saved(string ints, string strings = "") {
+		string p = LoadTests.Prefs();
+		File.WriteAllText(p, "{\"ints\":{" + ints + "},\"floats\":{},\"strings\":{" + strings + "}}");
+		Commondata.isGotoPlayPanel = Commondata.isGotoBuyCoin = GameData.rewardPanel = false;
+		Guidedata.guide_state = Guidedata.guide_state_selectlayer = Guidedata.guide_state_selectlayer_waiting = false;
+		return p;
+	}
+	static Runner Map(string ints, string strings = "") { return new Runner(Saved(ints, strings), 1, "map"); }
+	static bool Open(string path) { return Engine.FindPath(path, true) != null; }
+	static string Text(string path) { return Engine.FindPath(path, true).GetComponent<UILabel>().text; }
+
+	[Fact]
+	public void LevelSelectShowsStarsAndLocksAndOpensOnlyOpenLevels() {
+		var r = Map("\"global_item_level_num\":9,\"global_item_isRated\":1", Stars);
+		string s = r.Show();
+		Assert.Contains("UI Root/Map/2/Bg/Sprite 2: star_full\nUI Root/Map/2/Bg/Sprite 3: star_empty", s);
+		Assert.Contains("UI Root/Map/10/Background: level_open", s);
+		Assert.Contains("UI Root/Map/11/Background: level_locked", s);
+		Assert.Contains("World3D/2/Stars/Star2: star\nWorld3D/3/text", s);
+		Assert.Contains("World3D/11/WEIKAIQI: locked", s);
+		r.Exec("click 11"); r.Exec("touch 12/Pad"); r.Exec("wait 1");
+		Assert.False(Open("PanelPlay"));
+		r.Exec("touch 9/Pad"); r.Exec("wait 0.2");
+		Assert.Equal("9", Text("PanelPlay/bg/Panel/LevelNumber"));
+		r = Map("\"global_item_level_num\":9,\"global_item_isRated\":1,\"global_item_heart_num\":0");
+		r.Exec("touch 9/Pad");
+		Assert.True(Open("UI Root/PanelHeart") && Open("ShieldPanel/ShieldLayer"));
+		Assert.False(Open("PanelPlay"));
+	}
+
+	[Fact]
+	public void PlayPanelShowsLevelStarsGoalsAndPlayLoadsTheLevel() {
+		var r = Map("\"global_item_level_num\":9,\"global_item_isRated\":1", Stars);
+		r.Exec("click 4"); r.Exec("wait 1");
+		Assert.Equal("4", Text("PanelPlay/bg/Panel/LevelNumber"));
+		Assert.True(Open("Panel/Star3"));
+		Assert.Contains("Target0/bg: piece4\nUI Root/PanelPlay/bg/Panel/Target0/count: x 20\nUI Root/PanelPlay/bg/Panel/Target1/bg 1: piece2", r.Show());
+		r.Exec("click ButtonClosePlay"); r.Exec("wait 0.5");
+		Assert.False(Open("PanelPlay/bg"));
+		r.Exec("click 8"); r.Exec("wait 1");
+		Assert.Equal("WEAPON", Text("TargetName"));
+		r.Exec("click ButtonPlay"); r.Exec("wait 0.5");
+		Assert.Equal("8", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void ComingBackReopensPlayPanelOrHeartPanel() {
+		string p = Saved("\"global_item_level_num\":9,\"global_item_isRated\":1,\"MathThree_Level_Name\":7");
+		Commondata.isGotoPlayPanel = true;
+		var r = new Runner(p, 1, "map");
+		r.Exec("wait 1.1");
+		Assert.Equal("7", Text("PanelPlay/bg/Panel/LevelNumber"));
+		p = Saved("\"global_item_level_num\":9,\"global_item_isRated\":1,\"MathThree_Level_Name\":7,\"global_item_heart_num\":0");
+		Commondata.isGotoPlayPanel = true;
+		r = new Runner(p, 1, "map");
+		r.Exec("wait 1.1");
+		Assert.True(Open("UI Root/PanelHeart"));
+		Assert.False(Open("PanelPlay"));
+	}
+
+	[Fact]
+	public void HeartComesBackAfter600sAndRefillCosts3000() {
+		long now = (long)(DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalSeconds;
+		var r = Map("\"global_item_heart_num\":3,\"global_item_coin_count\":5000,\"global_item_isRated\":1", "\"global_item_heart_time\":\"" + (now - 601) + "\"");
+		r.Exec("wait 0.2");
+		Assert.Equal("4", Text("TopBar/HeartNum"));
+		Assert.Matches("^09:5[0-9]$", Text("TopBar/HeartTime"));
+		r.Exec("click ButtonHeart"); r.Exec("click ButtonBuy"); r.Exec("wait 0.2");
+		Assert.Equal(5, Singleton<GameDataManager>.Instance.getHeartNum());
+		Assert.Equal(2000, Commondata.coin_count);
+		Assert.Equal("MAX", Text("TopBar/HeartTime"));
+		Assert.Equal("0", PlayerPrefs.GetString("global_item_heart_time"));
+	}
+
+	[Fact]
+	public void ShopFromTheMapSellsBoosters() {
+		var r = Map("\"global_item_coin_count\":5000,\"global_item_isRated\":1");
+		r.Exec("click ButtonShop");
+		Assert.Contains("UI Root/PanelShop/ButtonPackage: shop_001", r.Show());
+		r.Exec("click ButtonBooster"); r.Exec("click Button_Booster_PropertyOne1");
+		Assert.Equal(3200, PlayerPrefs.GetInt("global_item_coin_count"));
+		Assert.Equal(3, PlayerPrefs.GetInt("global_item_property_num_one"));
+		r.Exec("click ButtonCloseShop");
+		Assert.False(Open("PanelShop"));
+	}
+
+	[Fact]
+	public void RatePromptAtMultiplesOfFiveOpensStoreOnce() {
+		var r = Map("\"global_item_level_num\":4");
+		Assert.True(Open("PanelRate"));
+		r.Exec("click ButtonRate");
+		Assert.Contains("url: market://details?id=com.altaro.match", Engine.DeviceLog);
+		r.Exec("scene map");
+		Assert.False(Open("PanelRate"));
+	}
+
+	[Fact]
+	public void FeatureHintShowsOnceUntilItsPanelOpens() {
+		var r = Map("\"global_item_level_num\":4,\"global_item_isRated\":1,\"MathThree_Level_Name\":5,\"DayIsLucky\":1");
+		r.Exec("wait 1.1");
+		Assert.True(Open("LevelGuide/bgspin"));
+		Assert.Equal(0, PlayerPrefs.GetInt("DayIsLucky"));
+		Guidedata.guide_state_selectlayer_waiting = true; // what PanelLucky.luckyPanelShow sets
+		r.Exec("wait 1.1");
+		Assert.False(Open("LevelGuide"));
+		r.Exec("scene map"); r.Exec("wait 1.1");
+		Assert.False(Open("LevelGuide/bgspin"));
+		r = Map("\"global_item_level_num\":10,\"global_item_isRated\":1,\"MathThree_Level_Name\":8");
+		r.Exec("wait 1.1");
+		bool snow = Open("LevelGuide/bgsnow");
+		Guidedata.guide_state = false; // the open hint's static, left for the level's tutorial otherwise
+		Assert.True(snow);
+	}
+
+	[Fact]
+	public void FreePetPanelsAtLevels6And24Once() {
+		var r = Map("\"global_item_level_num\":23,\"global_item_isRated\":1");
+		r.Exec("click 6"); r.Exec("wait 1");
+		Assert.True(Open("UI Root/PanelFreePet1"));
+		r.Exec("click PanelFreePet1/ButtonClose"); r.Exec("click 6"); r.Exec("wait 1");
+		Assert.False(Open("UI Root/PanelFreePet1"));
+		r.Exec("touch 24/Pad");
+		Assert.True(Open("UI Root/PanelFreePet2"));
+		Assert.Equal(1, PlayerPrefs.GetInt("FreePet2"));
+		r = Map("\"global_item_level_num\":5,\"global_item_isRated\":1");
+		r.Exec("touch 6/Pad");
+		Assert.True(Open("UI Root/PanelFreePet"));
+	}
+
+	[Fact]
+	public void BackGoesThroughLoadingToThePetRoom() {
+		var r = Map("\"global_item_isRated\":1");
+		r.Exec("click ButtonBack"); r.Exec("wait 4");
+		bool room = Open("RoomPanel");
+		GameData.show_room = false; // a static the game never clears; other tests start on the main panel
+		Assert.Equal("menu", Application.loadedLevelName);
+		Assert.True(room);
+	}
+}
