@@ -111,7 +111,7 @@ public class Runner {
 		var sb = new StringBuilder(Application.loadedLevelName + "\n");
 		foreach (var r in Engine.Roots()) Walk(r.transform, r.name, sb);
 		foreach (var g in Engine.GuiDrawn) sb.Append("gui " + g + "\n");
-		if (int.TryParse(Application.loadedLevelName, out _)) sb.Append(BoardSetup.BoardText());
+		if (int.TryParse(Application.loadedLevelName, out _)) sb.AppendLine(BoardSetup.BoardText());
 		return sb.ToString();
 	}
 	static void Walk(Transform t, string path, StringBuilder sb) {

@@ -817,6 +817,9 @@ public class GameManager : MonoBehaviour {
 			}
 			Destroy(g);
 		}
+		// In a bear level each colour piece collected hits the bear.
+		if (type == 1 && wc.isAttackBearGame)
+			gum.makeBearAnimationHit();
 		wc.UpdateUICountLabel();
 		gum.updateScoreLable(score);
 	}

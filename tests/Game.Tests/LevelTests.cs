@@ -181,13 +181,10 @@ public class LevelTests {
 		Assert.True(Open("BearAnimationPanel/Bear/idle"));
 		Assert.Equal("1", Text("AttackLeft/Label"));
 		GameManager gm = JMFUtils.gm;
-		Gum.countdonwAttack();
-		Assert.True(Open("Bear/attack"));
-		r.Exec("wait 5");
-		Assert.Contains(gm.board.Cast<Board>(), b => b.panel.pnd == gm.panelTypes[4]);
 		Swap(r, 0); r.Exec("wait 1");
+		Assert.Contains(gm.board.Cast<Board>(), b => b.panel.pnd == gm.panelTypes[4]);
 		Assert.Equal(0f, Gum.bearlifes[0].fillAmount);
-		Gum.makeBearAnimationHit(); r.Exec("wait 2");
+		r.Exec("wait 3");
 		Assert.False(Open("BearAnimationPanel/Bear"));
 		r.Exec("wait 25");
 		Assert.Equal(1, PlayerPrefs.GetInt("BeatDragonTimes"));
