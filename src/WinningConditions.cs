@@ -844,7 +844,7 @@ public bool treasureRequiredWin = true;
 			}
 		}        
         
-        // A lost game offers more moves when moves ran out, a monster escaped (2) or a countdown
+        // A lost game offers more moves when moves ran out, time ran out (1), a monster escaped (2) or a countdown
         // bomb went off (3). Code 3 is kept. Otherwise running out of moves wins over 2: with
         // noMoreType 2 and moves used up, the panel is shown with 0.
         if ((gm.moves >= allowedMoves && !isPlayerWon()) || (noMoreType == 2 && !isPlayerWon()) || (noMoreType == 3 && !isPlayerWon()) || (isTimerGame && TimeGiven <= timeKeeper && !isPlayerWon()))
