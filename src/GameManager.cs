@@ -788,13 +788,13 @@ public class GameManager : MonoBehaviour {
 
 	/// <summary>A collected goal object flies from position to its slot on the top bar (goal type as
 	/// GameUIManager.typeList; slotNum picks the colour or kind for types 1, 3 and 6); when it lands the goal counts
-	/// there are shown again. Colour pieces (type 1) still needed fill the star bar.</summary>
+	/// there are shown again. Each goal colour piece (type 1) fills the star bar, past the goal too (the bar is 120% of it).</summary>
 	public void PieceFlyup(int type, Vector3 position, int slotNum = -1, float delay = 0) {
 		StartCoroutine(flyup(type, position, slotNum, delay));
 	}
 	IEnumerator flyup(int type, Vector3 position, int slotNum, float delay) {
 		WinningConditions wc = JMFUtils.wc;
-		if (type == 1 && slotNum >= 0 && slotNum < wc.numToGet.Length && matchCount[slotNum] <= wc.numToGet[slotNum])
+		if (type == 1 && slotNum >= 0 && slotNum < wc.numToGet.Length)
 			gum.typeCurrentCount++;
 		if (delay > 0)
 			yield return new WaitForSeconds(delay);

@@ -8,44 +8,33 @@ namespace UnityEngine {
 
 	public class Animation : Behaviour {
 		public AnimationClip clip;
-		// The clips by name; Play(name) plays one of them for its length.
+		// The clips by name; Play(name) plays one of them.
 		public List<AnimationClip> clips = new List<AnimationClip>();
 		public string playing;
-		float end = -1;
 		public void AddClip(AnimationClip c, string newName) { c.name = newName; clips.Add(c); if (clip == null) clip = c; }
 		public AnimationClip GetClip(string name) { return clips.Find(c => c.name == name); }
-		public int GetClipCount() { return clips.Count; }
-		public bool isPlaying { get { return playing != null && Time.time < end; } }
-		public bool IsPlaying(string name) { return isPlaying && playing == name; }
-		public bool Play() { return clip != null && Play(clip.name); }
 		public bool Play(string name) {
 			AnimationClip c = GetClip(name);
 			if (c == null) { Debug.LogWarning("The animation state " + name + " could not be played because it couldn't be found!"); return false; }
-			playing = name; end = Time.time + c.length;
+			playing = name;
 			return true;
 		}
-		public void Stop() { playing = null; }
-		public void Stop(string name) { if (playing == name) Stop(); }
 	}
 
 	public struct AnimatorStateInfo {
-		public float normalizedTime, length;
+		public float normalizedTime;
 	}
 
 	public class Animator : Behaviour {
 		public float speed = 1;
 		readonly Dictionary<string, int> ints = new Dictionary<string, int>();
-		readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
 		// A parameter change starts a new state; each state's clip lasts one second.
 		float stateStart;
 		void Changed() { stateStart = Time.time; }
 		public int GetInteger(string name) { int v; ints.TryGetValue(name, out v); return v; }
 		public void SetInteger(string name, int v) { if (GetInteger(name) != v) Changed(); ints[name] = v; }
-		public bool GetBool(string name) { bool v; bools.TryGetValue(name, out v); return v; }
-		public void SetBool(string name, bool v) { if (GetBool(name) != v) Changed(); bools[name] = v; }
-		public void SetTrigger(string name) { Changed(); }
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) {
-			return new AnimatorStateInfo { normalizedTime = (Time.time - stateStart) * speed, length = 1 };
+			return new AnimatorStateInfo { normalizedTime = (Time.time - stateStart) * speed };
 		}
 	}
 }

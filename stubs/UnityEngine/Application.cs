@@ -2,20 +2,11 @@
 namespace UnityEngine {
 	public static class Application {
 		public static string loadedLevelName { get { return Engine.sceneName; } }
-		public static int loadedLevel { get { return Engine.sceneIndex; } }
-		public static int levelCount { get { return Engine.SceneCount; } }
 		public static void LoadLevel(string name) { Engine.QueueLoad(Engine.SceneIndex(name)); }
-		public static void LoadLevel(int index) { Engine.QueueLoad(index); }
 		public static AsyncOperation LoadLevelAsync(int index) { return Engine.LoadAsync(index); }
-		public static AsyncOperation LoadLevelAsync(string name) { return Engine.LoadAsync(Engine.SceneIndex(name)); }
 		public static void Quit() { Engine.QuitRequested = true; }
 		public static void OpenURL(string url) { Engine.Device("url: " + url); }
 		public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
-		public static bool isEditor { get { return false; } }
-		public static bool isPlaying { get { return true; } }
-		public static bool isMobilePlatform { get { return true; } }
-		public static string persistentDataPath { get { return System.IO.Path.GetDirectoryName(System.IO.Path.GetFullPath(PlayerPrefs.path ?? "x")); } }
-		public static string version { get { return "1.0"; } }
 	}
 
 	// Loading runs ahead of the frames: progress is 0.9 at once; the scene switches at the end of the frame
@@ -25,6 +16,5 @@ namespace UnityEngine {
 		public bool isDone { get; internal set; }
 		public float progress { get; internal set; } = 0.9f;
 		public bool allowSceneActivation { get; set; } = true;
-		public int priority { get; set; }
 	}
 }

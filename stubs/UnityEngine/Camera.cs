@@ -7,13 +7,9 @@ namespace UnityEngine {
 
 	public class Camera : Behaviour {
 		static Camera made;
-		public bool orthographic = true;
-		public float orthographicSize = 5, nearClipPlane = 0.3f, farClipPlane = 1000, fieldOfView = 60, depth;
-		public int cullingMask = -1;
+		public float orthographicSize = 5, nearClipPlane = 0.3f;
 		float aspectSet;
 		public float aspect { get { return aspectSet > 0 ? aspectSet : (float)Screen.width / Screen.height; } set { aspectSet = value; } }
-		public int pixelWidth { get { return Screen.width; } }
-		public int pixelHeight { get { return Screen.height; } }
 
 		// The first enabled camera tagged MainCamera; without one, a camera made on demand at (0, 0, -10).
 		public static Camera main {
@@ -41,10 +37,6 @@ namespace UnityEngine {
 			float k = Unit;
 			return new Vector3(l.x / k + Screen.width / 2f, l.y / k + Screen.height / 2f, l.z);
 		}
-		public Vector3 ScreenToViewportPoint(Vector3 p) { return new Vector3(p.x / Screen.width, p.y / Screen.height, p.z); }
-		public Vector3 ViewportToScreenPoint(Vector3 p) { return new Vector3(p.x * Screen.width, p.y * Screen.height, p.z); }
-		public Vector3 ViewportToWorldPoint(Vector3 p) { return ScreenToWorldPoint(ViewportToScreenPoint(p)); }
-		public Vector3 WorldToViewportPoint(Vector3 w) { return ScreenToViewportPoint(WorldToScreenPoint(w)); }
 		public Ray ScreenPointToRay(Vector3 p) {
 			return new Ray(ScreenToWorldPoint(new Vector3(p.x, p.y, nearClipPlane)), transform.rotation * Vector3.forward);
 		}

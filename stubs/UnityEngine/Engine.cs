@@ -23,15 +23,14 @@ namespace UnityEngine {
 		internal static int defer;
 		static bool inFrame, inEnd;
 		static List<Coroutine> routines = new List<Coroutine>();
-		internal class Inv { public MonoBehaviour mb; public string name; public double due; public float rate; }
+		internal class Inv { public MonoBehaviour mb; public string name; public double due; }
 		internal static List<Inv> invokes = new List<Inv>();
 		static List<KeyValuePair<Object, double>> doomed = new List<KeyValuePair<Object, double>>();
 		static List<KeyValuePair<string, Action>> scenes = new List<KeyValuePair<string, Action>>();
 		internal static List<AsyncOperation> loads = new List<AsyncOperation>();
 		static int pendingLoad = -1;
 		internal static string sceneName = "";
-		internal static int sceneIndex = -1;
-		internal static double time, realtime, levelTime;
+		internal static double time, realtime;
 		internal static float timeScale = 1, lastDelta;
 		internal static int frameCount;
 		internal static string guiClick;
@@ -45,8 +44,8 @@ namespace UnityEngine {
 			foreach (var g in all.Concat(assets).ToArray()) Kill(g);
 			all.Clear(); assets.Clear(); pending.Clear(); routines.Clear(); invokes.Clear(); doomed.Clear(); scenes.Clear(); loads.Clear();
 			mcache.Clear(); Resources.Clear();
-			pendingLoad = -1; sceneName = ""; sceneIndex = -1; defer = 0; inFrame = inEnd = false;
-			time = realtime = levelTime = 0; timeScale = 1; lastDelta = 0; frameCount = 0;
+			pendingLoad = -1; sceneName = ""; defer = 0; inFrame = inEnd = false;
+			time = realtime = 0; timeScale = 1; lastDelta = 0; frameCount = 0;
 			Random.InitState(seed);
 			QuitRequested = false; DeviceLog.Clear(); GuiDrawn.Clear(); Errors.Clear(); guiClick = null; guiPass = null; mouseDownOn = null;
 			Input.Clear();
@@ -66,7 +65,6 @@ namespace UnityEngine {
 		// ---- objects ----
 		internal static IEnumerable<GameObject> Live() { return all.Where(g => !g.destroyed).ToArray(); }
 		public static IEnumerable<GameObject> Roots() { return Live().Where(g => g.transform.parentT == null); }
-		public static string SceneName { get { return sceneName; } }
 
 		public static void MakeAsset(GameObject go) {
 			if (go.asset) return;
@@ -207,7 +205,7 @@ namespace UnityEngine {
 		internal static Coroutine StartRoutine(MonoBehaviour mb, IEnumerator e, string method) {
 			if (e == null) return null;
 			if (!mb.go.activeInHierarchy || mb.go.IsAsset) { Debug.LogError("Coroutine couldn't be started because the game object '" + mb.name + "' is inactive!"); return null; }
-			var co = new Coroutine { owner = mb, method = method, first = e };
+			var co = new Coroutine { owner = mb, method = method };
 			co.stack.Push(e);
 			routines.Add(co);
 			Advance(co);
@@ -246,21 +244,20 @@ namespace UnityEngine {
 		internal static void StopRoutines(MonoBehaviour mb, Predicate<Coroutine> which) {
 			foreach (var co in routines) if (co.owner == mb && which(co)) co.done = true;
 		}
-		internal static void AddInvoke(MonoBehaviour mb, string name, float delay, float rate) {
-			invokes.Add(new Inv { mb = mb, name = name, due = time + delay - 1e-5, rate = rate });
+		internal static void AddInvoke(MonoBehaviour mb, string name, float delay) {
+			invokes.Add(new Inv { mb = mb, name = name, due = time + delay - 1e-5 });
 		}
 		static void RunInvokes() {
 			foreach (var i in invokes.ToArray()) {
 				if (i.mb.destroyed) { invokes.Remove(i); continue; }
 				if (time < i.due || !i.mb.go.activeInHierarchy) continue;
-				if (i.rate > 0) i.due += i.rate; else invokes.Remove(i);
+				invokes.Remove(i);
 				Call(i.mb, i.name);
 			}
 		}
 
 		// ---- scenes ----
 		public static void RegisterScene(string name, Action build) { scenes.Add(new KeyValuePair<string, Action>(name, build)); }
-		public static int SceneCount { get { return scenes.Count; } }
 		internal static int SceneIndex(string name) { return scenes.FindIndex(s => s.Key == name); }
 		public static void LoadScene(string name) {
 			int i = SceneIndex(name);
@@ -279,7 +276,7 @@ namespace UnityEngine {
 		static void DoLoad(int index) {
 			SceneLeaving?.Invoke(sceneName);
 			foreach (var g in Live()) if (g.transform.parentT == null && !g.keep && !g.destroyed) DestroyNow(g);
-			sceneName = scenes[index].Key; sceneIndex = index; levelTime = time;
+			sceneName = scenes[index].Key;
 			BuildObjects(scenes[index].Value);
 		}
 		internal static AsyncOperation LoadAsync(int index) {
@@ -303,7 +300,6 @@ namespace UnityEngine {
 				foreach (var mb in Behaviours()) if (mb.started && Alive(mb)) Call(mb, "Update");
 				RunRoutines(false);
 				RunInvokes();
-				foreach (var mb in Behaviours()) if (mb.started && Alive(mb)) Call(mb, "LateUpdate");
 				guiPass = new List<string>();
 				foreach (var mb in Behaviours()) if (Alive(mb)) Call(mb, "OnGUI");
 				GuiDrawn = guiPass; guiPass = null; guiClick = null;
@@ -325,13 +321,10 @@ namespace UnityEngine {
 			GameObject hit = null;
 			Camera cam = Camera.main;
 			if (cam != null && Physics.Raycast(cam.ScreenPointToRay(Input.mousePosition), out RaycastHit h, float.MaxValue) && h.collider != null) hit = h.collider.gameObject;
-			if (down) { mouseDownOn = hit; hit?.SendMessage("OnMouseDown", SendMessageOptions.DontRequireReceiver); }
+			if (down) mouseDownOn = hit;
 			if (up) {
 				var d = mouseDownOn; mouseDownOn = null;
-				if (d != null) {
-					d.SendMessage("OnMouseUp", SendMessageOptions.DontRequireReceiver);
-					if (d == hit) d.SendMessage("OnMouseUpAsButton", SendMessageOptions.DontRequireReceiver);
-				}
+				if (d != null && d == hit) d.SendMessage("OnMouseUpAsButton", SendMessageOptions.DontRequireReceiver);
 			}
 		}
 

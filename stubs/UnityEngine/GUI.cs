@@ -6,25 +6,19 @@ namespace UnityEngine {
 		public static GUISkin skin { get { return cur; } set { cur = value ?? def; } }
 		static void Draw(string what) { Engine.guiPass?.Add(what); }
 		public static void Label(Rect position, string text) { Draw("label: " + text); }
-		public static void Label(Rect position, string text, GUIStyle style) { Label(position, text); }
 		public static bool Button(Rect position, string text) {
 			Draw("button: " + text);
 			if (Engine.guiPass == null || Engine.guiClick != text) return false;
 			Engine.guiClick = null;
 			return true;
 		}
-		public static bool Button(Rect position, string text, GUIStyle style) { return Button(position, text); }
 		public static float HorizontalScrollbar(Rect position, float value, float size, float leftValue, float rightValue, GUIStyle style) {
 			Draw("bar: " + size.ToString("0.##", System.Globalization.CultureInfo.InvariantCulture));
 			return value;
 		}
 	}
 	public class GUISkin : Object {
-		public GUIStyle GetStyle(string styleName) { return new GUIStyle { name = styleName }; }
+		public GUIStyle GetStyle(string styleName) { return new GUIStyle(); }
 	}
-	public class GUIStyle {
-		public string name = "";
-		public int fontSize;
-		public TextAnchor alignment;
-	}
+	public class GUIStyle { }
 }

@@ -11,18 +11,15 @@ namespace UnityEngine {
 		public int layer;
 		public bool activeSelf { get; internal set; } = true;
 
-		public GameObject() : this("New Game Object") {}
 		public GameObject(string name) {
 			objName = name;
 			tr = new Transform(); tr.go = this; comps.Add(tr);
 			Engine.all.Add(this);
 		}
-		public GameObject(string name, params Type[] components) : this(name) { foreach (var t in components) AddComponent(t); }
 
 		public Transform transform { get { return tr; } }
 		public GameObject gameObject { get { return this; } }
 		public bool activeInHierarchy { get { return !destroyed && activeSelf && (tr.parentT == null || tr.parentT.gameObject.activeInHierarchy); } }
-		public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
 		internal bool IsAsset { get { return tr.root.gameObject.asset; } }
 
 		public void SetActive(bool value) {
@@ -55,36 +52,16 @@ namespace UnityEngine {
 			foreach (var c in g.comps) if (c is T t) r.Add(t);
 			foreach (var ch in g.tr.children) Collect(ch.gameObject, inactive, r);
 		}
-		public T GetComponentInParent<T>() {
-			for (var t = tr; t != null; t = t.parentT) { var c = t.gameObject.GetComponent<T>(); if (c != null) return c; }
-			return default(T);
-		}
-		public bool CompareTag(string t) { return tag == t; }
 
 		public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-		public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
 		public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
 		public void SendMessage(string methodName, object value, SendMessageOptions options) {
 			bool any = false;
 			if (activeInHierarchy) foreach (var c in comps.ToArray()) if (c is MonoBehaviour && !c.destroyed) any |= Engine.Call(c, methodName, value, true);
 			if (!any && options == SendMessageOptions.RequireReceiver) Debug.LogError("SendMessage " + methodName + " has no receiver!");
 		}
-		public void BroadcastMessage(string methodName) { BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-		public void BroadcastMessage(string methodName, object value) { BroadcastMessage(methodName, value, SendMessageOptions.RequireReceiver); }
-		public void BroadcastMessage(string methodName, SendMessageOptions options) { BroadcastMessage(methodName, null, options); }
-		public void BroadcastMessage(string methodName, object value, SendMessageOptions options) {
-			SendMessage(methodName, value, SendMessageOptions.DontRequireReceiver);
-			foreach (var ch in tr.children.ToArray()) ch.gameObject.BroadcastMessage(methodName, value, SendMessageOptions.DontRequireReceiver);
-		}
 
 		// By name, or by path ("a/b", "/root/a/b") matched against the object's parents, among active objects.
 		public static GameObject Find(string name) { return Engine.FindPath(name, true); }
-		public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
-		public static GameObject FindGameObjectWithTag(string tag) { var a = FindGameObjectsWithTag(tag); return a.Length > 0 ? a[0] : null; }
-		public static GameObject[] FindGameObjectsWithTag(string tag) {
-			var r = new List<GameObject>();
-			foreach (var g in Engine.Live()) if (g.tag == tag && g.activeInHierarchy) r.Add(g);
-			return r.ToArray();
-		}
 	}
 }

@@ -15,30 +15,23 @@ namespace UnityEngine {
 		public static bool GetMouseButtonUp(int button) { return !held[button] && prev[button]; }
 		public static bool GetKey(KeyCode key) { return keys.Contains(key); }
 		public static bool GetKeyDown(KeyCode key) { return keys.Contains(key) && !prevKeys.Contains(key); }
-		public static bool GetKeyUp(KeyCode key) { return !keys.Contains(key) && prevKeys.Contains(key); }
-		public static bool GetKey(string name) { return GetKey(Code(name)); }
 		public static bool GetKeyDown(string name) { return GetKeyDown(Code(name)); }
-		public static bool GetKeyUp(string name) { return GetKeyUp(Code(name)); }
 		static KeyCode Code(string name) { return System.Enum.TryParse(name.Replace(" ", ""), true, out KeyCode k) ? k : KeyCode.None; }
-		public static bool anyKey { get { return keys.Count > 0 || held[0] || held[1] || held[2]; } }
-		public static bool anyKeyDown { get { foreach (var k in keys) if (!prevKeys.Contains(k)) return true; return GetMouseButtonDown(0); } }
 
 		public static int touchCount { get { return held[0] || prev[0] ? 1 : 0; } }
 		public static Touch GetTouch(int index) {
-			var t = new Touch { position = new Vector2(mouse.x, mouse.y), deltaPosition = new Vector2(mouse.x - prevMouse.x, mouse.y - prevMouse.y), tapCount = 1 };
+			var t = new Touch { position = new Vector2(mouse.x, mouse.y) };
 			t.phase = GetMouseButtonDown(0) ? TouchPhase.Began : GetMouseButtonUp(0) ? TouchPhase.Ended
 				: mouse.x != prevMouse.x || mouse.y != prevMouse.y ? TouchPhase.Moved : TouchPhase.Stationary;
 			return t;
 		}
-		public static Touch[] touches { get { return touchCount == 1 ? new[] { GetTouch(0) } : new Touch[0]; } }
 	}
 
 	public struct Touch {
-		public int fingerId, tapCount;
-		public Vector2 position, deltaPosition;
+		public Vector2 position;
 		public TouchPhase phase;
 	}
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Moved, Stationary, Ended }
 	public enum KeyCode {
 		None = 0, Backspace = 8, Tab = 9, Return = 13, Escape = 27, Space = 32,
 		Alpha0 = 48, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,

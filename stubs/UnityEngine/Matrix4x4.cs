@@ -7,10 +7,6 @@ namespace UnityEngine {
 			return new Matrix4x4 { m00 = a[0], m10 = a[1], m20 = a[2], m30 = a[3], m01 = a[4], m11 = a[5], m21 = a[6], m31 = a[7],
 				m02 = a[8], m12 = a[9], m22 = a[10], m32 = a[11], m03 = a[12], m13 = a[13], m23 = a[14], m33 = a[15] };
 		}
-		public float this[int row, int column] {
-			get { return A()[row + column * 4]; }
-			set { float[] a = A(); a[row + column * 4] = value; this = From(a); }
-		}
 		public static Matrix4x4 identity { get { return new Matrix4x4 { m00 = 1, m11 = 1, m22 = 1, m33 = 1 }; } }
 		public static Matrix4x4 Scale(Vector3 s) { return new Matrix4x4 { m00 = s.x, m11 = s.y, m22 = s.z, m33 = 1 }; }
 		public static Matrix4x4 TRS(Vector3 pos, Quaternion q, Vector3 s) {
@@ -48,9 +44,6 @@ namespace UnityEngine {
 		public Vector3 MultiplyPoint(Vector3 p) {
 			float w = m30 * p.x + m31 * p.y + m32 * p.z + m33;
 			return MultiplyPoint3x4(p) / (w == 0 ? 1 : w);
-		}
-		public Vector3 MultiplyVector(Vector3 v) {
-			return new Vector3(m00 * v.x + m01 * v.y + m02 * v.z, m10 * v.x + m11 * v.y + m12 * v.z, m20 * v.x + m21 * v.y + m22 * v.z);
 		}
 	}
 }

@@ -8,7 +8,6 @@ namespace UnityEngine {
 	public class Object {
 		internal bool destroyed;
 		internal string objName = "";
-		public HideFlags hideFlags;
 
 		public string name {
 			get { return this is Component c ? c.gameObject.objName : objName; }
@@ -49,12 +48,6 @@ namespace UnityEngine {
 
 		public static T Instantiate<T>(T original) where T : Object { return (T)Clone(original, null, null); }
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return (T)Clone(original, position, rotation); }
-		public static T Instantiate<T>(T original, Transform parent) where T : Object {
-			T r = (T)Clone(original, null, null);
-			GameObject go = r as GameObject ?? (r as Component)?.gameObject;
-			if (go != null) go.transform.SetParent(parent, false);
-			return r;
-		}
 
 		static Object Clone(Object original, Vector3? pos, Quaternion? rot) {
 			if (Dead(original)) throw new ArgumentException("The Object you want to instantiate is null.");
@@ -151,7 +144,6 @@ namespace UnityEngine {
 		}
 	}
 
-	public enum HideFlags { None = 0, HideInHierarchy = 1, HideInInspector = 2, DontSaveInEditor = 4, NotEditable = 8, DontSave = 52, HideAndDontSave = 61 }
 	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
-	public enum Space { World, Self }
+	public enum Space { Self }
 }

@@ -4,9 +4,8 @@ using System.Collections.Generic;
 namespace UnityEngine {
 	public struct RaycastHit {
 		public Collider collider;
-		public Vector3 point, normal;
+		public Vector3 point;
 		public float distance;
-		public Transform transform { get { return collider == null ? null : collider.transform; } }
 	}
 
 	public static class Physics {
@@ -25,15 +24,9 @@ namespace UnityEngine {
 			hit = a.Length > 0 ? a[0] : new RaycastHit();
 			return a.Length > 0;
 		}
-		public static bool Raycast(Ray ray, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers) { RaycastHit h; return Raycast(ray, out h, maxDistance, layerMask); }
-		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers) {
-			return Raycast(new Ray(origin, direction), out hit, maxDistance, layerMask);
-		}
 	}
 
 	public class Collider : Behaviour {
-		public bool isTrigger;
-		public virtual Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
 		public bool Raycast(Ray ray, out RaycastHit hit, float maxDistance) {
 			hit = new RaycastHit();
 			float d;
@@ -56,13 +49,6 @@ namespace UnityEngine {
 			o = new Vector3(o.x / s.x, o.y / s.y, o.z / s.z); dir = new Vector3(dir.x / s.x, dir.y / s.y, dir.z / s.z);
 			Vector3 h = size * 0.5f;
 			return Bounds.Slab(center - Vector3.Max(h, -h), center + Vector3.Max(h, -h), o, dir, out d);
-		}
-		public override Bounds bounds {
-			get {
-				Bounds b = new Bounds(transform.TransformPoint(center), Vector3.zero);
-				for (int i = 0; i < 8; i++) b.Encapsulate(transform.TransformPoint(center + Vector3.Scale(size * 0.5f, new Vector3((i & 1) * 2 - 1, (i & 2) - 1, (i & 4) / 2 - 1))));
-				return b;
-			}
 		}
 	}
 }

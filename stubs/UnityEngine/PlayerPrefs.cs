@@ -23,17 +23,13 @@ namespace UnityEngine {
 		static void Drop(string key) { dirty |= st.ints.Remove(key) | st.floats.Remove(key) | st.strings.Remove(key); }
 
 		public static void SetInt(string key, int value) { Drop(key); st.ints[key] = value; dirty = true; }
-		public static void SetFloat(string key, float value) { Drop(key); st.floats[key] = value; dirty = true; }
 		public static void SetString(string key, string value) { Drop(key); st.strings[key] = value ?? ""; dirty = true; }
 		public static int GetInt(string key) { return GetInt(key, 0); }
 		public static int GetInt(string key, int defaultValue) { return st.ints.TryGetValue(key, out var v) ? v : defaultValue; }
-		public static float GetFloat(string key) { return GetFloat(key, 0); }
-		public static float GetFloat(string key, float defaultValue) { return st.floats.TryGetValue(key, out var v) ? v : defaultValue; }
 		public static string GetString(string key) { return GetString(key, ""); }
 		public static string GetString(string key, string defaultValue) { return st.strings.TryGetValue(key, out var v) ? v : defaultValue; }
 		public static bool HasKey(string key) { return st.ints.ContainsKey(key) || st.floats.ContainsKey(key) || st.strings.ContainsKey(key); }
 		public static void DeleteKey(string key) { Drop(key); }
-		public static void DeleteAll() { st = new Store(); dirty = true; }
 		public static void Save() { Flush(); }
 	}
 }

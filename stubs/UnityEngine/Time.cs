@@ -3,12 +3,7 @@ namespace UnityEngine {
 	public static class Time {
 		public static float time { get { return (float)Engine.time; } }
 		public static float deltaTime { get { return Engine.lastDelta; } }
-		public static float unscaledDeltaTime { get { return Engine.DeltaTime; } }
 		public static float unscaledTime { get { return (float)Engine.realtime; } }
-		public static float realtimeSinceStartup { get { return (float)Engine.realtime; } }
-		public static float timeSinceLevelLoad { get { return (float)(Engine.time - Engine.levelTime); } }
-		public static float fixedDeltaTime { get { return Engine.DeltaTime; } set {} }
-		public static float smoothDeltaTime { get { return Engine.lastDelta; } }
 		public static int frameCount { get { return Engine.frameCount; } }
 		public static float timeScale { get { return Engine.timeScale; } set { Engine.timeScale = value < 0 ? 0 : value; } }
 	}

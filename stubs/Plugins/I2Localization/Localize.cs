@@ -5,8 +5,6 @@ namespace I2.Loc {
 	public class Localize : MonoBehaviour {
 		public string mTerm;
 
-		public string Term { get { return mTerm; } set { SetTerm(value); } }
-
 		public void SetTerm(string primary) {
 			mTerm = primary;
 			OnLocalize();

@@ -2,14 +2,12 @@
 using System;
 using UnityEngine;
 
-public enum LeanTweenType { linear, easeOutQuad, easeInQuad, easeInOutQuad, easeInCubic, easeOutCubic, easeInOutCubic, easeInOutSine, easeOutExpo, easeOutBack, easeOutElastic }
+public enum LeanTweenType { easeOutElastic }
 
 public class LTDescr {
 	internal iTween tween;
-	public LeanTweenType tweenType = LeanTweenType.linear;
 
 	public LTDescr setEase(LeanTweenType easeType) {
-		tweenType = easeType;
 		tween.easeType = (iTween.EaseType)Enum.Parse(typeof(iTween.EaseType), easeType.ToString());
 		return this;
 	}

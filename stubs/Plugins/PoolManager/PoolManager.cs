@@ -13,14 +13,13 @@ namespace PathologicalGames {
 		public SpawnPool this[string key] {
 			get {
 				SpawnPool p;
-				if (!pools.TryGetValue(key, out p)) pools[key] = p = new SpawnPool { poolName = key };
+				if (!pools.TryGetValue(key, out p)) pools[key] = p = new SpawnPool();
 				return p;
 			}
 		}
 	}
 
 	public class SpawnPool {
-		public string poolName;
 		readonly List<KeyValuePair<Transform, Transform>> items = new List<KeyValuePair<Transform, Transform>>(); // (prefab, instance)
 		readonly HashSet<Transform> despawned = new HashSet<Transform>();
 

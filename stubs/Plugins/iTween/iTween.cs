@@ -1,15 +1,14 @@
 // Stand-in for iTween: MoveTo/MoveFrom/ScaleTo/ScaleFrom/FadeTo add an iTween component that tweens the object on the frame
-// clock over `time` (or distance / `speed`) after `delay`, then sends `oncomplete` to `oncompletetarget` (default: the object).
+// clock over `time` (or distance / `speed`), then sends `oncomplete` to `oncompletetarget` (default: the object).
 using System;
 using System.Collections;
 using UnityEngine;
 
 public class iTween : MonoBehaviour {
-	public enum EaseType { linear, easeInQuad, easeOutQuad, easeInOutQuad, easeInCubic, easeOutCubic, easeInOutCubic, easeInOutSine, easeOutExpo, easeOutBack, easeOutElastic }
+	public enum EaseType { linear, easeOutQuad, easeInCubic, easeOutCubic, easeInOutSine, easeOutExpo, easeOutBack, easeOutElastic }
 
 	public string type;
-	public bool isLocal;
-	public float time = 1f, delay;
+	public float time = 1f;
 	public EaseType easeType = EaseType.easeOutExpo;
 	Hashtable args;
 	Vector3 from, to;
@@ -34,9 +33,7 @@ public class iTween : MonoBehaviour {
 		iTween t = target.AddComponent<iTween>();
 		t.type = type;
 		t.args = args;
-		t.isLocal = args.ContainsKey("islocal") && (bool)args["islocal"];
 		if (args.ContainsKey("time")) t.time = Convert.ToSingle(args["time"]);
-		if (args.ContainsKey("delay")) t.delay = Convert.ToSingle(args["delay"]);
 		object e = args["easetype"];
 		if (e is EaseType) t.easeType = (EaseType)e;
 		else if (e is string) t.easeType = (EaseType)Enum.Parse(typeof(EaseType), (string)e);
@@ -55,7 +52,7 @@ public class iTween : MonoBehaviour {
 		switch (type) {
 		case "scale": return transform.localScale;
 		case "fade": UIWidget w = GetComponent<UIWidget>(); return new Vector3(w != null ? w.alpha : 1f, 0f, 0f);
-		default: return isLocal ? transform.localPosition : transform.position;
+		default: return transform.position;
 		}
 	}
 
@@ -64,18 +61,16 @@ public class iTween : MonoBehaviour {
 		else if (type == "fade") {
 			bool children = !args.ContainsKey("includechildren") || (bool)args["includechildren"];
 			foreach (UIWidget w in children ? GetComponentsInChildren<UIWidget>() : GetComponents<UIWidget>()) w.alpha = v.x;
-		} else if (isLocal) transform.localPosition = v;
-		else transform.position = v;
+		} else transform.position = v;
 	}
 
 	Vector3 Target(Vector3 v) {
 		if (type == "fade") return new Vector3(args.ContainsKey("alpha") ? Convert.ToSingle(args["alpha"]) : 0f, 0f, 0f);
 		object p = args[type == "scale" ? "scale" : "position"];
-		if (p is Transform) v = type == "scale" ? ((Transform)p).localScale : isLocal ? ((Transform)p).localPosition : ((Transform)p).position;
+		if (p is Transform) v = type == "scale" ? ((Transform)p).localScale : ((Transform)p).position;
 		else if (p is Vector3) v = (Vector3)p;
 		if (args.ContainsKey("x")) v.x = Convert.ToSingle(args["x"]);
 		if (args.ContainsKey("y")) v.y = Convert.ToSingle(args["y"]);
-		if (args.ContainsKey("z")) v.z = Convert.ToSingle(args["z"]);
 		return v;
 	}
 
@@ -85,7 +80,6 @@ public class iTween : MonoBehaviour {
 
 	void Update() {
 		if (done) return;
-		if (delay > 0f) { delay -= Time.deltaTime; return; }
 		if (!started) { started = true; from = Value(); to = Target(from); SetTime(); }
 		elapsed += Time.deltaTime;
 		float p = time > 0f ? Mathf.Clamp01(elapsed / time) : 1f;
@@ -101,12 +95,9 @@ public class iTween : MonoBehaviour {
 
 	internal static float Ease(EaseType e, float t) {
 		switch (e) {
-		case EaseType.easeInQuad: return t * t;
 		case EaseType.easeOutQuad: return t * (2f - t);
-		case EaseType.easeInOutQuad: return t < 0.5f ? 2f * t * t : 1f - 2f * (1f - t) * (1f - t);
 		case EaseType.easeInCubic: return t * t * t;
 		case EaseType.easeOutCubic: return 1f - (1f - t) * (1f - t) * (1f - t);
-		case EaseType.easeInOutCubic: return t < 0.5f ? 4f * t * t * t : 1f - 4f * (1f - t) * (1f - t) * (1f - t);
 		case EaseType.easeInOutSine: return 0.5f - 0.5f * Mathf.Cos(Mathf.PI * t);
 		case EaseType.easeOutExpo: return 1f - Mathf.Pow(2f, -10f * t);
 		case EaseType.easeOutBack: float s = 1.70158f; t -= 1f; return t * t * ((s + 1f) * t + s) + 1f;

@@ -2,8 +2,8 @@
 using System;
 using UnityEngine;
 
-public enum AN_PlusBtnSize { SIZE_SMALL, SIZE_MEDIUM, SIZE_TALL, SIZE_STANDARD }
-public enum AN_PlusBtnAnnotation { ANNOTATION_NONE, ANNOTATION_BUBBLE, ANNOTATION_INLINE }
+public enum AN_PlusBtnSize { SIZE_TALL }
+public enum AN_PlusBtnAnnotation { ANNOTATION_BUBBLE }
 
 public class AndroidSocialGate {
 	public static void StartShareIntent(string caption, string message, string packageNamePattern) {

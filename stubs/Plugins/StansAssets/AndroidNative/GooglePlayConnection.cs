@@ -3,8 +3,8 @@
 using System;
 using UnityEngine;
 
-public enum GPConnectionState { STATE_DISCONNECTED, STATE_CONNECTING, STATE_CONNECTED }
-public enum GP_ConnectionResultCode { SUCCESS, SIGN_IN_REQUIRED }
+public enum GPConnectionState { STATE_DISCONNECTED, STATE_CONNECTED }
+public enum GP_ConnectionResultCode { SUCCESS }
 
 public class GooglePlayConnectionResult {
 	public GP_ConnectionResultCode code;

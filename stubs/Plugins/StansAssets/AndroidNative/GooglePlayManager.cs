@@ -9,9 +9,9 @@ using UnityEngine;
 
 public enum GP_GamesStatusCodes { STATUS_OK, STATUS_CLIENT_RECONNECT_REQUIRED }
 public enum GPAchievementType { TYPE_STANDARD, TYPE_INCREMENTAL }
-public enum GPAchievementState { STATE_UNLOCKED, STATE_REVEALED, STATE_HIDDEN }
-public enum GPBoardTimeSpan { ALL_TIME, TODAY, WEEK }
-public enum GPCollectionType { GLOBAL, FRIENDS }
+public enum GPAchievementState { STATE_UNLOCKED, STATE_REVEALED }
+public enum GPBoardTimeSpan { ALL_TIME }
+public enum GPCollectionType { GLOBAL }
 
 public class GooglePlayResult {
 	public GP_GamesStatusCodes response;

@@ -41,11 +41,9 @@ public class AN_PoupsProxy {
 }
 
 public class AndroidMessage {
-	public string title, message;
-
 	public static AndroidMessage Create(string title, string message) {
 		Engine.Device("popup: " + title + " " + message);
-		return new AndroidMessage { title = title, message = message };
+		return new AndroidMessage();
 	}
 }
 

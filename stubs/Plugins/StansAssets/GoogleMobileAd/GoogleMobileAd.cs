@@ -5,12 +5,12 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-public enum GADBannerSize { BANNER, SMART_BANNER }
-public enum GADInAppResolution { RESOLUTION_SUCCESS, RESOLUTION_FAILED, RESOLUTION_CANCELED }
+public enum GADBannerSize { SMART_BANNER }
+public enum GADInAppResolution { RESOLUTION_SUCCESS }
 
 public class GoogleMobileAdBanner {
 	public int id;
-	public bool ShowOnLoad = true, IsLoaded, IsOnScreen;
+	public bool ShowOnLoad = true, IsOnScreen;
 	public Action<GoogleMobileAdBanner> OnLoadedAction = delegate { };
 
 	public void Show() {
@@ -20,7 +20,6 @@ public class GoogleMobileAdBanner {
 	}
 
 	internal void Loaded() {
-		IsLoaded = true;
 		OnLoadedAction(this);
 		if (ShowOnLoad) Show();
 	}
