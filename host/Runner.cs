@@ -23,6 +23,8 @@ public class Runner {
 		Engine.RegisterScene("menu", MenuScene.Build);
 		Engine.RegisterScene("map", MapScene.Build);
 		for (int i = 1; i <= 100; i++) { int n = i; Engine.RegisterScene(i.ToString(), () => LevelScene.Build(n)); }
+		// the Facebook test console (GuiManager's buttons), the debug scene it loads
+		Engine.RegisterScene("InteractiveConsole", () => SceneKit.Add<GuiManager>(SceneKit.Obj("GuiManager")));
 		Engine.BuildObjects(ServiceSetup.Build);
 		Engine.LoadScene(scene ?? "LoadScene");
 		if (Application.loadedLevelName == "") throw new ArgumentException("unknown scene: " + scene);
