@@ -105,7 +105,11 @@ public class GameManager : MonoBehaviour {
 		}
 		// cells furthest along the gravity first, so a column moves down in one step
 		fallOrder.Sort((a, b) => (b.arrayRef[0] * gx + b.arrayRef[1] * gy).CompareTo(a.arrayRef[0] * gx + a.arrayRef[1] * gy));
-		foreach (string[] w in layout(wallLayout).Values) {
+		// not through layout(): a cell may have a wall on its right and one above
+		foreach (string entry in (wallLayout ?? "").Split(';')) {
+			string[] w = entry.Trim().Split(',');
+			if (w.Length < 3)
+				continue;
 			int x = int.Parse(w[0]), y = int.Parse(w[1]);
 			bool h = w[2] == "h";
 			SubBoardPanel sp = new SubBoardPanel();

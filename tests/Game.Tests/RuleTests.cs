@@ -109,6 +109,28 @@ public class RuleTests {
 	}
 
 	[Fact]
+	public void TwoWallsOnOneCell() {
+		// a wall on the right of (1,0) and one above it: each refuses its swap (the tap selects instead)
+		var gm = Level(out var r, "", "GameManager.wallLayout=1,0,v;1,0,h");
+		r.Exec("tap 1 0"); r.Exec("tap 2 0");
+		Assert.Same(gm.board[2, 0], gm.selected);
+		r.Exec("tap 1 1"); r.Exec("tap 1 0");
+		Assert.Same(gm.board[1, 0], gm.selected);
+		Assert.Equal(2, gm.subPanels.Count);
+	}
+
+	[Fact]
+	public void ChocolateAndMonsterAtTheBoardEdge() {
+		// chocolate on the top row spreads and a monster on the right edge moves: their look beside the board finds no cell
+		var gm = Level(out var r, "0,0,0,0;1,0,0,0;2,1,0,0;2,0,0,1;3,0,0,2;2,2,0,3", "GameManager.panelLayout=4,8,12,1;8,4,15,1",
+			"WinningConditions.isRandomMonsterGame=true", "RandomMonsterPanel.movesToWait=0");
+		Swap(r, 2, 1, 2, 0, 3);
+		Assert.Equal(2, JMFUtils.wc.chocolatePanelList.Count);
+		Assert.False(gm.board[8, 4].panel.pnd is RandomMonsterPanel);
+		Assert.Empty(Engine.Errors);
+	}
+
+	[Fact]
 	public void TapsThatCannotSwap() {
 		var gm = Level(out var r, "0,0,0,0;1,0,0,0;2,1,0,0;2,0,0,1;3,0,0,2;2,2,0,3;7,7,1,0;8,7,0,1;8,6,0,2;8,8,0,3", "GameManager.panelLayout=5,6,2,1");
 		// diagonal: the second cell is selected instead; a block cannot be selected
