@@ -33,4 +33,12 @@ public static class SceneKit {
 		s.spriteName = spriteName;
 		return s;
 	}
+	// Blank placeholder art named after what it stands for.
+	public static Sprite Art(string name) { return new Sprite { name = name }; }
+	// A panel (its own sprite shows it is open in `show`).
+	public static GameObject Panel(string name, GameObject parent, bool active = false) {
+		GameObject g = Obj(name, parent, active);
+		Add<UISprite>(g).spriteName = name;
+		return g;
+	}
 }

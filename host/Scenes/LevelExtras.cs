@@ -54,11 +54,6 @@ public static class LevelExtras {
 		e.target = target;
 		e.method = method;
 	}
-	static Sprite Art(string name) {
-		Sprite s = new Sprite();
-		s.name = name;
-		return s;
-	}
 
 	// The boosters: PropertyControl and PropertyBoom, their effects and preview markers, and the bar of five buttons.
 	static Transform[] Boosters(GameObject root, GameManager gm, GameUIManager gum, AudioPlayer ap) {

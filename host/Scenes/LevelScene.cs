@@ -13,13 +13,6 @@ using UnityEngine;
 using static SceneKit;
 
 public static class LevelScene {
-	static Sprite Art(string name) { return new Sprite { name = name }; }
-	// A panel (its own sprite shows it is open in `show`).
-	static GameObject Panel(string name, GameObject parent, bool active = false) {
-		GameObject g = Obj(name, parent, active);
-		Add<UISprite>(g).spriteName = name;
-		return g;
-	}
 	static GameObject Btn(GameObject parent, string name, MonoBehaviour target, string method) {
 		GameObject g = Panel(name, parent, true);
 		Button(g, target, method);

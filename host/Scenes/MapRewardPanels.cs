@@ -8,11 +8,6 @@ using UnityEngine;
 using static SceneKit;
 
 public static class MapRewardPanels {
-	static GameObject Panel(string name, GameObject parent, bool active = false) {
-		GameObject g = Obj(name, parent, active);
-		Add<UISprite>(g).spriteName = name;
-		return g;
-	}
 	static GameObject Btn(GameObject parent, string name, MonoBehaviour target, string method, object arg = null, bool active = true) {
 		GameObject g = Obj(name, parent, active);
 		Add<UISprite>(g).spriteName = "button";
@@ -24,7 +19,6 @@ public static class MapRewardPanels {
 		Add<UISprite>(g).spriteName = "button";
 		Add<UIButton>(g).onClick.Add(new EventDelegate(() => panel.SetActive(open)));
 	}
-	static Sprite Art(string name) { return new Sprite { name = name }; }
 	static Sprite[] Arts(params string[] names) { return System.Array.ConvertAll(names, Art); }
 	static AudioClip Clip(string name) { AudioClip c = new AudioClip(); c.name = name; return c; }
 	static ParticleSystem Particles(GameObject parent, string name) { return Add<ParticleSystem>(Obj(name, parent, false)); }

@@ -6,13 +6,6 @@ using UnityEngine;
 using static SceneKit;
 
 public static class MapScene {
-	static Sprite Art(string name) { return new Sprite { name = name }; }
-	// A panel (its own sprite shows it is open in `show`).
-	static GameObject Panel(string name, GameObject parent, bool active = false) {
-		GameObject g = Obj(name, parent, active);
-		Add<UISprite>(g).spriteName = name;
-		return g;
-	}
 	static UIButton Btn(GameObject parent, string name, MonoBehaviour target, string method) {
 		GameObject g = Obj(name, parent);
 		Add<UISprite>(g).spriteName = "button";
