@@ -1,14 +1,11 @@
-using System.IO;
 using UnityEngine;
 using Xunit;
+using static TestKit;
 
 public class ExtrasTests {
 	// Level n from a prefs file holding these saved ints, after the intro.
 	static Runner Level(int n, string ints, params string[] sets) {
-		string p = LoadTests.Prefs();
-		File.WriteAllText(p, "{\"ints\":{\"MathThree_Level_Name\":" + n + ints + "},\"floats\":{},\"strings\":{}}");
-		Commondata.isGotoPlayPanel = Commondata.pause = false;
-		var r = new Runner(p, 3, n.ToString(), sets);
+		var r = new Runner(Saved("\"MathThree_Level_Name\":" + n + ints), 3, n.ToString(), sets);
 		r.Exec("wait 1.5");
 		return r;
 	}

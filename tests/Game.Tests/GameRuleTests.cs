@@ -1,22 +1,14 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Text.Json;
 using UnityEngine;
 using Xunit;
+using static TestKit;
 
 // Rules the menu, map, reward panel and level jobs rest on, with the saved data kept through GameDataManager.
 public class GameRuleTests {
 	static GameDataManager Gdm { get { return Singleton<GameDataManager>.Instance; } }
-	static string Prefs(string ints, string strings = "") {
-		string p = LoadTests.Prefs();
-		File.WriteAllText(p, "{\"ints\":{" + ints + "},\"floats\":{},\"strings\":{" + strings + "}}");
-		Commondata.isGotoPlayPanel = Commondata.pause = Commondata.isGotoBuyCoin = GameData.rewardPanel = GameData.petAds = false;
-		return p;
-	}
-	static bool Open(string path) { return Engine.FindPath(path, true) != null; }
-	static string Text(string path) { return Engine.FindPath(path, true).GetComponent<UILabel>().text; }
 	static string Infos() { return PlayerPrefs.GetString("global_item_level_infos"); }
 	static string Json<T>(List<T> l) { return JsonSerializer.Serialize(l); }
 
@@ -32,7 +24,7 @@ public class GameRuleTests {
 	[Fact]
 	public void WinningALevelAgainKeepsOneEntryBestStarsAndScoreAndCountsPlays() {
 		// A new player (level_infos from the data file): the first win adds one entry, a second win in the same run updates it.
-		var r = new Runner(Prefs("\"MathThree_Level_Name\":1,\"GuideDatas_guide_level\":49"), 3, "1", Win);
+		var r = new Runner(Saved("\"MathThree_Level_Name\":1,\"GuideDatas_guide_level\":49"), 3, "1", Win);
 		int s1 = WinLevel1(r), sc1 = JMFUtils.gm.score;
 		Assert.Equal("[[" + s1 + "," + sc1 + ",1]]", Infos());
 		Assert.Equal(Infos(), Json(GameData.level_infos));
@@ -45,7 +37,7 @@ public class GameRuleTests {
 		Assert.Equal(Math.Max(s1, s2), Gdm.getLevelStars(1));
 		Assert.Equal("", PlayerPrefs.GetString("PassFiveLevel"));	// the same level again breaks the run of levels
 		// A worse result keeps the saved best stars, score, star total and reached level; only the play count rises.
-		r = new Runner(Prefs("\"MathThree_Level_Name\":1,\"GuideDatas_guide_level\":49,\"global_item_level_num\":9,\"SnowTotalNumber\":3",
+		r = new Runner(Saved("\"MathThree_Level_Name\":1,\"GuideDatas_guide_level\":49,\"global_item_level_num\":9,\"SnowTotalNumber\":3",
 			"\"global_item_level_infos\":\"[[3,999999,4]]\""), 3, "1", Win);
 		WinLevel1(r);
 		Assert.Equal("[[3,999999,5]]", Infos());
@@ -58,7 +50,7 @@ public class GameRuleTests {
 	static void DrawOwnedPet(int lv) {
 		string eleven = "[" + string.Join(",", Enumerable.Repeat(lv, 11)) + "]", ones = "[" + string.Join(",", Enumerable.Repeat(1, 11)) + "]";
 		PetGameData.CurrentPageStay = 0; PetGameData.exit_game = GameData.show_room = false;
-		var r = new Runner(Prefs("\"global_item_coin_count\":9000,\"playerFirstGame\":1,\"PetsDatas_currentPetId\":2",
+		var r = new Runner(Saved("\"global_item_coin_count\":9000,\"playerFirstGame\":1,\"PetsDatas_currentPetId\":2",
 			"\"PetsDatas_allPetsLv\":\"" + eleven + "\",\"PetsDatas_petUnlockOrNot\":\"" + ones + "\""), 1, "menu");
 		foreach (string c in new[] { "click PlayButton", "click RoomPanel/PetButton", "wait 0.6", "click PetPanel/BuyPetsButton", "click PanelBuyPet/BuyButton", "wait 2" }) r.Exec(c);
 		Assert.Equal(5000, Commondata.coin_count);
@@ -78,7 +70,7 @@ public class GameRuleTests {
 		Assert.Empty(Engine.Errors);
 	}
 
-	static Runner Map(string ints, string strings = "") { return new Runner(Prefs(ints, strings), 1, "map"); }
+	static Runner Map(string ints, string strings = "") { return new Runner(Saved(ints, strings), 1, "map"); }
 	static long Now() { return (long)(DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalSeconds; }
 
 	[Fact]
@@ -143,7 +135,7 @@ public class GameRuleTests {
 	[Fact]
 	public void StarsLightAtAThirdTwoThirdsAndAllOf120PercentOfTheGoalPiecesCollected() {
 		// goals 5 + 5: the bar is 12 pieces, stars at 4, 8 and 12; every goal colour piece counts, past the goal too
-		var r = new Runner(Prefs("\"MathThree_Level_Name\":1,\"GuideDatas_guide_level\":49,\"global_item_property_num_nine\":3"), 3, "1",
+		var r = new Runner(Saved("\"MathThree_Level_Name\":1,\"GuideDatas_guide_level\":49,\"global_item_property_num_nine\":3"), 3, "1",
 			new[] { "WinningConditions.numToGet=5,5", "WinningConditions.scoreToReach=10", "WinningConditions.allowedMoves=6" });
 		r.Exec("wait 3");
 		GameManager gm = JMFUtils.gm;

@@ -1,21 +1,18 @@
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static TestKit;
 
 public class LevelTests {
 	// Level n with levels 1..n-1 cleared (once, 1 star), the tutorials done, and more saved ints; cross-scene statics cleared.
 	static Runner Level(int n, string ints = "", params string[] sets) {
-		string p = LoadTests.Prefs(), infos = string.Join(",", Enumerable.Repeat("[1,10,1]", n - 1));
-		File.WriteAllText(p, "{\"ints\":{\"MathThree_Level_Name\":" + n + ",\"global_item_level_num\":" + (n - 1) + ",\"GuideDatas_guide_level\":49" + ints + "},\"floats\":{},\"strings\":{\"global_item_level_infos\":\"[" + infos + "]\"}}");
-		Commondata.isGotoPlayPanel = Commondata.pause = false;
+		string infos = string.Join(",", Enumerable.Repeat("[1,10,1]", n - 1));
+		string p = Saved("\"MathThree_Level_Name\":" + n + ",\"global_item_level_num\":" + (n - 1) + ",\"GuideDatas_guide_level\":49" + ints, "\"global_item_level_infos\":\"[" + infos + "]\"");
 		var r = new Runner(p, 3, n.ToString(), sets);
 		r.Exec("wait 1.5");
 		Assert.Equal(GameState.GameActive, JMFUtils.gm.gameState);
 		return r;
 	}
-	static bool Open(string path) { return Engine.FindPath(path, true) != null; }
-	static string Text(string path) { return Engine.FindPath(path, true).GetComponent<UILabel>().text; }
 	static GameUIManager Gum { get { return JMFUtils.gm.gum; } }
 	static WinningConditions Wc { get { return JMFUtils.wc; } }
 	static string[] Win = { "WinningConditions.numToGet=3", "WinningConditions.scoreToReach=50" };

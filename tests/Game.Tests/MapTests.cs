@@ -1,22 +1,12 @@
 using System;
-using System.IO;
 using UnityEngine;
 using Xunit;
+using static TestKit;
 
 public class MapTests {
 	const string Stars = "\"global_item_level_infos\":\"[[3,1,1],[2,1,1],[1,1,1],[3,1,1],[3,1,1],[3,1,1],[3,1,1],[3,1,1],[2,1,1]]\"";
 
-	// A saved player state (PlayerPrefs ints and strings) in a fresh prefs file; the cross-scene statics cleared.
-	static string Saved(string ints, string strings = "") {
-		string p = LoadTests.Prefs();
-		File.WriteAllText(p, "{\"ints\":{" + ints + "},\"floats\":{},\"strings\":{" + strings + "}}");
-		Commondata.isGotoPlayPanel = Commondata.isGotoBuyCoin = GameData.rewardPanel = false;
-		Guidedata.guide_state = Guidedata.guide_state_selectlayer = Guidedata.guide_state_selectlayer_waiting = false;
-		return p;
-	}
 	static Runner Map(string ints, string strings = "") { return new Runner(Saved(ints, strings), 1, "map"); }
-	static bool Open(string path) { return Engine.FindPath(path, true) != null; }
-	static string Text(string path) { return Engine.FindPath(path, true).GetComponent<UILabel>().text; }
 
 	[Fact]
 	public void LevelSelectShowsStarsAndLocksAndOpensOnlyOpenLevels() {

@@ -1,20 +1,13 @@
 using System;
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static TestKit;
 
 // The map's reward panels: daily reward, lucky wheel, missions, snow, gift, pet ads, video coins, friends ranking.
 public class RewardTests {
-	static string Saved(string ints, string strings = "") {
-		string p = LoadTests.Prefs();
-		File.WriteAllText(p, "{\"ints\":{\"global_item_isRated\":1" + (ints == "" ? "" : "," + ints) + "},\"floats\":{},\"strings\":{" + strings + "}}");
-		Commondata.isGotoPlayPanel = GameData.rewardPanel = GameData.petAds = false;
-		return p;
-	}
-	static Runner Map(string ints = "", string strings = "") { return new Runner(Saved(ints, strings), 1, "map"); }
-	static bool Open(string path) { return Engine.FindPath(path, true) != null; }
-	static string Text(string path) { return Engine.FindPath(path, true).GetComponent<UILabel>().text; }
+	// rated already, so the rate prompt stays shut
+	static Runner Map(string ints = "", string strings = "") { return new Runner(Saved("\"global_item_isRated\":1" + (ints == "" ? "" : "," + ints), strings), 1, "map"); }
 	static string SpriteOf(string path) { return Engine.FindPath(path, true).GetComponent<UISprite>().spriteName; }
 	static void Run(Runner r, params string[] cmds) { foreach (string c in cmds) r.Exec(c); }
 	static void FromMenu(Runner r) { Run(r, "scene menu", "click PlayButton", "wait 0.5", "click RoomPlayButton", "wait 1"); }

@@ -1,16 +1,13 @@
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static TestKit;
 
 // Rules the match-3 jobs rest on, through a level scene (level 3, no tutorial) after its intro: special shapes,
 // combinations and chains, walls, holes and blocks, swap refusals, lollipops.
 public class RuleTests {
 	static GameManager Level(out Runner r, string pieces, params string[] sets) {
-		string p = LoadTests.Prefs();
-		File.WriteAllText(p, "{\"ints\":{\"MathThree_Level_Name\":3,\"GuideDatas_guide_level\":49,\"global_item_property_num_one\":1},\"floats\":{},\"strings\":{}}");
-		Commondata.isGotoPlayPanel = Commondata.pause = false;
-		r = new Runner(p, 1, "3", new[] { "GameManager.pieceLayout=" + pieces }.Concat(sets));
+		r = new Runner(Saved("\"MathThree_Level_Name\":3,\"GuideDatas_guide_level\":49,\"global_item_property_num_one\":1"), 1, "3", new[] { "GameManager.pieceLayout=" + pieces }.Concat(sets));
 		r.Exec("wait 1.5");
 		return JMFUtils.gm;
 	}
