@@ -97,39 +97,27 @@ namespace GameDataEditor {
 			return true;
 		}
 
-		public static bool TryGetInt(this Dictionary<string, object> dict, string key, out int result) {
-			object o; result = 0;
-			if (!dict.TryGetValue(key, out o) || !(o is int)) return false;
-			result = (int)o; return true;
-		}
-		public static bool TryGetBool(this Dictionary<string, object> dict, string key, out bool result) {
-			object o; result = false;
-			if (!dict.TryGetValue(key, out o) || !(o is bool)) return false;
-			result = (bool)o; return true;
-		}
-		public static bool TryGetString(this Dictionary<string, object> dict, string key, out string result) {
-			object o; result = null;
-			if (!dict.TryGetValue(key, out o) || !(o is string)) return false;
-			result = (string)o; return true;
-		}
+		public static bool TryGetInt(this Dictionary<string, object> dict, string key, out int result) { return TryGet(dict, key, out result); }
+		public static bool TryGetBool(this Dictionary<string, object> dict, string key, out bool result) { return TryGet(dict, key, out result); }
+		public static bool TryGetString(this Dictionary<string, object> dict, string key, out string result) { return TryGet(dict, key, out result); }
 		public static bool TryGetIntList(this Dictionary<string, object> dict, string key, out List<int> result) { return TryGetList(dict, key, out result); }
 		public static bool TryGetBoolList(this Dictionary<string, object> dict, string key, out List<bool> result) { return TryGetList(dict, key, out result); }
 		public static bool TryGetIntTwoDList(this Dictionary<string, object> dict, string key, out List<List<int>> result) {
-			object o; result = null;
-			if (!dict.TryGetValue(key, out o) || !(o is List<object>)) return false;
-			result = new List<List<int>>();
-			foreach (object row in (List<object>)o) {
-				List<int> r = new List<int>();
-				foreach (object x in (List<object>)row) r.Add((int)x);
-				result.Add(r);
-			}
+			List<object> rows; result = null;
+			if (!TryGet(dict, key, out rows)) return false;
+			result = rows.ConvertAll(row => ((List<object>)row).ConvertAll(x => (int)x));
 			return true;
 		}
+		// The value under `key` when it is a T (as GDEDataManager.Convert built it).
+		static bool TryGet<T>(Dictionary<string, object> dict, string key, out T result) {
+			object o; result = default(T);
+			if (!dict.TryGetValue(key, out o) || !(o is T)) return false;
+			result = (T)o; return true;
+		}
 		static bool TryGetList<T>(Dictionary<string, object> dict, string key, out List<T> result) {
-			object o; result = null;
-			if (!dict.TryGetValue(key, out o) || !(o is List<object>)) return false;
-			result = new List<T>();
-			foreach (object x in (List<object>)o) result.Add((T)x);
+			List<object> l; result = null;
+			if (!TryGet(dict, key, out l)) return false;
+			result = l.ConvertAll(x => (T)x);
 			return true;
 		}
 	}

@@ -51,8 +51,8 @@ namespace I2.Loc {
 		static void Load() {
 			if (mTerms != null) return;
 			TextAsset asset = Resources.Load<TextAsset>("I2Languages");
-			string json = asset != null ? asset.text : File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Resources", "I2Languages.json"));
-			using (JsonDocument doc = JsonDocument.Parse(json)) {
+			if (asset == null) throw new FileNotFoundException("no I2Languages in " + Engine.ResourcesPath);
+			using (JsonDocument doc = JsonDocument.Parse(asset.text)) {
 				mLanguages = new List<string>();
 				foreach (JsonElement e in doc.RootElement.GetProperty("languages").EnumerateArray()) mLanguages.Add(e.GetString());
 				mTerms = new Dictionary<string, string[]>();

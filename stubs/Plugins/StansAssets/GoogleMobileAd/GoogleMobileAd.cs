@@ -27,6 +27,7 @@ public class GoogleMobileAdBanner {
 
 public class GoogleMobileAdPump : MonoBehaviour {
 	void Update() {
+		if (GoogleMobileAd.pending.Count == 0) return;
 		List<Action> due = GoogleMobileAd.pending;
 		GoogleMobileAd.pending = new List<Action>();
 		foreach (Action a in due) a();
