@@ -337,7 +337,7 @@ public class GameManager : MonoBehaviour {
 
 	// ---------- cells ----------
 
-	bool inside(int x, int y) {
+	public bool inside(int x, int y) {
 		return x >= 0 && y >= 0 && x < boardWidth && y < boardHeight;
 	}
 	bool fillable(Board b) {
@@ -508,16 +508,15 @@ public class GameManager : MonoBehaviour {
 	/// first cell when not -1, else scorePerCube times the cascade) and counts in matchCount, its panel is hit and
 	/// the cells beside it take splash damage. Pieces that cannot be destroyed and empty cells take splash damage.</summary>
 	public void destroyCells(List<Board> targets, int points) {
-		if (batch != null) {
-			foreach (Board b in targets)
-				if (b != null && !batch.Contains(b))
-					batch.Add(b);
-			return;
-		}
-		batch = new List<Board>();
+		// a power fired inside the loop below only adds its cells to the running batch
+		bool outer = batch == null;
+		if (outer)
+			batch = new List<Board>();
 		foreach (Board b in targets)
 			if (b != null && !batch.Contains(b))
 				batch.Add(b);
+		if (!outer)
+			return;
 		try {
 			List<Board> splashed = new List<Board>();
 			for (int i = 0; i < batch.Count; i++) {

@@ -7,7 +7,6 @@ using UnityEngine;
 /// </summary>
 public class PanelDefinition : MonoBehaviour {
 	public bool hasNoSkin;
-	public int defaultStrength;
 	/// <summary>Placeholder per strength: skin[strength - 1], the last one for higher strengths.</summary>
 	public GameObject[] skin = new GameObject[0];
 

@@ -1350,7 +1350,7 @@ public bool treasureRequiredWin = true;
 
     bool canSpawPanel(int ref1, int ref2)
     {
-        if (ref1 < 0 || ref2 < 0 || ref1 >= gm.boardWidth || ref2 >= gm.boardHeight) return false;
+        if (!gm.inside(ref1, ref2)) return false;
         Board thisBoard = gm.board[ref1, ref2];
         foreach (PanelInfo pi in thisBoard.panel.pi)
         {
