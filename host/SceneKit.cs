@@ -41,4 +41,21 @@ public static class SceneKit {
 		Add<UISprite>(g).spriteName = name;
 		return g;
 	}
+	// A button showing the placeholder sprite "button" whose onClick calls target.method (with arg).
+	public static GameObject SpriteButton(GameObject parent, string name, MonoBehaviour target, string method, object arg = null) {
+		GameObject g = Sprite(parent, name, "button").gameObject;
+		Button(g, target, method, arg);
+		return g;
+	}
+	// A "button" sprite that shows (open) or hides panel.
+	public static void Opener(GameObject parent, string name, GameObject panel, bool open) {
+		Add<UIButton>(Sprite(parent, name, "button").gameObject).onClick.Add(new EventDelegate(() => panel.SetActive(open)));
+	}
+	// An Animation with blank 0.2 s clips of these names.
+	public static void AnimClips(GameObject g, params string[] clips) {
+		Animation a = Add<Animation>(g);
+		foreach (string c in clips) a.AddClip(new AnimationClip { length = 0.2f }, c);
+	}
+	// A blank sound clip named after what it stands for.
+	public static AudioClip Clip(string name) { return new AudioClip { name = name }; }
 }

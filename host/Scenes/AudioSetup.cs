@@ -11,14 +11,14 @@ public static class AudioSetup {
 			if (f.FieldType == typeof(AudioPlayer.SoundFx)) f.SetValue(ap, Fx(sounds, f.Name));
 		ap.PetSounds = new AudioPlayer.SoundFx[11];
 		for (int i = 0; i < 11; i++) ap.PetSounds[i] = Fx(sounds, "PetSound" + (i + 1));
-		ap.bgm = new AudioClip[] { Clip("bgm") };
+		ap.bgm = new AudioClip[] { SceneKit.Clip("bgm") };
 		ap.bgmPlayer = Source(sounds, "BGM", null);
 		return ap;
 	}
 
 	static AudioPlayer.SoundFx Fx(GameObject parent, string name) {
 		AudioPlayer.SoundFx fx = new AudioPlayer.SoundFx();
-		fx.source = Source(parent, name, Clip(name));
+		fx.source = Source(parent, name, SceneKit.Clip(name));
 		return fx;
 	}
 
@@ -27,11 +27,5 @@ public static class AudioSetup {
 		s.playOnAwake = false;
 		s.clip = clip;
 		return s;
-	}
-
-	static AudioClip Clip(string name) {
-		AudioClip c = new AudioClip();
-		c.name = name;
-		return c;
 	}
 }

@@ -21,14 +21,13 @@ public static class LevelExtras {
 		{ 10, new[] { "2341243", "4120312", "3210424", "1004200", "2430132" } }
 	};
 
-	public static void Build(GameObject root, GameObject uiRoot) {
+	public static void Build(GameObject root, GameObject uiRoot, int level) {
 		GameManager gm = root.GetComponent<GameManager>();
 		WinningConditions wc = root.GetComponent<WinningConditions>();
 		GameUIManager gum = root.GetComponent<GameUIManager>();
 		AudioPlayer ap = uiRoot.GetComponent<AudioPlayer>();
-		int level;
 		string[] rows;
-		if (int.TryParse(Application.loadedLevelName, out level) && boards.TryGetValue(level, out rows) && string.IsNullOrEmpty(gm.pieceLayout)) {
+		if (boards.TryGetValue(level, out rows) && string.IsNullOrEmpty(gm.pieceLayout)) {
 			var sb = new System.Text.StringBuilder();
 			for (int r = 0; r < rows.Length; r++)
 				for (int x = 0; x < rows[r].Length; x++)
@@ -126,7 +125,7 @@ public static class LevelExtras {
 		psp.TuoWeiEffect = At("tuowei", sp, 0, 0, false);
 		psp.TuoWeiEffect1 = At("tuowei1", sp, 0, 0, false);
 		// Where the second trail lands: 1, 3, 6, 8 the one, nine, h and ref boosters; 4, 5 the moves label.
-		Transform moves = gum.moveleftLable != null ? gum.moveleftLable.transform : sp.transform;
+		Transform moves = gum.moveleftLable.transform;
 		psp.Skill_to_transform = new Transform[] { sp.transform, bar[1], sp.transform, bar[2], moves, moves, bar[3], sp.transform, bar[0], sp.transform };
 
 		// PetChoice needs a chosen pet, so it sits in the background PlayBgChoice shows only then.

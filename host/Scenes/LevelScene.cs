@@ -21,12 +21,7 @@ public static class LevelScene {
 	static void Closer(GameObject panel) {
 		Add<UIButton>(Panel("ButtonClose", panel, true)).onClick.Add(new EventDelegate(() => panel.SetActive(false)));
 	}
-	static T Anim<T>(GameObject parent, string name, bool active) where T : Component {
-		GameObject g = Panel(name, parent, active);
-		Add<UISpriteAnimation>(g);
-		return Add<T>(g);
-	}
-	static UISpriteAnimation SpriteAnim(GameObject parent, string name, bool active) { return Anim<UISpriteAnimation>(parent, name, active); }
+	static UISpriteAnimation SpriteAnim(GameObject parent, string name, bool active) { return Add<UISpriteAnimation>(Panel(name, parent, active)); }
 	static GameObject[] Groups(GameObject parent, string prefix, bool result) {
 		// Goal groups for 1..5 goals; slot i has count/enough/noenough[ i] (the result panel's: bg and count unnumbered).
 		GameObject[] g = new GameObject[5];
@@ -310,7 +305,7 @@ public static class LevelScene {
 		MoveMe mm = Add<MoveMe>(intro);
 		mm.gum = gum; mm.wc = wc;
 
-		LevelExtras.Build(root, uiRoot);
+		LevelExtras.Build(root, uiRoot, level);
 		ApplySets(root, uiRoot);
 		// The scene of a timer level shows the time left, that of a moves level the moves left.
 		gum.timeleftLable.gameObject.SetActive(wc.isTimerGame);

@@ -8,26 +8,8 @@ using UnityEngine;
 using static SceneKit;
 
 public static class MapRewardPanels {
-	static GameObject Btn(GameObject parent, string name, MonoBehaviour target, string method, object arg = null, bool active = true) {
-		GameObject g = Obj(name, parent, active);
-		Add<UISprite>(g).spriteName = "button";
-		Button(g, target, method, arg);
-		return g;
-	}
-	static void Opener(GameObject parent, string name, GameObject panel, bool open) {
-		GameObject g = Obj(name, parent);
-		Add<UISprite>(g).spriteName = "button";
-		Add<UIButton>(g).onClick.Add(new EventDelegate(() => panel.SetActive(open)));
-	}
 	static Sprite[] Arts(params string[] names) { return System.Array.ConvertAll(names, Art); }
-	static AudioClip Clip(string name) { AudioClip c = new AudioClip(); c.name = name; return c; }
 	static ParticleSystem Particles(GameObject parent, string name) { return Add<ParticleSystem>(Obj(name, parent, false)); }
-	static void Anim(GameObject g, params string[] clips) {
-		Animation a = Add<Animation>(g);
-		foreach (string c in clips) a.AddClip(new AnimationClip { length = 0.2f }, c);
-	}
-	// A prefab built as a tree, then made an asset.
-	static GameObject Asset(GameObject g) { Engine.MakeAsset(g); return g; }
 
 	public static void Build(GameObject uiRoot) {
 		AudioPlayer ap = uiRoot.GetComponent<AudioPlayer>();
@@ -49,15 +31,15 @@ public static class MapRewardPanels {
 			Sprite(d, "Background 1", "day_open");
 			Sprite(d, "Background 2", "day_today");
 			Sprite(d, "Sprite", "tick");
-			Anim(d, "DailyAward");
+			AnimClips(d, "DailyAward");
 			Add<RewardSpriteChange>(d);
 		}
-		pdr.rewardBtn = Btn(daily, "ButtonReward", pdr, "Reward");
-		pdr.checkBox = Btn(daily, "ButtonNotification", pdr, "ReNotification");
+		pdr.rewardBtn = SpriteButton(daily, "ButtonReward", pdr, "Reward");
+		pdr.checkBox = SpriteButton(daily, "ButtonNotification", pdr, "ReNotification");
 		Add<UIButtonExtended>(pdr.checkBox);
 		pdr.ckbNormal = Art("ckb_normal"); pdr.ckbCheck = Art("ckb_check");
 		pdr.particleDailyReward = Particles(daily, "ParticleDailyReward");
-		Btn(daily, "ButtonCloseReward", pdr, "CLoseLayer");
+		SpriteButton(daily, "ButtonCloseReward", pdr, "CLoseLayer");
 
 		// Lucky wheel: arrow, halo, prize pop-up, free/cost label, spin and close.
 		GameObject lucky = Panel("PanelLucky", uiRoot);
@@ -79,15 +61,15 @@ public static class MapRewardPanels {
 		ls.spinLabel = Label(lucky, "SpinFree", "Free");
 		ls.spinCoin = Obj("SpinCoin", lucky);
 		Label(ls.spinCoin, "num");
-		Btn(lucky, "ButtonSpin", pl, "LuckySpinBtn");
-		Btn(lucky, "ButtonGiftCard", pl, "GiftCard");
-		Btn(lucky, "ButtonCloseLucky", pl, "CLoseLayer");
-		Btn(down, "ButtonLucky", pl, "luckyPanelShow");
+		SpriteButton(lucky, "ButtonSpin", pl, "LuckySpinBtn");
+		SpriteButton(lucky, "ButtonGiftCard", pl, "GiftCard");
+		SpriteButton(lucky, "ButtonCloseLucky", pl, "CLoseLayer");
+		SpriteButton(down, "ButtonLucky", pl, "luckyPanelShow");
 
 		// Missions ("cookie"): 7 items in a scroll view; each has its reward button (MissionGet) and a lock cover
 		// (MissionList) with the early unlock for coins.
 		GameObject cookie = Panel("PanelCookie", uiRoot);
-		Anim(cookie, "CookieMoveIn", "CookieMoveOut");
+		AnimClips(cookie, "CookieMoveIn", "CookieMoveOut");
 		PanelCookie pc = Add<PanelCookie>(cookie);
 		pc.GameMap = map; pc.ap = ap; pc.downManage = dpm;
 		GameObject scroll = Obj("ScrollView", cookie);
@@ -100,19 +82,19 @@ public static class MapRewardPanels {
 			GameObject c = mm.CookieList[i] = Panel("Cookie" + (i + 1), scroll, true);
 			Label(c, "level", "Level " + GameData.MissionLockNeedLevel[i]);
 			Label(c, "time", "play on");
-			GameObject rb = Btn(c, "ButtonReward", null, null, null, false);
+			GameObject rb = Obj("ButtonReward", c, false);
+			Add<UISprite>(rb).spriteName = "button";
 			MissionGet mg = Add<MissionGet>(rb);
 			mg.MissionNum = i;
-			rb.GetComponent<UIButton>().onClick[0].target = mg;
-			rb.GetComponent<UIButton>().onClick[0].methodName = "GetReward";
+			Button(rb, mg, "GetReward");
 			mg.DuiGou = Panel("DuiGou", c);
 			GameObject lockCover = mm.MissionList[i] = Panel("Lock", c, true);
 			Label(lockCover, "daoju 1", "open now");
 			Label(lockCover, "daoju 2", "day " + (i + 1));
-			Label(Btn(lockCover, "ButtonBuy", mm, "BuyMission", i.ToString()), "Price", GameData.UnlockMissionCoin[i].ToString());
+			Label(SpriteButton(lockCover, "ButtonBuy", mm, "BuyMission", i.ToString()), "Price", GameData.UnlockMissionCoin[i].ToString());
 		}
-		Btn(cookie, "ButtonCloseCookie", pc, "CLoseLayer");
-		Btn(down, "ButtonCookie", pc, "CookiePanelShow");
+		SpriteButton(cookie, "ButtonCloseCookie", pc, "CLoseLayer");
+		SpriteButton(down, "ButtonCookie", pc, "CookiePanelShow");
 
 		// Snow milestones, then the snow levels (pages of buttons made from a prefab, page markers "di<n>").
 		GameObject snowMission = Panel("PanelSnowMission", uiRoot), snow = Panel("PanelSnow", uiRoot);
@@ -134,35 +116,33 @@ public static class MapRewardPanels {
 		ps.snowNum = Label(snow, "SnowNum");
 		ps.btnPanel = Obj("BtnPanel", snow);
 		Add<UI2DSprite>(Obj("di0", snow));
-		ps.di = Obj("di");
+		ps.di = Prefab("di");
 		Add<UI2DSprite>(ps.di);
-		Asset(ps.di);
-		GameObject lv = ps.snowLevel = Obj("SnowLevel");
+		GameObject lv = ps.snowLevel = Prefab("SnowLevel");
 		Add<UISprite>(lv).spriteName = "snow_level";
 		Label(lv, "Label");
 		Sprite(lv, "snow1", "snow");
 		Sprite(lv, "snow2", "snow");
 		Add<SnowLevelButtonSprite>(lv).shieldLayer = shield;
 		Button(lv, lv.GetComponent<SnowLevelButtonSprite>(), "snowLevelBtnClk");
-		Asset(lv);
-		psm.CollectBtn = Btn(snowMission, "ButtonCollect", ps, "snowPanelShow");
-		psm.RewardBtn = Btn(snowMission, "ButtonSnowReward", psm, "rewardBtnClick");
-		Btn(snowMission, "ButtonCloseSnowMission", psm, "CLoseLayer");
-		Btn(snow, "ButtonCloseSnow", ps, "CloseLayer");
-		Btn(down, "ButtonSnow", psm, "SnowPanelShow");
+		psm.CollectBtn = SpriteButton(snowMission, "ButtonCollect", ps, "snowPanelShow");
+		psm.RewardBtn = SpriteButton(snowMission, "ButtonSnowReward", psm, "rewardBtnClick");
+		SpriteButton(snowMission, "ButtonCloseSnowMission", psm, "CLoseLayer");
+		SpriteButton(snow, "ButtonCloseSnow", ps, "CloseLayer");
+		SpriteButton(down, "ButtonSnow", psm, "SnowPanelShow");
 
 		// Gift panel: three pages (the code loops over 3), one shown.
 		GameObject gift = Panel("PanelGift", uiRoot);
 		PanelGift pg = Add<PanelGift>(gift);
 		pg.GameMap = map;
 		pg.giftPanels = new GameObject[3];
-		for (int i = 0; i < 3; i++) Btn(pg.giftPanels[i] = Panel("Gift" + (i + 1), gift), "ButtonBuyGift", pg, "buyBtn");
-		Btn(gift, "ButtonCloseGift", pg, "CLoseLayer");
-		Btn(down, "ButtonGift", pg, "GiftPanelShow");
+		for (int i = 0; i < 3; i++) SpriteButton(pg.giftPanels[i] = Panel("Gift" + (i + 1), gift), "ButtonBuyGift", pg, "buyBtn");
+		SpriteButton(gift, "ButtonCloseGift", pg, "CLoseLayer");
+		SpriteButton(down, "ButtonGift", pg, "GiftPanelShow");
 
 		// Pet promo panel (opened by BendRaycast) and the pet panels its buttons lead to.
 		GameObject petAds = Panel("PanelPetAds", uiRoot);
-		Anim(petAds, "playMoveIn");
+		AnimClips(petAds, "playMoveIn");
 		PanelPetAds ppa = Add<PanelPetAds>(petAds);
 		ppa.ap = ap; ppa.playPanel = play;
 		ppa.petBg = Add<UI2DSprite>(Obj("PetBg", petAds));
@@ -172,36 +152,36 @@ public static class MapRewardPanels {
 		ppa.discriable = Label(petAds, "Description");
 		ppa.PetPanel = Panel("PanelPet", uiRoot);
 		ppa.BuyPetsPanel = Panel("PanelBuyPets", uiRoot);
-		Btn(petAds, "ButtonIknow", ppa, "IknowBtnClick");
-		Btn(petAds, "ButtonClosePetAds", ppa, "CLoseLayer");
-		Btn(ppa.PetPanel, "ButtonBuyPet", ppa, "buyPet");
-		Btn(ppa.PetPanel, "ButtonClosePet", ppa, "closePetPanel");
-		Btn(ppa.BuyPetsPanel, "ButtonBackBuyPets", ppa, "Back_BuyPetPanel");
+		SpriteButton(petAds, "ButtonIknow", ppa, "IknowBtnClick");
+		SpriteButton(petAds, "ButtonClosePetAds", ppa, "CLoseLayer");
+		SpriteButton(ppa.PetPanel, "ButtonBuyPet", ppa, "buyPet");
+		SpriteButton(ppa.PetPanel, "ButtonClosePet", ppa, "closePetPanel");
+		SpriteButton(ppa.BuyPetsPanel, "ButtonBackBuyPets", ppa, "Back_BuyPetPanel");
 
 		// Video for coins: the AppLovin listener object "PanelAds" and the offer BendRaycast opens.
 		GameObject ads = Obj("PanelAds", uiRoot);
 		AdsControl ac = Add<AdsControl>(ads);
 		GameObject earn = Panel("PanelEarnmoves", ads);
-		Btn(earn, "ButtonWatchVideo", ac, "PlayVideo");
-		Btn(earn, "ButtonCloseAds", ac, "ClosePanel");
+		SpriteButton(earn, "ButtonWatchVideo", ac, "PlayVideo");
+		SpriteButton(earn, "ButtonCloseAds", ac, "ClosePanel");
 
 		// Friends ranking on the play panel's Facebook bar (shown when logged in), and the friends list.
 		GameObject frank = ui.Find("PanelPlay/bg/FaceBookBar/FRank").gameObject;
 		FriendScoreRank fsr = Add<FriendScoreRank>(frank);
 		Obj("Grid", frank, false);
-		GameObject card = Obj("RankCard");
+		GameObject card = Prefab("RankCard");
 		Label(card, "FriendName");
 		Add<UITexture>(Obj("TouXiang", card));
 		Label(card, "Score_lv");
 		Label(card, "Score_star");
 		Label(Sprite(card, "RankNum").gameObject, "Num");
 		Sprite(card, "HuangGuan", "crown").gameObject.SetActive(false);
-		fsr.FriendScoreRankPrb = Asset(card);
+		fsr.FriendScoreRankPrb = card;
 		GameObject friends = Panel("PanelFriends", uiRoot);
-		GameObject fcard = Obj("FriendCard");
+		GameObject fcard = Prefab("FriendCard");
 		Label(fcard, "FriendName");
 		Add<UITexture>(Obj("TouXiang", fcard));
-		Add<GetFbFriends>(Obj("List", friends)).FriendPerfab = Asset(fcard);
+		Add<GetFbFriends>(Obj("List", friends)).FriendPerfab = fcard;
 		Opener(frank, "ButtonFriends", friends, true);
 		Opener(friends, "ButtonCloseFriends", friends, false);
 	}

@@ -6,21 +6,6 @@ using UnityEngine;
 using static SceneKit;
 
 public static class MapScene {
-	static UIButton Btn(GameObject parent, string name, MonoBehaviour target, string method) {
-		GameObject g = Obj(name, parent);
-		Add<UISprite>(g).spriteName = "button";
-		return Button(g, target, method);
-	}
-	static void Closer(GameObject panel) {
-		GameObject g = Obj("ButtonClose", panel);
-		Add<UISprite>(g).spriteName = "button";
-		Add<UIButton>(g).onClick.Add(new EventDelegate(() => panel.SetActive(false)));
-	}
-	static Animation Anim(GameObject g, params string[] clips) {
-		Animation a = Add<Animation>(g);
-		foreach (string c in clips) a.AddClip(new AnimationClip { length = 0.2f }, c);
-		return a;
-	}
 	static T[] Three<T>(GameObject parent, string prefix, System.Func<GameObject, string, T> make) {
 		T[] r = new T[3];
 		for (int i = 0; i < 3; i++) r[i] = make(parent, prefix + (i + 1));
@@ -56,7 +41,7 @@ public static class MapScene {
 			UISprite[] stars = Three(bg, "Sprite ", (p, n) => Sprite(p, n, "star_empty"));
 			Label(b, "Label");
 			Sprite(b, "Background", "level_open");
-			Anim(b, "LevelBtnScale");
+			AnimClips(b, "LevelBtnScale");
 			Add<UIButtonExtended>(b);
 			ButtonSprite bs = Add<ButtonSprite>(b);
 			bs.audioPlayer = ap; bs.fullbg = Art("level_open"); bs.emptybg = Art("level_locked"); bs.shieldLayer = shield;
@@ -73,8 +58,8 @@ public static class MapScene {
 		hum.heart_cd = Label(top, "HeartTime");
 		Add<CoinNumber>(Label(top, "CoinNum").gameObject);
 		pm.topSnowNumber = Label(top, "SnowNum");
-		Btn(top, "ButtonHeart", pm, "OpenHeartPanel");
-		Btn(top, "ButtonShop", pm, "OpenShopPanel");
+		SpriteButton(top, "ButtonHeart", pm, "OpenHeartPanel");
+		SpriteButton(top, "ButtonShop", pm, "OpenShopPanel");
 
 		// Bottom bar: badges (lucky spin, snow, cookie) and the way back.
 		GameObject down = Obj("DownPanel", uiRoot);
@@ -87,13 +72,13 @@ public static class MapScene {
 			Label(Obj("bg", badges[i]), "Label");
 		}
 		dpm.SnowLbl = badges[0]; dpm.CookieLbl = badges[1];
-		Btn(down, "ButtonBack", dpm, "backLoadingScene");
+		SpriteButton(down, "ButtonBack", dpm, "backLoadingScene");
 
 		// Play panel: bg holds the goals (TargetManager) and stars (StarsManager); both start with the first opening.
 		GameObject pp = Obj("PanelPlay", uiRoot, false), ppBg = Obj("bg", pp), box = Panel("Panel", ppBg, true);
 		PanelPlay play = Add<PanelPlay>(pp);
 		play.audioPlayer = ap; play.shieldLayer = shield; play.bg = ppBg; play.bg2 = box;
-		Anim(box, "playMoveIn", "playMoveOut");
+		AnimClips(box, "playMoveIn", "playMoveOut");
 		play.LevelNumber = Label(box, "LevelNumber");
 		GameObject[] pstars = Three(box, "Star", (p, n) => Panel(n, p));
 		play.stars_1 = pstars[0]; play.stars_2 = pstars[1]; play.stars_3 = pstars[2];
@@ -111,15 +96,15 @@ public static class MapScene {
 		}
 		GameObject skins = Obj("Skins", pp, false);
 		for (int i = 0; i < 26; i++) tm.skin[i] = Sprite(skins, "skin" + (i + 1), "piece" + (i + 1));
-		Btn(box, "ButtonPlay", play, "PlayGame");
-		Btn(box, "ButtonClosePlay", play, "CLoseLayer");
+		SpriteButton(box, "ButtonPlay", play, "PlayGame");
+		SpriteButton(box, "ButtonClosePlay", play, "CLoseLayer");
 		GameObject fbBar = Obj("FaceBookBar", ppBg);
 		play.bgFaceBookBar = fbBar;
-		Anim(fbBar, "playFaceBookBarMoveIn", "playFaceBookBarMoveOut");
+		AnimClips(fbBar, "playFaceBookBarMoveIn", "playFaceBookBarMoveOut");
 		FBLoginInLevelScene fbl = Add<FBLoginInLevelScene>(fbBar);
 		fbl.FBLoginPanel = play.FBook = Obj("FBook", fbBar);
 		fbl.FriendsPanel = play.FRank = Obj("FRank", fbBar, false);
-		Btn(play.FBook, "ButtonFBLogin", fbl, "FBConnection");
+		SpriteButton(play.FBook, "ButtonFBLogin", fbl, "FBConnection");
 
 		// Shop (as in the menu): tabs, packages, boosters, coin packs (sound only), close.
 		GameObject shop = Panel("PanelShop", uiRoot);
@@ -130,17 +115,17 @@ public static class MapScene {
 		lsm.jian_tou = Obj("JianTou", shop);
 		Add<TweenPosition>(lsm.jian_tou).enabled = false;
 		lsm.effect_button = Prefab("ShopEffect");
-		lsm.button_package = Btn(shop, "ButtonPackage", lsm, "ButtonPackge").gameObject;
-		lsm.button_booster = Btn(shop, "ButtonBooster", lsm, "ButtonBooster").gameObject;
-		lsm.button_coins = Btn(shop, "ButtonCoins", lsm, "ButtonCoins").gameObject;
+		lsm.button_package = SpriteButton(shop, "ButtonPackage", lsm, "ButtonPackge");
+		lsm.button_booster = SpriteButton(shop, "ButtonBooster", lsm, "ButtonBooster");
+		lsm.button_coins = SpriteButton(shop, "ButtonCoins", lsm, "ButtonCoins");
 		lsm.panel_package = Panel("Packages", shop, true);
 		lsm.panel_booster = Panel("Boosters", shop, true);
 		lsm.panel_coins = Panel("Coins", shop, true);
-		for (int i = 1; i <= 3; i++) Btn(lsm.panel_package, "Button_Package_ZuHe" + i, lsm, "Button_Package_ZuHe" + i);
+		for (int i = 1; i <= 3; i++) SpriteButton(lsm.panel_package, "Button_Package_ZuHe" + i, lsm, "Button_Package_ZuHe" + i);
 		foreach (string k in new[] { "One", "Nine", "H", "V", "ReFreash" })
-			for (int i = 1; i <= 2; i++) Btn(lsm.panel_booster, "Button_Booster_Property" + k + i, lsm, "Button_Booster_Property" + k + i);
-		for (int i = 1; i <= 5; i++) Btn(lsm.panel_coins, "Button_Coins_" + i, lsm, "Button_Coins_" + i);
-		Btn(shop, "ButtonCloseShop", lsm, "ShopHide");
+			for (int i = 1; i <= 2; i++) SpriteButton(lsm.panel_booster, "Button_Booster_Property" + k + i, lsm, "Button_Booster_Property" + k + i);
+		for (int i = 1; i <= 5; i++) SpriteButton(lsm.panel_coins, "Button_Coins_" + i, lsm, "Button_Coins_" + i);
+		SpriteButton(shop, "ButtonCloseShop", lsm, "ShopHide");
 
 		// Heart refill panel.
 		GameObject heart = Panel("PanelHeart", uiRoot);
@@ -149,17 +134,20 @@ public static class MapScene {
 		pm.shieldLayer = hpm.shildPanel = shield;
 		hpm.heart_num = Label(heart, "HeartNum");
 		hpm.shopCoinPanel = shop; hpm.GameMap = map; hpm.topHeartLbl = hum.heart_num;
-		Btn(heart, "ButtonBuy", hpm, "BuyButtonCallBack");
-		Btn(heart, "ButtonCloseHeart", hpm, "CloseMyself");
+		SpriteButton(heart, "ButtonBuy", hpm, "BuyButtonCallBack");
+		SpriteButton(heart, "ButtonCloseHeart", hpm, "CloseMyself");
 
 		// Rate prompt, the unnamed panelShow, the daily reward (filled by MapRewardPanels), free pets.
 		pm.ratePanel = Panel("PanelRate", uiRoot);
-		Btn(pm.ratePanel, "ButtonRate", pm, "StartRate");
-		Btn(pm.ratePanel, "ButtonCloseRate", pm, "OpenRatePanel");
+		SpriteButton(pm.ratePanel, "ButtonRate", pm, "StartRate");
+		SpriteButton(pm.ratePanel, "ButtonCloseRate", pm, "OpenRatePanel");
 		pm.panelShow = Panel("PanelShow", uiRoot);
-		Btn(pm.panelShow, "ButtonClosePanelShow", pm, "closePanelShow");
+		SpriteButton(pm.panelShow, "ButtonClosePanelShow", pm, "closePanelShow");
 		pm.panelDailyReward = Obj("PanelDailyReward", uiRoot, false);
-		foreach (string n in new[] { "PanelFreePet", "PanelFreePet1", "PanelFreePet2" }) Closer(Panel(n, uiRoot));
+		foreach (string n in new[] { "PanelFreePet", "PanelFreePet1", "PanelFreePet2" }) {
+			GameObject free = Panel(n, uiRoot);
+			Opener(free, "ButtonClose", free, false);
+		}
 
 		// Feature hint (spin, snow, cookie).
 		GameObject guide = Obj("LevelGuide", uiRoot);

@@ -235,11 +235,10 @@ public static class MenuScene {
 		gf.friendNumber = Label(fp, "Number");
 		gf.friendsParent = Obj("Grid", fp);
 		gf.googleServicePanel = gp;
-		GameObject item = Obj("FriendItem");
+		GameObject item = Prefab("FriendItem");
 		Label(item, "Number");
 		Add<UITexture>(Obj("Icon", item));
 		Label(item, "name");
-		Engine.MakeAsset(item);
 		gf.friendPre = item;
 		Btn(gp, "FriendsButton", gf, "showPanel");
 		Btn(fp, "CloseButton", gf, "closePanel");

@@ -10,9 +10,7 @@ public static class ServiceSetup {
 		GameObject fb = new GameObject("FacebookMainCallback");
 		fb.AddComponent<FacebookMainWrapper>();
 		// The callback records the session ("haveSession") only with its login-OK panel assigned: a blank stand-in panel.
-		GameObject ok = new GameObject("LoginOkPanel");
-		ok.transform.SetParent(fb.transform, false);
-		ok.SetActive(false);
+		GameObject ok = SceneKit.Obj("LoginOkPanel", fb, false);
 		fb.AddComponent<FacebookMainCallback>().LoginOkPanel = ok;
 		fb.AddComponent<WRPSampleListener>();
 		Object.DontDestroyOnLoad(fb);
