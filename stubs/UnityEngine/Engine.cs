@@ -39,11 +39,11 @@ namespace UnityEngine {
 
 		public static void Reset(string prefsPath, int seed) {
 			// The old world quits: its behaviours get OnDisable/OnDestroy, so static events lose their listeners.
-			foreach (var g in Live()) if (g.transform.parentT == null && !g.destroyed) DestroyNow(g);
+			foreach (var g in Live().ToArray()) if (g.transform.parentT == null) DestroyNow(g);
 			PlayerPrefs.Bind(prefsPath);
 			foreach (var g in all.Concat(assets).ToArray()) Kill(g);
 			all.Clear(); assets.Clear(); pending.Clear(); routines.Clear(); invokes.Clear(); doomed.Clear(); scenes.Clear(); loads.Clear();
-			mcache.Clear(); Resources.Clear();
+			Resources.Clear();
 			pendingLoad = -1; sceneName = ""; defer = 0; inFrame = inEnd = false;
 			time = realtime = 0; timeScale = 1; lastDelta = 0; frameCount = 0;
 			Random.InitState(seed);
@@ -63,7 +63,9 @@ namespace UnityEngine {
 		public static void Device(string line) { Console.Error.WriteLine(line); DeviceLog.Add(line); }
 
 		// ---- objects ----
-		internal static IEnumerable<GameObject> Live() { return all.Where(g => !g.destroyed).ToArray(); }
+		// A view, not a copy (the frame loop walks it three times a frame): a caller that destroys or builds objects
+		// while walking takes Live().ToArray().
+		internal static IEnumerable<GameObject> Live() { return all.Where(g => !g.destroyed); }
 		public static IEnumerable<GameObject> Roots() { return Live().Where(g => g.transform.parentT == null); }
 
 		public static void MakeAsset(GameObject go) {
@@ -177,14 +179,12 @@ namespace UnityEngine {
 			return mcache[key] = best;
 		}
 		// Calls a message method by name whatever its access; an IEnumerator result runs as a coroutine.
-		internal static bool Call(Component c, string name, object arg = null, bool hasArg = false) {
-			var m = FindMethod(c.GetType(), name, hasArg && arg != null);
+		// A method taking one argument gets arg; without one, the parameter's default (Invoke passes null as that).
+		internal static bool Call(Component c, string name, object arg = null) {
+			var m = FindMethod(c.GetType(), name, arg != null);
 			if (m == null) return false;
-			var ps = m.GetParameters();
-			object[] args = null;
-			if (ps.Length == 1) args = new[] { hasArg && arg != null ? arg : ps[0].ParameterType.IsValueType ? Activator.CreateInstance(ps[0].ParameterType) : null };
 			try {
-				var r = m.Invoke(c, args);
+				var r = m.Invoke(c, m.GetParameters().Length == 1 ? new[] { arg } : null);
 				if (r is IEnumerator e && c is MonoBehaviour mb) StartRoutine(mb, e, name);
 			} catch (TargetInvocationException ex) { Error(ex.InnerException); } catch (ArgumentException ex) { Error(ex); }
 			return true;
@@ -192,7 +192,7 @@ namespace UnityEngine {
 		static void Error(Exception e) { Errors.Add(e.ToString()); Debug.LogException(e); }
 		// Sends a message to every enabled behaviour of active objects (the host's OnApplicationPause etc.).
 		public static void Broadcast(string message, object arg = null) {
-			foreach (var mb in Behaviours()) if (Alive(mb)) Call(mb, message, arg, arg != null);
+			foreach (var mb in Behaviours()) if (Alive(mb)) Call(mb, message, arg);
 		}
 		static List<MonoBehaviour> Behaviours() {
 			var r = new List<MonoBehaviour>();
@@ -275,7 +275,7 @@ namespace UnityEngine {
 		}
 		static void DoLoad(int index) {
 			SceneLeaving?.Invoke(sceneName);
-			foreach (var g in Live()) if (g.transform.parentT == null && !g.keep && !g.destroyed) DestroyNow(g);
+			foreach (var g in Live().ToArray()) if (g.transform.parentT == null && !g.keep) DestroyNow(g);
 			sceneName = scenes[index].Key;
 			BuildObjects(scenes[index].Value);
 		}

@@ -57,7 +57,7 @@ namespace UnityEngine {
 		public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
 		public void SendMessage(string methodName, object value, SendMessageOptions options) {
 			bool any = false;
-			if (activeInHierarchy) foreach (var c in comps.ToArray()) if (c is MonoBehaviour && !c.destroyed) any |= Engine.Call(c, methodName, value, true);
+			if (activeInHierarchy) foreach (var c in comps.ToArray()) if (c is MonoBehaviour && !c.destroyed) any |= Engine.Call(c, methodName, value);
 			if (!any && options == SendMessageOptions.RequireReceiver) Debug.LogError("SendMessage " + methodName + " has no receiver!");
 		}
 
