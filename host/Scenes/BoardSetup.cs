@@ -63,8 +63,8 @@ public static class BoardSetup {
 		gm.panelTypes[1].hasNoSkin = true;
 		BossPanel boss = levelRoot.GetComponent<BossPanel>();
 		boss.wc = wc;
-		boss.BossEffect = Skin("BossEffect");
-		boss.BossDeadEffect = Skin("BossDeadEffect");
+		boss.BossEffect = SceneKit.Prefab("BossEffect");
+		boss.BossDeadEffect = SceneKit.Prefab("BossDeadEffect");
 		if (wc.spawnTreasuerType == null)
 			wc.spawnTreasuerType = new int[3];
 		if (wc.upMonsterCollected == null)
@@ -74,7 +74,7 @@ public static class BoardSetup {
 		levelRoot.GetComponent<FlowerPanel>().wc = wc;
 		GameObject spm = new GameObject("SubPanelManager");
 		spm.transform.parent = levelRoot.transform;
-		spm.AddComponent<WallSubPanel>().skin = new GameObject[] { Skin("Wall") };
+		spm.AddComponent<WallSubPanel>().skin = new GameObject[] { SceneKit.Prefab("Wall") };
 		gm.subPanelManager = spm;
 		gm.animScript = levelRoot.AddComponent<CustomAnimations>();
 		gm.DianjiTishikuang = new GameObject("DianjiTishikuang");
@@ -90,7 +90,7 @@ public static class BoardSetup {
 		T pd = pm.AddComponent<T>();
 		pd.skin = new GameObject[skins];
 		for (int i = 0; i < skins; i++) {
-			pd.skin[i] = Skin(name + " " + i);
+			pd.skin[i] = SceneKit.Prefab(name + " " + i);
 			if (typeof(T) == typeof(CountDownBoom)) {
 				GameObject text = new GameObject("CountDownText");
 				text.transform.parent = pd.skin[i].transform;
@@ -106,14 +106,8 @@ public static class BoardSetup {
 		T pnd = root.AddComponent<T>();
 		pnd.skin = new GameObject[skins];
 		for (int i = 0; i < skins; i++)
-			pnd.skin[i] = Skin("Panel " + name + " " + (i + 1));
+			pnd.skin[i] = SceneKit.Prefab("Panel " + name + " " + (i + 1));
 		return pnd;
-	}
-
-	static GameObject Skin(string name) {
-		GameObject g = new GameObject(name);
-		Engine.MakeAsset(g);
-		return g;
 	}
 
 	/// <summary>The board, top row first: each cell its piece (kind letter and colour, "." when empty, "*" after
