@@ -105,17 +105,4 @@ public class CoreTests {
 		Assert.True(gm.hasPossibleMove());
 		Assert.False(AnyLine(gm));
 	}
-
-	[Fact]
-	public void WonMovesLevelPopsLeftoverMoves() {
-		// a goal met at once (no lollipops needed) ends the level with all 10 moves left
-		var gm = Level(out var r, "WinningConditions.isScoreGame=false", "WinningConditions.isGetTypesGame=false", "WinningConditions.isMultiCollectGame=true",
-			"WinningConditions.isLollipopGame=true", "WinningConditions.lollipopNeed=0", "WinningConditions.isMaxMovesGame=true", "WinningConditions.allowedMoves=10");
-		var wc = JMFUtils.wc;
-		r.Exec("wait 25");
-		Assert.Equal(0, wc.allowedMoves);
-		Assert.True(gm.score > 0);
-		Assert.Equal(GameState.GameOver, gm.gameState);
-		foreach (Board b in gm.board) Assert.False(b.pd is HorizontalPiece || b.pd is VerticalPiece);
-	}
 }

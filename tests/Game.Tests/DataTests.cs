@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using System.Text.Json;
 using UnityEngine;
 using Xunit;
@@ -35,12 +36,17 @@ public class DataTests {
 		gm.setLevelNumber(7);
 		gm.addPropertyNumNine(3);
 		gm.ChangeGuideLevelgameL(4);
+		gm.BuyPets(3);
+		gm.ChangePetLevel(3);
 		r.Exec("click CleanDataButton");
 		Assert.Equal(F("coin_count"), Commondata.coin_count);
 		Assert.Equal(F("level_num") + 1, gm.getCurrentLevelNum());
 		Assert.Equal(0, gm.getLevelNumber());
 		Assert.Equal(F("property_num_nine"), PropertyData.property_num_nine);
 		Assert.Equal(-1, Guidedata.guide_and_level);
+		Assert.Equal(0, PetGameData.PetUnlockOrNot.Sum());
+		Assert.Equal(1, PetGameData.AllPetsLv[3]);
+		Assert.Equal(0, PlayerPrefs.GetInt("MathThree_Level_Name"));
 		new Runner(prefs, 1);
 		Assert.Equal(F("coin_count"), Commondata.coin_count);
 	}

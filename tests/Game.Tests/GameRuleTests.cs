@@ -79,6 +79,7 @@ public class GameRuleTests {
 		var r = Map("\"global_item_isRated\":1,\"global_item_heart_num\":2", "\"global_item_heart_time\":\"" + (Now() - 1000) + "\"");
 		r.Exec("wait 1");
 		Assert.Equal(3, Gdm.getHeartNum());
+		Assert.Equal("3", Text("TopBar/HeartNum"));
 		Assert.Matches("^13:[12][0-9]$", Text("TopBar/HeartTime"));
 		// A day away: up to five and no more; the timer stops.
 		r = Map("\"global_item_isRated\":1,\"global_item_heart_num\":1", "\"global_item_heart_time\":\"" + (Now() - 86400) + "\"");
@@ -101,6 +102,10 @@ public class GameRuleTests {
 		r.Exec("scene map");
 		Assert.True(Open("UI Root/PanelRate"));
 		Assert.DoesNotContain(Engine.DeviceLog, l => l.StartsWith("url: market"));
+		r.Exec("click ButtonRate");
+		Assert.Contains("url: market://details?id=com.altaro.match", Engine.DeviceLog);
+		r.Exec("scene map");
+		Assert.False(Open("UI Root/PanelRate"));
 	}
 
 	[Fact]

@@ -126,6 +126,8 @@ public class LevelTests {
 		Swap(r, 0); r.Exec("wait 25");
 		Assert.True(Open("UI Root/GameWinPanel"));
 		Assert.Contains("sound: convertingSpecialFx", Engine.DeviceLog);
+		Assert.Equal(0, JMFUtils.wc.allowedMoves);
+		foreach (Board b in JMFUtils.gm.board) Assert.False(b.pd is HorizontalPiece || b.pd is VerticalPiece);
 		int stars = new[] { 1, 2, 3 }.Count(i => Open("DialogWin/Star" + i));
 		Assert.True(stars > 0);
 		Assert.Equal("200", Text("DialogWin/Coin"));

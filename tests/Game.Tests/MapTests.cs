@@ -58,42 +58,6 @@ public class MapTests {
 	}
 
 	[Fact]
-	public void HeartComesBackAfter600sAndRefillCosts3000() {
-		long now = (long)(DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalSeconds;
-		var r = Map("\"global_item_heart_num\":3,\"global_item_coin_count\":5000,\"global_item_isRated\":1", "\"global_item_heart_time\":\"" + (now - 601) + "\"");
-		r.Exec("wait 0.2");
-		Assert.Equal("4", Text("TopBar/HeartNum"));
-		Assert.Matches("^09:5[0-9]$", Text("TopBar/HeartTime"));
-		r.Exec("click ButtonHeart"); r.Exec("click ButtonBuy"); r.Exec("wait 0.2");
-		Assert.Equal(5, Singleton<GameDataManager>.Instance.getHeartNum());
-		Assert.Equal(2000, Commondata.coin_count);
-		Assert.Equal("MAX", Text("TopBar/HeartTime"));
-		Assert.Equal("0", PlayerPrefs.GetString("global_item_heart_time"));
-	}
-
-	[Fact]
-	public void ShopFromTheMapSellsBoosters() {
-		var r = Map("\"global_item_coin_count\":5000,\"global_item_isRated\":1");
-		r.Exec("click ButtonShop");
-		Assert.Contains("UI Root/PanelShop/ButtonPackage: shop_001", r.Show());
-		r.Exec("click ButtonBooster"); r.Exec("click Button_Booster_PropertyOne1");
-		Assert.Equal(3200, PlayerPrefs.GetInt("global_item_coin_count"));
-		Assert.Equal(3, PlayerPrefs.GetInt("global_item_property_num_one"));
-		r.Exec("click ButtonCloseShop");
-		Assert.False(Open("PanelShop"));
-	}
-
-	[Fact]
-	public void RatePromptAtMultiplesOfFiveOpensStoreOnce() {
-		var r = Map("\"global_item_level_num\":4");
-		Assert.True(Open("PanelRate"));
-		r.Exec("click ButtonRate");
-		Assert.Contains("url: market://details?id=com.altaro.match", Engine.DeviceLog);
-		r.Exec("scene map");
-		Assert.False(Open("PanelRate"));
-	}
-
-	[Fact]
 	public void FeatureHintShowsOnceUntilItsPanelOpens() {
 		var r = Map("\"global_item_level_num\":4,\"global_item_isRated\":1,\"MathThree_Level_Name\":5,\"DayIsLucky\":1");
 		r.Exec("wait 1.1");

@@ -174,6 +174,9 @@ public class MenuTests {
 		Object.FindObjectOfType<LevelScneShopManager>().Button_Coins_1();
 		Assert.Equal(new[] { "sound: button_click" }, Engine.DeviceLog);
 		Assert.Equal(200, Commondata.coin_count);
+		Assert.Equal(200, PlayerPrefs.GetInt("global_item_coin_count"));
+		r.Exec("click UI Root/PanelShop/CloseButton");
+		Assert.False(On("UI Root/PanelShop"));
 	}
 
 	[Fact]
@@ -227,19 +230,5 @@ public class MenuTests {
 		Assert.Contains("UI Root/MainPanel/FBButton: f", r.Exec("show").Split('\n'));
 		Assert.Equal(0, PlayerPrefs.GetInt("haveSession"));
 		Assert.Empty(Engine.Errors);
-	}
-
-	[Fact]
-	public void CleanAllDataResetsProgress() {
-		var r = Menu();
-		Gdm.BuyPets(3);
-		Gdm.ChangePetLevel(3);
-		Gdm.setLevelNumber(7);
-		Coins(9999);
-		r.Exec("click UI Root/MainPanel/CleanDataButton");
-		Assert.Equal(1000, Commondata.coin_count);
-		Assert.Equal(0, PetGameData.PetUnlockOrNot.Sum());
-		Assert.Equal(1, PetGameData.AllPetsLv[3]);
-		Assert.Equal(0, PlayerPrefs.GetInt("MathThree_Level_Name"));
 	}
 }
