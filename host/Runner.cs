@@ -26,6 +26,9 @@ public class Runner {
 		// the Facebook test console (GuiManager's buttons), the debug scene it loads
 		Engine.RegisterScene("InteractiveConsole", () => SceneKit.Add<GuiManager>(SceneKit.Obj("GuiManager")));
 		Engine.BuildObjects(ServiceSetup.Build);
+		// A level started directly is the one being played, as the map's play panel sets before it loads a level.
+		int level;
+		if (int.TryParse(scene, out level)) Singleton<GameDataManager>.Instance.setLevelNumber(level);
 		Engine.LoadScene(scene ?? "LoadScene");
 		if (Application.loadedLevelName == "") throw new ArgumentException("unknown scene: " + scene);
 		Engine.Step();

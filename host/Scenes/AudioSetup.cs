@@ -1,12 +1,13 @@
-// Audio setup for the scene builders: the game's AudioPlayer on "UI Root", every sound effect an AudioSource
-// with a blank clip named after its field, PetSounds 1..11, and the music player with its track.
+// Audio setup for the scene builders: the game's AudioPlayer on the given object ("UI Root", or a level's
+// "GameManager"), every sound effect an AudioSource with a blank clip named after its field, PetSounds 1..11, and the
+// music player with its track.
 using System.Reflection;
 using UnityEngine;
 
 public static class AudioSetup {
-	public static AudioPlayer Add(GameObject uiRoot) {
-		GameObject sounds = SceneKit.Obj("Sounds", uiRoot);
-		AudioPlayer ap = SceneKit.Add<AudioPlayer>(uiRoot);
+	public static AudioPlayer Add(GameObject owner) {
+		GameObject sounds = SceneKit.Obj("Sounds", owner);
+		AudioPlayer ap = SceneKit.Add<AudioPlayer>(owner);
 		foreach (FieldInfo f in typeof(AudioPlayer).GetFields())
 			if (f.FieldType == typeof(AudioPlayer.SoundFx)) f.SetValue(ap, Fx(sounds, f.Name));
 		ap.PetSounds = new AudioPlayer.SoundFx[11];

@@ -80,9 +80,7 @@ public static class BoardSetup {
 		gm.DianjiTishikuang = new GameObject("DianjiTishikuang");
 		gm.DianjiTishikuang.transform.parent = levelRoot.transform;
 		gm.DianjiTishikuang.SetActive(false);
-		GameObject uiRoot = GameObject.Find("UI Root");
-		if (uiRoot != null)
-			gm.audioScript = uiRoot.GetComponent<AudioPlayer>();
+		gm.audioScript = levelRoot.GetComponent<AudioPlayer>();
 		return gm;
 	}
 

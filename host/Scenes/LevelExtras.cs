@@ -25,7 +25,7 @@ public static class LevelExtras {
 		GameManager gm = root.GetComponent<GameManager>();
 		WinningConditions wc = root.GetComponent<WinningConditions>();
 		GameUIManager gum = root.GetComponent<GameUIManager>();
-		AudioPlayer ap = uiRoot.GetComponent<AudioPlayer>();
+		AudioPlayer ap = root.GetComponent<AudioPlayer>();
 		string[] rows;
 		if (boards.TryGetValue(level, out rows) && string.IsNullOrEmpty(gm.pieceLayout)) {
 			var sb = new System.Text.StringBuilder();

@@ -1,5 +1,5 @@
 // Level scenes "1".."100": the main object "GameManager" (GameManager from BoardSetup, WinningConditions, GameUIManager,
-// GEAControlr, GEAControlrLevel) and "UI Root" (AudioPlayer, goals bar, pause, buy-more, win, lose, reward, ads, guide
+// GEAControlr, GEAControlrLevel, AudioPlayer) and "UI Root" (goals bar, pause, buy-more, win, lose, reward, ads, guide
 // panels, the girl/bear animation panels and the MoveMe intro), blank placeholders standing for art. The level's
 // settings default to a moves level with a score goal and two colour goals; `--set Component.field=value` (Runner.Sets)
 // then sets any field of a component in the scene before Awake (arrays and lists "1,2,3", Vector2 "x:y").
@@ -74,23 +74,19 @@ public static class LevelScene {
 		Add<Camera>(mainCam).orthographicSize = 25;
 
 		GameObject uiRoot = Obj("UI Root");
-		AudioPlayer ap = AudioSetup.Add(uiRoot);
 		GameObject cam = Obj("Camera", uiRoot);
 		Add<UICamera>(cam);
 		Add<CameraAdapt>(cam).nguiCamera = Add<Camera>(cam);
 
 		// The main object: the core, the goals, the UI manager and the dialog controllers.
+		// The dialog controllers find the one AudioPlayer on their own object.
 		GameObject root = Obj("GameManager");
+		AudioPlayer ap = AudioSetup.Add(root);
 		WinningConditions wc = Add<WinningConditions>(root);
 		GameManager gm = BoardSetup.BuildCore(root);
 		GameUIManager gum = Add<GameUIManager>(root);
 		GEAControlr gea = Add<GEAControlr>(root);
 		GEAControlrLevel geal = Add<GEAControlrLevel>(root);
-		// The dialog controllers find the sounds on their own object: the same sounds, without a music player.
-		AudioPlayer apRoot = Add<AudioPlayer>(root);
-		foreach (FieldInfo f in typeof(AudioPlayer).GetFields())
-			if (f.Name != "bgmPlayer" && f.Name != "bgm") f.SetValue(apRoot, f.GetValue(ap));
-		gm.audioScript = ap;
 		gum.audioPlayer = ap;
 
 		// Default settings: 20 moves, a score goal, 10 of each of the first two colours; the intro starts the game.
@@ -148,10 +144,16 @@ public static class LevelScene {
 		geal.PauseButton = Add<GEAnim>(gum.PauseButtons[0]);
 		Btn(top, "ButtonMenu", geal, "ToggleBottomLeft");
 		geal.PauseButtons = Add<GEAnim>(Panel("MenuButtons", top));
+		Btn(geal.PauseButtons.gameObject, "ButtonCloseMenu", geal, "hideAllGUI");
 		gum.combotxt = Label(uiRoot, "Combo");
 		gum.zuihouFive = Panel("LastFiveMoves", uiRoot);
 		gum.targetCompleted = Panel("TargetCompleted", uiRoot);
 		gum.suggest_panel = Prefab("Suggest");
+		// The refresh booster's animation: its three parts show while the board is reshuffled.
+		ResetBoardAnimation rba = gm.resetBoardAnimation = Add<ResetBoardAnimation>(Obj("ResetBoardAnimation", uiRoot));
+		rba.title = Panel("title", rba.gameObject);
+		rba.guanzi = Panel("guanzi", rba.gameObject);
+		rba.guanzigai = Panel("guanzigai", rba.gameObject);
 
 		// Goal icons (hidden; their sprite names are copied onto the goal slots).
 		GameObject skins = Obj("Skins", uiRoot, false);
@@ -197,6 +199,8 @@ public static class LevelScene {
 		// Restart closes the pause first (its list runs both), so the map is not left frozen.
 		Button(Btn(gum.PausePanel, "ButtonRestart", gum, "hidePausePanel"), gum, "RestartGame");
 		Btn(gum.PausePanel, "ButtonExit", gum, "ExitGame");
+		// Its close resumes as Resume does, and ExitPanelClose puts the top bar's pause buttons back.
+		Button(Btn(gum.PausePanel, "ButtonClose", gum, "hidePausePanel"), gum, "ExitPanelClose");
 		gum.BGMButtons = new[] { Btn(gum.PausePanel, "MusicOn", gum, "ToggleBGMOnClick"), Btn(gum.PausePanel, "MusicOff", gum, "ToggleBGMOnClick") };
 		gum.SoundButtons = new[] { Btn(gum.PausePanel, "SoundOn", gum, "ToggleSoundOnClick"), Btn(gum.PausePanel, "SoundOff", gum, "ToggleSoundOnClick") };
 

@@ -46,4 +46,23 @@ public class AudioTests {
 		Assert.True(Ap().bgmPlayer.isPlaying);
 		Assert.True(Clicked(r));
 	}
+
+	[Fact]
+	public void LevelPausePanelSoundSwitchReachesTheMenuGroupAndItsClosesResumeAndSlideBack() {
+		var r = new Runner(LoadTests.Prefs(), 1, "3");
+		r.Exec("wait 3");
+		r.Exec("click ButtonPause");
+		r.Exec("click SoundOn");
+		r.Exec("click ButtonClose");
+		Assert.Equal(1f, Time.timeScale);
+		Assert.True(Engine.FindPath("TopBar/ButtonPause", true) != null && Engine.FindPath("TopBar/ButtonPlay", true) == null);
+		Assert.Null(Engine.FindPath("UI Root/PausePanel", true));
+		Engine.DeviceLog.Clear();
+		r.Exec("click ButtonMenu");
+		Assert.DoesNotContain("sound: panel_up", Engine.DeviceLog);
+		r.Exec("click ButtonCloseMenu"); r.Exec("wait 1");
+		Assert.Null(Engine.FindPath("TopBar/MenuButtons", true));
+		r.Exec("click ButtonMenu");
+		Assert.NotNull(Engine.FindPath("TopBar/MenuButtons", true));
+	}
 }

@@ -23,12 +23,14 @@ public class GameRuleTests {
 
 	[Fact]
 	public void WinningALevelAgainKeepsOneEntryBestStarsAndScoreAndCountsPlays() {
-		// A new player (level_infos from the data file): the first win adds one entry, a second win in the same run updates it.
-		var r = new Runner(Saved("\"MathThree_Level_Name\":1,\"GuideDatas_guide_level\":49"), 3, "1", Win);
+		// A new player (level_infos from the data file) started at level 1: the first win adds one entry, a second win in the
+		// same run updates it.
+		var r = new Runner(Saved("\"GuideDatas_guide_level\":49"), 3, "1", Win);
 		int s1 = WinLevel1(r), sc1 = JMFUtils.gm.score;
 		Assert.Equal("[[" + s1 + "," + sc1 + ",1]]", Infos());
 		Assert.Equal(Infos(), Json(GameData.level_infos));
 		Assert.Equal("1", PlayerPrefs.GetString("PassFiveLevel"));
+		Assert.Empty(Engine.Errors);
 		r.Exec("scene 1");
 		int s2 = WinLevel1(r), sc2 = JMFUtils.gm.score;
 		Assert.Equal("[[" + Math.Max(s1, s2) + "," + Math.Max(sc1, sc2) + ",2]]", Infos());
