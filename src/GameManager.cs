@@ -80,7 +80,9 @@ public class GameManager : MonoBehaviour {
 			gum = GetComponent<GameUIManager>();
 	}
 
-	void Start() {
+	/// <summary>The board is built once every script has started (the spawned kinds weigh their colours in Start).</summary>
+	IEnumerator Start() {
+		yield return null;
 		ensureBoard();
 	}
 
@@ -506,7 +508,8 @@ public class GameManager : MonoBehaviour {
 
 	/// <summary>Destroys the pieces on these cells: powers fire (adding cells), each piece scores (points for the
 	/// first cell when not -1, else scorePerCube times the cascade) and counts in matchCount, its panel is hit and
-	/// the cells beside it take splash damage. Pieces that cannot be destroyed and empty cells take splash damage.</summary>
+	/// the cells beside it take splash damage. The panel of a cell without a piece is hit; pieces that cannot be
+	/// destroyed take splash damage.</summary>
 	public void destroyCells(List<Board> targets, int points) {
 		// a power fired inside the loop below only adds its cells to the running batch
 		bool outer = batch == null;
@@ -523,7 +526,7 @@ public class GameManager : MonoBehaviour {
 				Board b = batch[i];
 				GamePiece gp = b.piece;
 				if (gp == null || gp.pd == null) {
-					b.panel.hit(b);
+					b.panel.hit(null);
 					continue;
 				}
 				if (!gp.pd.isDestructible || !b.panel.pnd.isDestructible(b.panel)) {

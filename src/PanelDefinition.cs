@@ -10,15 +10,18 @@ public class PanelDefinition : MonoBehaviour {
 	/// <summary>Placeholder per strength: skin[strength - 1], the last one for higher strengths.</summary>
 	public GameObject[] skin = new GameObject[0];
 
-	/// <summary>A match or power on this cell; true when the panel took the hit.</summary>
+	/// <summary>A match or power on this cell; true when the panel took the hit. A kind that holds no piece
+	/// takes it as a blast.</summary>
 	public virtual bool gotHit(BoardPanel bp) {
+		if (!isFillable(bp))
+			return splashDamage(bp);
 		if (bp.durability < 1)
 			return false;
 		playAudioVisuals(bp);
 		bp.durability--;
 		return true;
 	}
-	/// <summary>A blast beside this cell (or on a cell without piece).</summary>
+	/// <summary>A blast beside this cell.</summary>
 	public virtual bool splashDamage(BoardPanel bp) {
 		return false;
 	}

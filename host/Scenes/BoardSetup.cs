@@ -86,6 +86,17 @@ public static class BoardSetup {
 		return gm;
 	}
 
+	/// <summary>After the level's settings: the spawned kinds that pick their colour by weights, where none are set,
+	/// weigh each active colour alike, as the normal pieces take them.</summary>
+	public static void SpawnWeights(GameManager gm) {
+		GameObject pm = gm.pieceManager;
+		foreach (List<int> w in new[] { pm.GetComponent<ConiPiece>().weights, pm.GetComponent<CountDownBoom>().weights,
+			pm.GetComponent<PopPieceOff>().weights, pm.GetComponent<PopPieceOn>().weights })
+			if (w.Count == 0)
+				for (int i = 0; i < gm.NumOfActiveType; i++)
+					w.Add(1);
+	}
+
 	static T Piece<T>(GameObject pm, string name, int skins, bool special, bool matchable) where T : PieceDefinition {
 		T pd = pm.AddComponent<T>();
 		pd.skin = new GameObject[skins];

@@ -307,6 +307,7 @@ public static class LevelScene {
 
 		LevelExtras.Build(root, uiRoot, level);
 		ApplySets(root, uiRoot);
+		BoardSetup.SpawnWeights(gm);
 		// The scene of a timer level shows the time left, that of a moves level the moves left.
 		gum.timeleftLable.gameObject.SetActive(wc.isTimerGame);
 		gum.moveleftLable.gameObject.SetActive(wc.isMaxMovesGame || !wc.isTimerGame);

@@ -56,10 +56,24 @@ public class GoalTests {
 	}
 
 	[Fact]
-	public void ChocolateSpreadsAfterAMoveThatBrokeNone() {
+	public void LinePieceThroughColourJelliesWins() {
+		// the line (colour 0) clears jellies of colour 2 and 0 alike
+		var gm = Play(out var r, 1, ";1,0,1,0", "5,0,7,3;7,0,7,1", "WinningConditions.isScoreGame=false", "WinningConditions.allowedMoves=2",
+			"WinningConditions.isGetTypesGame=false", "WinningConditions.isColorJellyGame=true", "WinningConditions.isColorJellyEnd=true", "WinningConditions.needColorJelly=2");
+		Assert.Empty(JMFUtils.wc.ColorJellyList);
+		Assert.False(gm.board[5, 0].panel.pnd is ColorJellyPanel);
+		Won(r);
+	}
+
+	[Fact]
+	public void ChocolateSpreadsOnlyAfterAMoveThatBrokeNone() {
 		var gm = Play(out _, 2.5f, "", "6,6,12,1");
 		Assert.Equal(2, JMFUtils.wc.chocolatePanelList.Count);
 		Assert.Equal(1, gm.moves);
+		// broken beside the line (1,1) and by the line piece's row (8,0): the one left does not spread
+		gm = Play(out _, 2.5f, ";1,0,1,0", "0,8,12,1;1,1,12,1;8,0,12,1");
+		Assert.Equal(new[] { gm.board[0, 8].panel }, JMFUtils.wc.chocolatePanelList);
+		Assert.False(gm.board[1, 1].panel.pnd is ChocolatePanel || gm.board[8, 0].panel.pnd is ChocolatePanel);
 	}
 
 	[Fact]
@@ -80,6 +94,15 @@ public class GoalTests {
 			"WinningConditions.upMonsterGoal=4:8");
 		Assert.Equal(2, JMFUtils.wc.noMoreType);
 		Assert.True(gm.gum.monsterwon.activeSelf);
+	}
+
+	[Fact]
+	public void SpawnedCountdownBombsTakeColours() {
+		// the start board, no swap
+		new Runner(LoadTests.Prefs(), 1, "3", new[] { "WinningConditions.isHaveCountDownBoom=true", "WinningConditions.countDownBoomSpawn=20" }).Exec("wait 1.5");
+		var colours = new HashSet<int>();
+		foreach (Board b in JMFUtils.gm.board) if (b.pd is CountDownBoom) colours.Add(b.piece.slotNum);
+		Assert.True(colours.Count > 1, BoardSetup.BoardText());
 	}
 
 	[Fact]
