@@ -245,6 +245,8 @@ public static class LevelScene {
 		ShareByFaceBook sf = Add<ShareByFaceBook>(share);
 		sf.gm = gum;
 		Button(share, sf, "ShareButton");
+		GameObject fbLogin = Panel("ButtonFacebook", dw, true);	// logs in; the first login pays a bonus
+		Button(fbLogin, Add<LoginInFBGameScene>(fbLogin), "ClickFb");
 
 		// Lose panel.
 		gum.GameLosePanel = Panel("GameLosePanel", uiRoot);

@@ -219,6 +219,7 @@ public static class MenuScene {
 		mb.FBLoginOk = Obj("FBLoginOk", root, false);
 		Label(mb.FBLoginOk, "Title", "Facebook connected");
 		Btn(mb.FBLoginOk, "OkButton", mb, "CloseLoginOK");
+		Object.FindObjectOfType<FacebookMainCallback>().LoginOkPanel = mb.FBLoginOk;	// the callback kept across scenes opens it
 		fbm.FbLogoutPanel = Obj("FBLogoutPanel", root, false);
 		Label(fbm.FbLogoutPanel, "Title", "Log out of Facebook?");
 		Btn(fbm.FbLogoutPanel, "OkButton", fbm, "LogOutOk");

@@ -9,9 +9,12 @@ public static class ServiceSetup {
 		AppLovin.ResetStandIn();
 		GameObject fb = new GameObject("FacebookMainCallback");
 		fb.AddComponent<FacebookMainWrapper>();
-		// The callback records the session ("haveSession") only with its login-OK panel assigned: a blank stand-in panel.
+		// The callback records the session ("haveSession") only with its login-OK panel assigned: the menu assigns its
+		// FBLoginOk; in the other scenes, a blank stand-in panel (put back whenever a scene is left).
 		GameObject ok = SceneKit.Obj("LoginOkPanel", fb, false);
-		fb.AddComponent<FacebookMainCallback>().LoginOkPanel = ok;
+		FacebookMainCallback cb = fb.AddComponent<FacebookMainCallback>();
+		cb.LoginOkPanel = ok;
+		Engine.SceneLeaving += s => cb.LoginOkPanel = ok;
 		fb.AddComponent<WRPSampleListener>();
 		Object.DontDestroyOnLoad(fb);
 	}

@@ -188,9 +188,8 @@ public class RewardTests {
 
 	[Fact]
 	public void FriendsRankingFetchedAndOrderedByLevelAndStars() {
-		var r = Map("\"haveSession\":1,\"FBStandIn_session\":1,\"FBStandIn_score\":123");
+		var r = Map("\"haveSession\":1,\"FBStandIn_session\":1,\"FBStandIn_score\":123", "\"FBStandIn_friends\":\"2,Ann,201;3,Bob,45;4,Cy\"");
 		var fb = FacebookMainWrapper.instance;
-		fb.AddFriend("2", "Ann", 201); fb.AddFriend("3", "Bob", 45); fb.AddFriend("4", "Cy");
 		r.Exec("wait 2.5");
 		Assert.Equal(fb.userId, GameData.MyFbId);
 		Assert.NotNull(WRPSampleListener.instance.MyProfilePic);

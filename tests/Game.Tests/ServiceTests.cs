@@ -27,7 +27,7 @@ public class ServiceTests {
 	}
 
 	[Fact]
-	public void FacebookLoginLogoutAndFirstLoginCoins() {
+	public void FacebookLoginAndLogout() {
 		string prefs = LoadTests.Prefs();
 		World(prefs);
 		var fbm = FbButton();
@@ -48,12 +48,36 @@ public class ServiceTests {
 		Engine.Run(0.2f);
 		Assert.False(FB.IsLoggedIn);
 		Assert.Equal("f", fbm.FBSprite.normalSprite);
-		var bonus = fbm.gameObject.AddComponent<LoginInFBGameScene>();
+	}
+
+	[Fact]
+	public void MenuLoginOpensTheMenusLoginOkPanelAndOkClosesIt() {
+		var r = new Runner(TestKit.Saved(""), 1, "menu");
+		r.Exec("click UI Root/MainPanel/FBButton");
+		Assert.True(TestKit.Open("UI Root/FBLoginOk"));
+		Assert.Equal(1, PlayerPrefs.GetInt("haveSession"));
+		r.Exec("click UI Root/FBLoginOk/OkButton");
+		Assert.False(TestKit.Open("UI Root/FBLoginOk"));
+		Assert.Empty(Engine.Errors);
+	}
+
+	// Level 1 (entered from the menu) won by a bomb booster, then the win panel's Facebook button pressed twice.
+	[Fact]
+	public void WinPanelFacebookButtonLogsInAndPaysTheFirstLoginBonusOnce() {
+		var r = new Runner(TestKit.Saved("\"MathThree_Level_Name\":1,\"GuideDatas_guide_level\":49"), 3, "menu",
+			new[] { "WinningConditions.numToGet=1,1", "WinningConditions.scoreToReach=10", "WinningConditions.allowedMoves=2" });
+		r.Exec("scene 1");
+		Singleton<GameDataManager>.Instance.addPropertyNumNine(1);
+		foreach (string c in new[] { "wait 3", "drag property_nine 4 4", "wait 20" }) r.Exec(c);
+		Assert.True(TestKit.Open("UI Root/GameWinPanel"));
 		int coins = Coins();
-		bonus.ClickFb();
-		bonus.ClickFb();
-		Assert.Equal(coins + 1800, Coins());
+		r.Exec("click DialogWin/ButtonFacebook");
 		Assert.True(FB.IsLoggedIn);
+		Assert.Equal(1, PlayerPrefs.GetInt("haveSession"));	// outside the menu the callback's stand-in panel records the session
+		r.Exec("click DialogWin/ButtonFacebook");
+		Assert.Equal(coins + 1800, Coins());
+		Assert.Equal(1, PlayerPrefs.GetInt("first_login_fb"));
+		Assert.Empty(Engine.Errors);
 	}
 
 	[Fact]
@@ -73,7 +97,7 @@ public class ServiceTests {
 		login.GameCenterPanel.AddComponent<GoogleLeaderBoards>();
 		Assert.DoesNotContain(Engine.DeviceLog, l => l.StartsWith("popup:"));
 		// friends
-		GooglePlayManager.Instance.AddFriend("p2", "Ann");
+		PlayerPrefs.SetString("GPStandIn_friends", "p2,Ann;p3,Bob");
 		var row = Obj("FriendRow");
 		Obj("Number", row).AddComponent<UILabel>();
 		Obj("Icon", row).AddComponent<UITexture>();
@@ -85,7 +109,7 @@ public class ServiceTests {
 		fl.friendsParent = Obj("Grid", fp, false);
 		fl.friendNumber = Obj("FriendNumber", fp).AddComponent<UILabel>();
 		fl.showPanel();
-		Assert.Equal("1 friends", fl.friendNumber.text);
+		Assert.Equal("2 friends", fl.friendNumber.text);
 		Assert.Equal("Ann", fl.friendsParent.transform.GetChild(0).Find("name").GetComponent<UILabel>().text);
 		// the dragon achievement needs 10 wins
 		GPAchievement dragon = GooglePlayManager.Instance.GetAchievement(SubmitAchievement.googleAchievementId[11]);

@@ -1,7 +1,7 @@
 // Stand-in for the Facebook wrapper plugin's native half (FacebookMainWrapper): no sign-in dialog or network. A local
 // stand-in user logs in; each call answers through FacebookMainCallback.instance as the native side would, from this
-// object's own state (no friends unless added, the scores submitted so far, blank textures), or with the failure
-// callback when nobody is logged in. The session and the user's score are kept in PlayerPrefs ("FBStandIn_*").
+// object's own state (the friends given in PlayerPrefs, the scores submitted so far, blank textures), or with the
+// failure callback when nobody is logged in. The session and the user's score are kept in PlayerPrefs ("FBStandIn_*").
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -9,14 +9,19 @@ public class FacebookMainWrapper : MonoBehaviour {
 	public static FacebookMainWrapper instance;
 	public string userId = "100000000000000", userName = "Local Player";
 	public bool initialized, loggedIn;
-	// Friends of the stand-in user: id, name, score (0 = none submitted).
-	public List<string> friendIds = new List<string>(), friendNames = new List<string>();
-	public List<int> friendScores = new List<int>();
+	// Friends of the stand-in user, read at start from PlayerPrefs "FBStandIn_friends" ("id,name,score;..."; a score of 0
+	// or none = none submitted).
+	List<string> friendIds = new List<string>(), friendNames = new List<string>();
+	List<int> friendScores = new List<int>();
 	List<string> achievements = new List<string>();
 	const string SessionKey = "FBStandIn_session", ScoreKey = "FBStandIn_score";
 
 	void Awake() {
 		instance = this;
+		foreach (string f in PlayerPrefs.GetString("FBStandIn_friends").Split(';', System.StringSplitOptions.RemoveEmptyEntries)) {
+			string[] a = f.Split(',');
+			friendIds.Add(a[0]); friendNames.Add(a[1]); friendScores.Add(a.Length > 2 ? int.Parse(a[2]) : 0);
+		}
 	}
 
 	static FacebookMainCallback Cb {
@@ -29,10 +34,6 @@ public class FacebookMainWrapper : MonoBehaviour {
 
 	static string Url(string id) {
 		return "https://graph.facebook.com/" + id + "/picture";
-	}
-
-	public void AddFriend(string id, string name, int score = 0) {
-		friendIds.Add(id); friendNames.Add(name); friendScores.Add(score);
 	}
 
 	// Called by FB.Init: the SDK is ready and a stored session is restored without a dialog.

@@ -1,5 +1,6 @@
 // Stand-in for Stan's Assets GooglePlayManager (Google Play Games achievements, leaderboards, friends): no network.
-// A local player; achievements (steps, unlocked) and leaderboards (best score) live in PlayerPrefs ("GPStandIn_*").
+// A local player; achievements (steps, unlocked) and leaderboards (best score) live in PlayerPrefs ("GPStandIn_*"), and
+// so do the player's friends ("GPStandIn_friends": "id,name;...", loaded by LoadFriends).
 // The achievement list and the steps each incremental one needs are this stand-in's own table, keyed by the ids the
 // game uses (src/SubmitAchievement.cs); the boards are the ids the game names (SubmitAchievement, GoogleLeaderBoards).
 // Calls made while not signed in fail (loads) or are dropped (updates), as the service would.
@@ -95,12 +96,6 @@ public class GooglePlayManager : SA_Singleton<GooglePlayManager> {
 
 	static bool Connected { get { return GooglePlayConnection.State == GPConnectionState.STATE_CONNECTED; } }
 
-	// Host/test only: a friend of the local player.
-	public void AddFriend(string playerId, string name) {
-		friendsList.Add(playerId);
-		players[playerId] = new GooglePlayerTemplate { playerId = playerId, name = name, icon = new Texture2D(96, 96) };
-	}
-
 	public void LoadAchievements() {
 		ActionAchievementsLoaded(new GooglePlayResult(Connected));
 	}
@@ -110,6 +105,14 @@ public class GooglePlayManager : SA_Singleton<GooglePlayManager> {
 	}
 
 	public void LoadFriends() {
+		if (Connected) {
+			friendsList.Clear();
+			foreach (string f in PlayerPrefs.GetString("GPStandIn_friends").Split(';', StringSplitOptions.RemoveEmptyEntries)) {
+				string[] a = f.Split(',');
+				friendsList.Add(a[0]);
+				players[a[0]] = new GooglePlayerTemplate { playerId = a[0], name = a[1], icon = new Texture2D(96, 96) };
+			}
+		}
 		ActionFriendsListLoaded(new GooglePlayResult(Connected));
 	}
 
