@@ -150,13 +150,11 @@ public static class MapRewardPanels {
 		for (int i = 0; i < 11; i++) ppa.pets[i] = Art("chongwu" + i);
 		ppa.name = Label(petAds, "Name");
 		ppa.discriable = Label(petAds, "Description");
-		ppa.PetPanel = Panel("PanelPet", uiRoot);
-		ppa.BuyPetsPanel = Panel("PanelBuyPets", uiRoot);
 		SpriteButton(petAds, "ButtonIknow", ppa, "IknowBtnClick");
 		SpriteButton(petAds, "ButtonClosePetAds", ppa, "CLoseLayer");
-		SpriteButton(ppa.PetPanel, "ButtonBuyPet", ppa, "buyPet");
-		SpriteButton(ppa.PetPanel, "ButtonClosePet", ppa, "closePetPanel");
-		SpriteButton(ppa.BuyPetsPanel, "ButtonBackBuyPets", ppa, "Back_BuyPetPanel");
+		ppa.PetPanel = Panel("PanelPet", uiRoot);
+		ppa.BuyPetsPanel = Panel("PanelBuyPets", uiRoot);
+		MenuScene.PetPanels(ppa.PetPanel, ppa.BuyPetsPanel, ap, null, ppa, "buyPet", "closePetPanel", "Back_BuyPetPanel").ShopPanel = shop;
 
 		// Video for coins: the AppLovin listener object "PanelAds" and the offer BendRaycast opens.
 		GameObject ads = Obj("PanelAds", uiRoot);

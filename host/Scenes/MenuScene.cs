@@ -26,6 +26,91 @@ public static class MenuScene {
 		foreach (string n in names) anim.AddClip(new AnimationClip(), n);
 	}
 
+	// The pets panel petP (select buttons with locks, the shown pet, its bar (0 locked, 1 owned), level, coins, upgrade
+	// panels) and the buy pets panel bp (draw page, result page, effect); room is the pet room shown the chosen pet (none
+	// on the map), nav's methods buyPets, backPets and backBuy move between the panels.
+	public static BuyPets PetPanels(GameObject petP, GameObject bp, AudioPlayer ap, PetRoomScript room, MonoBehaviour nav, string buyPets, string backPets, string backBuy) {
+		PetInfoManager pim = Add<PetInfoManager>(petP);
+		pim.ap = ap;
+		pim.petRoom = room;
+		pim.pets = Pets(Obj("Pets", petP));
+		PetDataManager pdm = Add<PetDataManager>(petP);
+		UpgradePet up = Add<UpgradePet>(petP);
+		up.ap = ap;
+		pdm.PetLocks = new GameObject[11];
+		for (int i = 0; i < 11; i++) pdm.PetLocks[i] = SceneKit.Sprite(Btn(petP, "Select" + i, pim, "ShowPetInfo", i.ToString()).gameObject, "Lock", "lock").gameObject;
+		pim.downBars = new GameObject[] { Lbl(petP, "LockedBar", "Locked", false), Lbl(petP, "OwnedBar", "Owned", false) };
+		Btn(pim.downBars[0], "BuyButton", nav, buyPets);
+		Btn(pim.downBars[1], "UpgradeButton", up, "UpgradeButton");
+		Add<PetInfoLevel>(Lbl(petP, "Level"));
+		Add<PetPanelCoinNum>(Lbl(petP, "Coins"));
+		Btn(petP, "BuyPetsButton", nav, buyPets);
+		Btn(petP, "BackButton", nav, backPets);
+		up.upgradePanels = new GameObject[11];
+		for (int i = 0; i < 11; i++) {
+			GameObject u = up.upgradePanels[i] = Obj("Upgrade" + i, petP, false);
+			UpgradePetCostCoin cost = Add<UpgradePetCostCoin>(Lbl(u, "Cost"));
+			cost.UpgradeButton = Btn(u, "UpgradeButton", cost, "OnclickUpgrade").gameObject;
+			cost.MaxLabel = Lbl(u, "Max", "MAX", false);
+			cost.UpgradeEffect = Obj("Effect", u, false);
+			Btn(u, "CloseButton", up, "ColseUpgradeButton");
+			GameObject sp = Obj("SkillInfo", u, false);
+			Add<UpdateSkillNum>(Lbl(sp, "Value"));
+			Add<UpdateSkillCoinSingle>(Lbl(sp, "Coin"));
+			int skills = i < 4 ? 1 : i < 9 ? 2 : 3;	// pets 1-4 one skill, 5-9 two, 10-11 three
+			for (int k = 1; k <= skills; k++) {
+				UpgradePetInfoPanelUiChange info = Add<UpgradePetInfoPanelUiChange>(Obj("Skill" + k, u));
+				info.skill_num = k;
+				info.lv_before = Lbl(info.gameObject, "LvBefore");
+				info.lv_after = Lbl(info.gameObject, "LvAfter");
+				info.lv_before_num = Lbl(info.gameObject, "NumBefore");
+				info.lv_after_num = Lbl(info.gameObject, "NumAfter");
+				GameObject ib = Obj("InfoButton" + k, u);
+				SkillInfo si = Add<SkillInfo>(ib);
+				Button(ib, si, "ShowSkillInfo");
+				si.ap = ap;
+				si.PetSkillNum = k;
+				si.skill_info = sp;
+				if (k == 1) {
+					si.label_skill_intro = Lbl(ib, "Intro", "Max level");
+					si.label_skill_intro1 = Lbl(ib, "Intro1", "Upgrade to raise the skill");
+					Btn(sp, "CloseButton", si, "CloseSkillInfo");
+				}
+				if (k == 2) si.UnlockSkillLabel = Lbl(ib, "Unlock5", "Unlock at Lv.5");
+				if (k == 3) si.UnlockSkillLabel_8 = Lbl(ib, "Unlock8", "Unlock at Lv.8");
+			}
+			if (skills > 1) {
+				UnlockUpgradeSilder sl = Add<UnlockUpgradeSilder>(Obj("Slider", u));
+				sl.LockSilder_5 = SceneKit.Sprite(sl.gameObject, "Lock5", "lock").gameObject;
+				sl.UnlockSilder_5 = SceneKit.Sprite(sl.gameObject, "Unlock5", "unlock").gameObject;
+				if (skills > 2) {
+					sl.LockSilder_8 = SceneKit.Sprite(sl.gameObject, "Lock8", "lock").gameObject;
+					sl.UnlockSilder_8 = SceneKit.Sprite(sl.gameObject, "Unlock8", "unlock").gameObject;
+				}
+			}
+		}
+		// buy pets: draw page, result page, effect
+		BuyPets buy = Add<BuyPets>(bp);
+		buy.ap = ap;
+		buy.petmanager = pim;
+		GameObject pb = buy.PanelBuyPet = Obj("PanelBuyPet", bp);
+		Btn(pb, "BuyButton", buy, "buyPets");
+		Btn(pb, "BuyRMBButton", buy, "buyPets_costRMB");
+		Btn(pb, "BackButton", nav, backBuy);
+		Add<PetPanelCoinNum>(Lbl(pb, "Coins"));
+		GameObject po = buy.PanelBuyPetOver = Obj("PanelBuyPetOver", bp, false);
+		buy.pets = Pets(po);
+		buy.PetGrade = Label(po, "Grade");
+		buy.label_oldpet = Lbl(po, "OldPet", "Congratulations", false);
+		GameObject lu = buy.lvUpgrade = Obj("LvUpgrade", po, false);
+		buy.lv_before = Label(lu, "LvBefore");
+		buy.lv_after = Label(lu, "LvAfter");
+		Btn(po, "CloseButton", buy, "CloseBuyPet");
+		buy.Effect = Obj("Effect", bp, false);
+		Add<ParticleSystem>(buy.Effect);
+		return buy;
+	}
+
 	public static void Build() {
 		GameObject root = Obj("UI Root", null, false);	// activated when complete, so Awake/OnEnable see every reference set
 		AudioPlayer ap = AudioSetup.Add(root);
@@ -82,88 +167,10 @@ public static class MenuScene {
 		Btn(room, "BackButton", mb, "Back_MainPanel");
 		Add<CoinNumber>(Lbl(room, "Coins", "0"));
 
-		// pets: select buttons with locks, the shown pet, its bar (0 locked, 1 owned), level, coins, upgrade panels
+		// pets and buy pets (shared with the map's pet promo)
 		GameObject petP = mb.PetPanel = Obj("PetPanel", root, false);
-		PetInfoManager pim = Add<PetInfoManager>(petP);
-		pim.ap = ap;
-		pim.petRoom = pr;
-		pim.pets = Pets(Obj("Pets", petP));
-		PetDataManager pdm = mb.PDM = Add<PetDataManager>(petP);
-		UpgradePet up = Add<UpgradePet>(petP);
-		up.ap = ap;
-		pdm.PetLocks = new GameObject[11];
-		for (int i = 0; i < 11; i++) pdm.PetLocks[i] = SceneKit.Sprite(Btn(petP, "Select" + i, pim, "ShowPetInfo", i.ToString()).gameObject, "Lock", "lock").gameObject;
-		pim.downBars = new GameObject[] { Lbl(petP, "LockedBar", "Locked", false), Lbl(petP, "OwnedBar", "Owned", false) };
-		Btn(pim.downBars[0], "BuyButton", mb, "BuyPets");
-		Btn(pim.downBars[1], "UpgradeButton", up, "UpgradeButton");
-		Add<PetInfoLevel>(Lbl(petP, "Level"));
-		Add<PetPanelCoinNum>(Lbl(petP, "Coins"));
-		Btn(petP, "BuyPetsButton", mb, "BuyPets");
-		Btn(petP, "BackButton", mb, "Back_PetPanel");
-		up.upgradePanels = new GameObject[11];
-		for (int i = 0; i < 11; i++) {
-			GameObject u = up.upgradePanels[i] = Obj("Upgrade" + i, petP, false);
-			UpgradePetCostCoin cost = Add<UpgradePetCostCoin>(Lbl(u, "Cost"));
-			cost.UpgradeButton = Btn(u, "UpgradeButton", cost, "OnclickUpgrade").gameObject;
-			cost.MaxLabel = Lbl(u, "Max", "MAX", false);
-			cost.UpgradeEffect = Obj("Effect", u, false);
-			Btn(u, "CloseButton", up, "ColseUpgradeButton");
-			GameObject sp = Obj("SkillInfo", u, false);
-			Add<UpdateSkillNum>(Lbl(sp, "Value"));
-			Add<UpdateSkillCoinSingle>(Lbl(sp, "Coin"));
-			int skills = i < 4 ? 1 : i < 9 ? 2 : 3;	// pets 1-4 one skill, 5-9 two, 10-11 three
-			for (int k = 1; k <= skills; k++) {
-				UpgradePetInfoPanelUiChange info = Add<UpgradePetInfoPanelUiChange>(Obj("Skill" + k, u));
-				info.skill_num = k;
-				info.lv_before = Lbl(info.gameObject, "LvBefore");
-				info.lv_after = Lbl(info.gameObject, "LvAfter");
-				info.lv_before_num = Lbl(info.gameObject, "NumBefore");
-				info.lv_after_num = Lbl(info.gameObject, "NumAfter");
-				GameObject ib = Obj("InfoButton" + k, u);
-				SkillInfo si = Add<SkillInfo>(ib);
-				Button(ib, si, "ShowSkillInfo");
-				si.ap = ap;
-				si.PetSkillNum = k;
-				si.skill_info = sp;
-				if (k == 1) {
-					si.label_skill_intro = Lbl(ib, "Intro", "Max level");
-					si.label_skill_intro1 = Lbl(ib, "Intro1", "Upgrade to raise the skill");
-					Btn(sp, "CloseButton", si, "CloseSkillInfo");
-				}
-				if (k == 2) si.UnlockSkillLabel = Lbl(ib, "Unlock5", "Unlock at Lv.5");
-				if (k == 3) si.UnlockSkillLabel_8 = Lbl(ib, "Unlock8", "Unlock at Lv.8");
-			}
-			if (skills > 1) {
-				UnlockUpgradeSilder sl = Add<UnlockUpgradeSilder>(Obj("Slider", u));
-				sl.LockSilder_5 = SceneKit.Sprite(sl.gameObject, "Lock5", "lock").gameObject;
-				sl.UnlockSilder_5 = SceneKit.Sprite(sl.gameObject, "Unlock5", "unlock").gameObject;
-				if (skills > 2) {
-					sl.LockSilder_8 = SceneKit.Sprite(sl.gameObject, "Lock8", "lock").gameObject;
-					sl.UnlockSilder_8 = SceneKit.Sprite(sl.gameObject, "Unlock8", "unlock").gameObject;
-				}
-			}
-		}
-
-		// buy pets: draw page, result page, effect
-		GameObject bp = mb.BuyPetsPanel = Obj("BuyPetsPanel", root, false);
-		BuyPets buy = Add<BuyPets>(bp);
-		buy.ap = ap;
-		buy.petmanager = pim;
-		GameObject pb = buy.PanelBuyPet = Obj("PanelBuyPet", bp);
-		Btn(pb, "BuyButton", buy, "buyPets");
-		Btn(pb, "BuyRMBButton", buy, "buyPets_costRMB");
-		Btn(pb, "BackButton", mb, "Back_BuyPetPanel");
-		Add<PetPanelCoinNum>(Lbl(pb, "Coins"));
-		GameObject po = buy.PanelBuyPetOver = Obj("PanelBuyPetOver", bp, false);
-		buy.pets = Pets(po);
-		buy.PetGrade = Label(po, "Grade");
-		buy.label_oldpet = Lbl(po, "OldPet", "Congratulations", false);
-		GameObject lu = buy.lvUpgrade = Obj("LvUpgrade", po, false);
-		buy.lv_before = Label(lu, "LvBefore");
-		buy.lv_after = Label(lu, "LvAfter");
-		Btn(po, "CloseButton", buy, "CloseBuyPet");
-		buy.Effect = Obj("Effect", bp, false);
-		Add<ParticleSystem>(buy.Effect);
+		BuyPets buy = PetPanels(petP, mb.BuyPetsPanel = Obj("BuyPetsPanel", root, false), ap, pr, mb, "BuyPets", "Back_PetPanel", "Back_BuyPetPanel");
+		mb.PDM = petP.GetComponent<PetDataManager>();
 
 		// more page (slides in and out by its clips)
 		GameObject more = mb.MorePanel = Obj("MorePanel", root);

@@ -166,7 +166,7 @@ public class RewardTests {
 		Run(r, "click ButtonIknow", "wait 0.6");
 		Assert.True(Open("UI Root/PanelPet"));
 		Assert.False(Open("UI Root/PanelPetAds") || Open("UI Root/PanelPlay"));
-		r.Exec("click ButtonBuyPet");
+		r.Exec("click PanelPet/BuyPetsButton");
 		Assert.True(Open("UI Root/PanelBuyPets"));
 		Assert.Equal(3, PetGameData.CurrentPageStay);
 		Assert.Empty(Engine.Errors);
