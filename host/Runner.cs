@@ -78,9 +78,12 @@ public class Runner {
 				if (p == null) return "no such cell\n";
 				to = Camera.main.WorldToScreenPoint(p.transform.position);
 			}
-			Engine.SetMouse(from); Engine.SetMouseButton(0, true); Engine.Step();
-			for (int i = 1; i <= 5 && to != from; i++) { Engine.SetMouse(from + (to - from) * (i / 5f)); Engine.Step(); }
-			Engine.SetMouseButton(0, false); Engine.Step();
+			Press(from, to);
+			return "";
+		}
+		case "swipe": {	// from the screen's centre, by DX DY pixels
+			Vector3 c = new Vector3(Screen.width / 2f, Screen.height / 2f, 0);
+			Press(c, c + new Vector3(Num(a[1]), Num(a[2]), 0));
 			return "";
 		}
 		case "key": {
@@ -102,6 +105,12 @@ public class Runner {
 		return "unknown command: " + a[0] + "\n";
 	}
 
+	// Mouse down at from, moved to to over five frames, released.
+	static void Press(Vector3 from, Vector3 to) {
+		Engine.SetMouse(from); Engine.SetMouseButton(0, true); Engine.Step();
+		for (int i = 1; i <= 5 && to != from; i++) { Engine.SetMouse(from + (to - from) * (i / 5f)); Engine.Step(); }
+		Engine.SetMouseButton(0, false); Engine.Step();
+	}
 	static int Num(string s) { return int.Parse(s, CultureInfo.InvariantCulture); }
 	static PanelTracker Cell(int x, int y) {
 		foreach (var p in Object.FindObjectsOfType<PanelTracker>()) if (p.arrayRef[0] == x && p.arrayRef[1] == y) return p;
@@ -114,6 +123,7 @@ public class Runner {
 		foreach (var r in Engine.Roots()) Walk(r.transform, r.name, sb);
 		foreach (var g in Engine.GuiDrawn) sb.Append("gui " + g + "\n");
 		if (int.TryParse(Application.loadedLevelName, out _)) sb.AppendLine(BoardSetup.BoardText());
+		if (Application.loadedLevelName == "map") sb.Append(MapScene.Where());
 		return sb.ToString();
 	}
 	static void Walk(Transform t, string path, StringBuilder sb) {

@@ -9,6 +9,12 @@ public static class SceneKit {
 		return g;
 	}
 	public static T Add<T>(GameObject go) where T : Component { return go.AddComponent<T>(); }
+	// A 2-D (orthographic) camera.
+	public static Camera Ortho(GameObject go) {
+		Camera c = Add<Camera>(go);
+		c.orthographic = true;
+		return c;
+	}
 	// A prefab asset: outside the scene until Instantiate makes a live copy.
 	public static GameObject Prefab(string name) {
 		var g = new GameObject(name);

@@ -71,13 +71,13 @@ public static class LevelScene {
 		GameObject mainCam = Obj("Main Camera");
 		mainCam.tag = "MainCamera";
 		mainCam.transform.position = new Vector3(0, 0, -10);
-		Add<Camera>(mainCam).orthographicSize = 25;
+		Ortho(mainCam).orthographicSize = 25;
 
 		GameObject uiRoot = Obj("UI Root");
 		AudioPlayer ap = AudioSetup.Add(uiRoot);
 		GameObject cam = Obj("Camera", uiRoot);
 		Add<UICamera>(cam);
-		Add<CameraAdapt>(cam).nguiCamera = Add<Camera>(cam);
+		Add<CameraAdapt>(cam).nguiCamera = Ortho(cam);
 
 		// The main object: the core, the goals, the UI manager and the dialog controllers.
 		GameObject root = Obj("GameManager");

@@ -17,14 +17,22 @@ public static class MapScene {
 		return g;
 	}
 
+	// For `show`: the NGUI map's world y and the 3-D camera's z.
+	public static string Where() {
+		System.Func<float, string> f = v => v.ToString("0.###", System.Globalization.CultureInfo.InvariantCulture);
+		return "UI Root/Map: y " + f(GameObject.Find("UI Root/Map").transform.position.y) + "\nMain Camera: z " + f(GameObject.Find("Main Camera").transform.position.z) + "\n";
+	}
+
 	public static void Build() {
 		GameObject uiRoot = Obj("UI Root");
+		float scale = 2f / Screen.height;	// as NGUI's UI Root scales itself: the screen's height is 2 world units
+		uiRoot.transform.localScale = new Vector3(scale, scale, scale);
 		AudioPlayer ap = AudioSetup.Add(uiRoot);
 		PanelManager pm = Add<PanelManager>(uiRoot);
 		pm.audioPlayer = ap;
 		GameObject cam = Obj("Camera", uiRoot);
 		Add<UICamera>(cam);
-		Add<CameraAdapt>(cam).nguiCamera = Add<Camera>(cam);
+		Add<CameraAdapt>(cam).nguiCamera = Ortho(cam);
 
 		// NGUI level select: the map drags in y; each button is named by its level number.
 		GameObject shieldPanel = Obj("ShieldPanel", uiRoot), shield = Panel("ShieldLayer", shieldPanel);
@@ -36,7 +44,7 @@ public static class MapScene {
 		Sprite full = Art("star_full"), empty = Art("star_empty");
 		for (int i = 1; i <= 100; i++) {
 			GameObject b = Obj(i.ToString(), map);
-			b.transform.localPosition = new Vector3(i % 2 == 0 ? 100 : -100, 56 * (i - 1), 3 * i);
+			b.transform.localPosition = new Vector3(i % 2 == 0 ? 100 : -100, 56 * (i - 1), 3 * i / scale);	// world z as World3D's level: ButtonClickScript finds this one by name
 			GameObject bg = Obj("Bg", b);
 			UISprite[] stars = Three(bg, "Sprite ", (p, n) => Sprite(p, n, "star_empty"));
 			Label(b, "Label");
@@ -163,7 +171,7 @@ public static class MapScene {
 		camGo.tag = "MainCamera";
 		camGo.transform.position = new Vector3(0, 10, -57);
 		camGo.transform.rotation = Quaternion.Euler(30, 0, 0);
-		Add<Camera>(camGo);
+		Add<Camera>(camGo);	// perspective: field of view 60, near plane 0.3
 		GameObject world = Obj("World3D");
 		ButtonClickScript bcs = Add<ButtonClickScript>(camGo);
 		// ButtonClickScript puts the camera 30 units before the next level (the start point is 60 before level 1).

@@ -118,7 +118,7 @@ public static class MenuScene {
 		mb.ap = ap;
 		GameObject camGo = Obj("Camera", root);
 		camGo.tag = "MainCamera";
-		Camera cam = Add<Camera>(camGo);
+		Camera cam = Ortho(camGo);
 		Add<UICamera>(camGo);
 		Add<CameraAdapt>(camGo).nguiCamera = cam;
 

@@ -147,4 +147,15 @@ public class MapTests {
 		Assert.True(Open("UI Root/PanelPet/Pets/Pet" + id) && !Open("PanelPet/Select" + id + "/Lock"));
 		Assert.Empty(Engine.Errors);
 	}
+
+	[Fact]
+	public void SwipeScrollsTheMapAndMovesTheCameraWithinTheirLimits() {
+		var r = Map("\"global_item_level_num\":6,\"global_item_isRated\":1");
+		Assert.Contains("UI Root/Map: y -0.525\nMain Camera: z -9\n", r.Show());
+		r.Exec("swipe 0 200");
+		Assert.Contains("UI Root/Map: y -0.125\n", r.Show());
+		Assert.InRange(Camera.main.transform.position.z, 50, 250);	// part of the way to the end (300)
+		r.Exec("swipe 0 -2000");
+		Assert.Contains("UI Root/Map: y -4.125\nMain Camera: z -57\n", r.Show());
+	}
 }
