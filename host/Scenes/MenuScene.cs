@@ -1,5 +1,6 @@
 // Scene "menu" (build index 1): main page, pet room, pets, buy pets, upgrade, more, exit dialog, shop, hearts and the
 // Facebook / Google Play buttons, built in code with the names, components and inspector references the scripts use.
+using I2.Loc;
 using UnityEngine;
 using static SceneKit;
 
@@ -178,6 +179,7 @@ public static class MenuScene {
 		Label(more, "Title", "More");
 		Btn(more, "BackButton", mb, "Back_MorePanel");
 		Btn(more, "RateButton", mb, "OpenUrl", mb.apdroidAppUrl);
+		foreach (string l in LocalizationManager.Languages) Add<SetLanguage>(Lbl(more, l + "Button", l))._Language = l;	// a language switch per language of I2Languages.json
 
 		// exit dialog with three cross-promo banners (urls are inspector values; placeholders here)
 		GameObject ex = mb.ExitPanel = Obj("ExitPanel", root, false);

@@ -242,4 +242,16 @@ public class MenuTests {
 		Assert.Equal(1, PetGameData.AllPetsLv[3]);
 		Assert.Equal(0, PlayerPrefs.GetInt("MathThree_Level_Name"));
 	}
+
+	[Fact]
+	public void MorePanelLanguageButtonsSwitchLabelsAndAreRemembered() {
+		string prefs = TestKit.Saved("\"global_item_level_num\":9,\"global_item_isRated\":1");
+		var r = Menu(prefs);
+		r.Exec("click UI Root/MorePanel/ChineseButton"); r.Exec("quit");
+		r = new Runner(prefs, 1, "map");	// a restart
+		r.Exec("click 4"); r.Exec("wait 1");
+		Assert.Equal("目标", TestKit.Text("TargetName"));
+		foreach (string c in new[] { "scene menu", "click UI Root/MorePanel/EnglishButton", "scene map", "click 4", "wait 1" }) r.Exec(c);
+		Assert.Equal("TARGET", TestKit.Text("TargetName"));
+	}
 }

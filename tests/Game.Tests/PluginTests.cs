@@ -5,16 +5,16 @@ using Xunit;
 public class PluginTests {
 	[Fact]
 	public void LanguageSwitchRelabelsLocalizedLabels() {
-		Engine.Reset(LoadTests.Prefs(), 1);
+		var r = new Runner(TestKit.Saved(""), 1, "menu");
 		var label = SceneKit.Label(null, "TargetName");
 		SceneKit.Add<Localize>(label.gameObject).SetTerm("TARGET");
 		Assert.Equal("TARGET", label.text);
-		var lang = SceneKit.Add<SetLanguage>(SceneKit.Obj("Lang"));
-		lang._Language = "Klingon";
-		lang.ApplyLanguage();
+		var lang = Engine.FindPath("MorePanel/ChineseButton", true).GetComponent<SetLanguage>();
+		lang._Language = "Klingon";	// a language the terms file lacks
+		r.Exec("click MorePanel/ChineseButton");
 		Assert.Equal("TARGET", label.text);
 		lang._Language = "Chinese";
-		lang.ApplyLanguage();
+		r.Exec("click MorePanel/ChineseButton");
 		Assert.Equal("目标", label.text);
 	}
 }
