@@ -71,12 +71,12 @@ public static class LevelScene {
 		GameObject mainCam = Obj("Main Camera");
 		mainCam.tag = "MainCamera";
 		mainCam.transform.position = new Vector3(0, 0, -10);
-		Add<Camera>(mainCam).orthographicSize = 25;
+		Ortho(mainCam).orthographicSize = 25;
 
 		GameObject uiRoot = Obj("UI Root");
 		GameObject cam = Obj("Camera", uiRoot);
 		Add<UICamera>(cam);
-		Add<CameraAdapt>(cam).nguiCamera = Add<Camera>(cam);
+		Add<CameraAdapt>(cam).nguiCamera = Ortho(cam);
 
 		// The main object: the core, the goals, the UI manager and the dialog controllers.
 		// The dialog controllers find the one AudioPlayer on their own object.
