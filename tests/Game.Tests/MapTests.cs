@@ -101,18 +101,6 @@ public class MapTests {
 	}
 
 	[Fact]
-	public void PetPromoBuysAPetForCoinsAndShowsItInThePetPanel() {
-		var r = Map("\"global_item_level_num\":21,\"global_item_isRated\":1,\"global_item_coin_count\":5000");
-		foreach (string c in new[] { "touch World3D/19/Pad", "wait 1", "click ButtonIknow", "wait 0.6", "click PanelPet/BuyPetsButton", "click PanelBuyPets/PanelBuyPet/BuyButton", "wait 2" }) r.Exec(c);
-		Assert.Equal(1000, Commondata.coin_count);
-		int id = PetGameData.PetUnlockOrNot.IndexOf(1);
-		Assert.True(Open("PanelBuyPets/PanelBuyPetOver/Pet" + id));
-		r.Exec("click PanelBuyPetOver/CloseButton"); r.Exec("click PanelBuyPets/PanelBuyPet/BackButton");
-		Assert.True(Open("UI Root/PanelPet/Pets/Pet" + id) && !Open("PanelPet/Select" + id + "/Lock"));
-		Assert.Empty(Engine.Errors);
-	}
-
-	[Fact]
 	public void SwipeScrollsTheMapAndMovesTheCameraWithinTheirLimits() {
 		var r = Map("\"global_item_level_num\":6,\"global_item_isRated\":1");
 		Assert.Contains("UI Root/Map: y -0.525\nMain Camera: z -9\n", r.Show());

@@ -206,7 +206,7 @@ public class MenuTests {
 
 	[Fact]
 	public void ShareGoogleAndFacebookButtons() {
-		var r = Menu();
+		var r = Menu(TestKit.Saved("", "\"GPStandIn_friends\":\"g1,Ann;g2,Bob\""));
 		r.Exec("click UI Root/MainPanel/ShareButton");
 		Assert.True(Logged("I found a Cool Match Game,the link is market://details?id=com.altaro.match, I was on 1 Stage."));
 		r.Exec("click UI Root/MainPanel/GooglePlusButton");
@@ -221,6 +221,8 @@ public class MenuTests {
 		r.Exec("click UI Root/GooglePanel/FriendsButton");
 		r.Exec("wait 0.5");
 		Assert.True(On("UI Root/GoogleFriendsPanel") && !On("UI Root/GooglePanel"));
+		Assert.Equal("2 friends", TestKit.Text("GoogleFriendsPanel/Number"));
+		Assert.Contains("UI Root/GoogleFriendsPanel/Grid/FriendItem(Clone)/name: Ann\n", r.Show());
 		r.Exec("click UI Root/MainPanel/FBButton");
 		r.Exec("wait 0.5");
 		Assert.Contains("UI Root/MainPanel/FBButton: f_in", r.Exec("show"));

@@ -157,7 +157,7 @@ public class RewardTests {
 
 	[Fact]
 	public void PetAdsPanelOnListedLevelLeadsToPets() {
-		var r = Map("\"global_item_level_num\":20");
+		var r = Map("\"global_item_level_num\":20,\"global_item_coin_count\":5000");
 		Run(r, "touch World3D/17/Pad", "wait 1");
 		Assert.True(Open("UI Root/PanelPetAds"));
 		string pet = Engine.FindPath("PanelPetAds/PetBg", true).GetComponent<UI2DSprite>().sprite2D.name;
@@ -169,6 +169,12 @@ public class RewardTests {
 		r.Exec("click PanelPet/BuyPetsButton");
 		Assert.True(Open("UI Root/PanelBuyPets"));
 		Assert.Equal(3, PetGameData.CurrentPageStay);
+		Run(r, "click PanelBuyPets/PanelBuyPet/BuyButton", "wait 2");
+		Assert.Equal(1000, Commondata.coin_count);
+		int id = PetGameData.PetUnlockOrNot.IndexOf(1);
+		Assert.True(Open("PanelBuyPets/PanelBuyPetOver/Pet" + id));
+		Run(r, "click PanelBuyPetOver/CloseButton", "click PanelBuyPets/PanelBuyPet/BackButton");
+		Assert.True(Open("UI Root/PanelPet/Pets/Pet" + id) && !Open("PanelPet/Select" + id + "/Lock"));
 		Assert.Empty(Engine.Errors);
 	}
 

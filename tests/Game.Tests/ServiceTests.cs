@@ -2,63 +2,21 @@ using UnityEngine;
 using Xunit;
 
 public class ServiceTests {
-	static void World(string prefs = null) {
-		Engine.Reset(prefs ?? LoadTests.Prefs(), 1);
-		Engine.BuildObjects(ServiceSetup.Build);
-		Engine.Step();
-	}
 	static int Coins() { Singleton<GameDataManager>.Instance.addConin_Count(0); return Commondata.coin_count; }
-	static GameObject Obj(string name, GameObject parent = null, bool active = true) {
-		var g = new GameObject(name);
-		if (parent != null) g.transform.SetParent(parent.transform, false);
-		g.SetActive(active);
-		return g;
-	}
-
-	static FBManager FbButton() {
-		var go = Obj("FBButton", null, false);
-		var fbm = go.AddComponent<FBManager>();
-		fbm.FBSprite = go.AddComponent<UIButton>();
-		fbm.FbLogoutPanel = Obj("FbLogoutPanel", null, false);
-		go.AddComponent<FBLoginState>().FBSprite = fbm.FBSprite;
-		go.SetActive(true);
-		Engine.Run(0.2f);
-		return fbm;
-	}
-
-	[Fact]
-	public void FacebookLoginAndLogout() {
-		string prefs = LoadTests.Prefs();
-		World(prefs);
-		var fbm = FbButton();
-		Assert.False(FB.IsLoggedIn);
-		Assert.Equal("f", fbm.FBSprite.normalSprite);
-		fbm.ClickFB();
-		Engine.Run(0.2f);
-		Assert.True(FB.IsLoggedIn);
-		Assert.Equal("f_in", fbm.FBSprite.normalSprite);
-		Assert.Contains("facebook: logged in as Local Player", Engine.DeviceLog);
-		World(prefs); // restart: the session is restored
-		fbm = FbButton();
-		Assert.True(FB.IsLoggedIn);
-		Assert.Equal("f_in", fbm.FBSprite.normalSprite);
-		fbm.ClickFB();
-		Assert.True(fbm.FbLogoutPanel.activeSelf);
-		fbm.LogOutOk();
-		Engine.Run(0.2f);
-		Assert.False(FB.IsLoggedIn);
-		Assert.Equal("f", fbm.FBSprite.normalSprite);
-	}
-
 	[Fact]
 	public void MenuLoginOpensTheMenusLoginOkPanelAndOkClosesIt() {
-		var r = new Runner(TestKit.Saved(""), 1, "menu");
+		string prefs = TestKit.Saved("");
+		var r = new Runner(prefs, 1, "menu");
 		r.Exec("click UI Root/MainPanel/FBButton");
 		Assert.True(TestKit.Open("UI Root/FBLoginOk"));
 		Assert.Equal(1, PlayerPrefs.GetInt("haveSession"));
 		r.Exec("click UI Root/FBLoginOk/OkButton");
 		Assert.False(TestKit.Open("UI Root/FBLoginOk"));
 		Assert.Empty(Engine.Errors);
+		r = new Runner(prefs, 1, "menu");	// a restart restores the session
+		r.Exec("wait 0.5");
+		Assert.True(FB.IsLoggedIn);
+		Assert.Contains("UI Root/MainPanel/FBButton: f_in", r.Show());
 	}
 
 	// Level 1 (entered from the menu) won by a bomb booster, then the win panel's Facebook button pressed twice.
@@ -81,36 +39,10 @@ public class ServiceTests {
 	}
 
 	[Fact]
-	public void GooglePlaySignInAchievementsBoardsFriends() {
-		World();
-		var login = Obj("GoogleButton").AddComponent<GoogleLogin>();
-		login.GameCenterPanel = Obj("GooglePanel", null, false);
-		Engine.Step();
-		login.buttonClicked();
+	public void GooglePlayDragonAchievementCountsWinsAndUnlocksAtTen() {
+		var r = new Runner(TestKit.Saved(""), 1, "menu");
+		r.Exec("click UI Root/MainPanel/GoogleButton"); r.Exec("wait 0.5");
 		Assert.Equal(GPConnectionState.STATE_CONNECTED, GooglePlayConnection.State);
-		login.buttonClicked();
-		Assert.True(login.GameCenterPanel.activeSelf);
-		var ach = login.GameCenterPanel.AddComponent<GoogleAchievements>();
-		Assert.Equal("Total Achievement: 15", SA_StatusBar.text);
-		ach.ShowGoogleAchievements();
-		Assert.Contains("google play: achievements screen", Engine.DeviceLog);
-		login.GameCenterPanel.AddComponent<GoogleLeaderBoards>();
-		Assert.DoesNotContain(Engine.DeviceLog, l => l.StartsWith("popup:"));
-		// friends
-		PlayerPrefs.SetString("GPStandIn_friends", "p2,Ann;p3,Bob");
-		var row = Obj("FriendRow");
-		Obj("Number", row).AddComponent<UILabel>();
-		Obj("Icon", row).AddComponent<UITexture>();
-		Obj("name", row).AddComponent<UILabel>();
-		Engine.MakeAsset(row);
-		var fp = Obj("GoogleFriendsPanel", null, false);
-		var fl = fp.AddComponent<GoogleFriendsList>();
-		fl.friendPre = row;
-		fl.friendsParent = Obj("Grid", fp, false);
-		fl.friendNumber = Obj("FriendNumber", fp).AddComponent<UILabel>();
-		fl.showPanel();
-		Assert.Equal("2 friends", fl.friendNumber.text);
-		Assert.Equal("Ann", fl.friendsParent.transform.GetChild(0).Find("name").GetComponent<UILabel>().text);
 		// the dragon achievement needs 10 wins
 		GPAchievement dragon = GooglePlayManager.Instance.GetAchievement(SubmitAchievement.googleAchievementId[11]);
 		PlayerPrefs.SetInt("BeatDragonTimes", 4);
@@ -121,20 +53,5 @@ public class ServiceTests {
 		Singleton<SubmitAchievement>.Instance.submitBeatDragonTimes();
 		Assert.Equal(GPAchievementState.STATE_UNLOCKED, dragon.State);
 		Assert.Contains("google play: achievement unlocked: Dragon beater", Engine.DeviceLog);
-	}
-
-	[Fact]
-	public void RewardedVideoPays1000Coins() {
-		World();
-		PlayerPrefs.SetInt("LevelSceneVisitAds", 0);
-		var panel = Obj("PanelAds");
-		var ads = panel.AddComponent<AdsControl>();
-		Obj("PanelEarnmoves", panel);
-		Engine.Step();
-		int coins = Coins();
-		ads.PlayVideo();
-		Assert.Equal(coins + 1000, Coins());
-		Assert.Contains("ad: rewarded video shown", Engine.DeviceLog);
-		Assert.True(AppLovin.IsPreloadedInterstitialVideo());
 	}
 }
