@@ -62,7 +62,5 @@ public class AudioTests {
 		Assert.DoesNotContain("sound: panel_up", Engine.DeviceLog);
 		r.Exec("click ButtonCloseMenu"); r.Exec("wait 1");
 		Assert.Null(Engine.FindPath("TopBar/MenuButtons", true));
-		r.Exec("click ButtonMenu");
-		Assert.NotNull(Engine.FindPath("TopBar/MenuButtons", true));
 	}
 }

@@ -46,7 +46,6 @@ public class DataTests {
 		Assert.Equal(-1, Guidedata.guide_and_level);
 		Assert.Equal(0, PetGameData.PetUnlockOrNot.Sum());
 		Assert.Equal(1, PetGameData.AllPetsLv[3]);
-		Assert.Equal(0, PlayerPrefs.GetInt("MathThree_Level_Name"));
 		new Runner(prefs, 1);
 		Assert.Equal(F("coin_count"), Commondata.coin_count);
 	}

@@ -22,7 +22,7 @@ public class ExtrasTests {
 		r.Exec("drag property_ref 0 0");
 		Assert.Equal(0, PropertyData.property_num_ref);
 		Assert.NotEqual(before, BoardSetup.BoardText());
-		foreach (string part in new[] { "title", "guanzi", "guanzigai" }) Assert.NotNull(Engine.FindPath("ResetBoardAnimation/" + part, true));
+		Assert.True(Open("ResetBoardAnimation/title") && Open("ResetBoardAnimation/guanzi") && Open("ResetBoardAnimation/guanzigai"));
 		r.Exec("wait 1");
 		int score = Gm.score;
 		r.Exec("drag property_one 4 4");

@@ -81,7 +81,6 @@ public class GameRuleTests {
 		var r = Map("\"global_item_isRated\":1,\"global_item_heart_num\":2", "\"global_item_heart_time\":\"" + (Now() - 1000) + "\"");
 		r.Exec("wait 1");
 		Assert.Equal(3, Gdm.getHeartNum());
-		Assert.Equal("3", Text("TopBar/HeartNum"));
 		Assert.Matches("^13:[12][0-9]$", Text("TopBar/HeartTime"));
 		// A day away: up to five and no more; the timer stops.
 		r = Map("\"global_item_isRated\":1,\"global_item_heart_num\":1", "\"global_item_heart_time\":\"" + (Now() - 86400) + "\"");

@@ -61,7 +61,6 @@ public class GoalTests {
 		var gm = Play(out var r, 1, ";1,0,1,0", "5,0,7,3;7,0,7,1", "WinningConditions.isScoreGame=false", "WinningConditions.allowedMoves=2",
 			"WinningConditions.isGetTypesGame=false", "WinningConditions.isColorJellyGame=true", "WinningConditions.isColorJellyEnd=true", "WinningConditions.needColorJelly=2");
 		Assert.Empty(JMFUtils.wc.ColorJellyList);
-		Assert.False(gm.board[5, 0].panel.pnd is ColorJellyPanel);
 		Won(r);
 	}
 

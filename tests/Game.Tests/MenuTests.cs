@@ -205,7 +205,7 @@ public class MenuTests {
 	}
 
 	[Fact]
-	public void ShareGoogleAndFacebookButtons() {
+	public void ShareAndGooglePlayButtonsOpenTheirScreensAndFriends() {
 		var r = Menu(TestKit.Saved("", "\"GPStandIn_friends\":\"g1,Ann;g2,Bob\""));
 		r.Exec("click UI Root/MainPanel/ShareButton");
 		Assert.True(Logged("I found a Cool Match Game,the link is market://details?id=com.altaro.match, I was on 1 Stage."));
@@ -223,14 +223,6 @@ public class MenuTests {
 		Assert.True(On("UI Root/GoogleFriendsPanel") && !On("UI Root/GooglePanel"));
 		Assert.Equal("2 friends", TestKit.Text("GoogleFriendsPanel/Number"));
 		Assert.Contains("UI Root/GoogleFriendsPanel/Grid/FriendItem(Clone)/name: Ann\n", r.Show());
-		r.Exec("click UI Root/MainPanel/FBButton");
-		r.Exec("wait 0.5");
-		Assert.Contains("UI Root/MainPanel/FBButton: f_in", r.Exec("show"));
-		r.Exec("click UI Root/MainPanel/FBButton");
-		r.Exec("click UI Root/FBLogoutPanel/OkButton");
-		r.Exec("wait 0.2");
-		Assert.Contains("UI Root/MainPanel/FBButton: f", r.Exec("show").Split('\n'));
-		Assert.Equal(0, PlayerPrefs.GetInt("haveSession"));
 		Assert.Empty(Engine.Errors);
 	}
 

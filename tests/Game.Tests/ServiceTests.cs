@@ -4,7 +4,7 @@ using Xunit;
 public class ServiceTests {
 	static int Coins() { Singleton<GameDataManager>.Instance.addConin_Count(0); return Commondata.coin_count; }
 	[Fact]
-	public void MenuLoginOpensTheMenusLoginOkPanelAndOkClosesIt() {
+	public void MenuLoginOpensTheMenusLoginOkPanelAndOkClosesItTheSessionSurvivesARestartAndLogoutEndsIt() {
 		string prefs = TestKit.Saved("");
 		var r = new Runner(prefs, 1, "menu");
 		r.Exec("click UI Root/MainPanel/FBButton");
@@ -17,6 +17,11 @@ public class ServiceTests {
 		r.Exec("wait 0.5");
 		Assert.True(FB.IsLoggedIn);
 		Assert.Contains("UI Root/MainPanel/FBButton: f_in", r.Show());
+		r.Exec("click UI Root/MainPanel/FBButton");
+		r.Exec("click UI Root/FBLogoutPanel/OkButton");
+		r.Exec("wait 0.2");
+		Assert.Contains("UI Root/MainPanel/FBButton: f", r.Show().Split('\n'));
+		Assert.Equal(0, PlayerPrefs.GetInt("haveSession"));
 	}
 
 	// Level 1 (entered from the menu) won by a bomb booster, then the win panel's Facebook button pressed twice.
