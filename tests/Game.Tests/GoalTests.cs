@@ -58,7 +58,7 @@ public class GoalTests {
 	[Fact]
 	public void LinePieceThroughColourJelliesWins() {
 		// the line (colour 0) clears jellies of colour 2 and 0 alike
-		var gm = Play(out var r, 1, ";1,0,1,0", "5,0,7,3;7,0,7,1", "WinningConditions.isScoreGame=false", "WinningConditions.allowedMoves=2",
+		Play(out var r, 1, ";1,0,1,0", "5,0,7,3;7,0,7,1", "WinningConditions.isScoreGame=false", "WinningConditions.allowedMoves=2",
 			"WinningConditions.isGetTypesGame=false", "WinningConditions.isColorJellyGame=true", "WinningConditions.isColorJellyEnd=true", "WinningConditions.needColorJelly=2");
 		Assert.Empty(JMFUtils.wc.ColorJellyList);
 		Won(r);

@@ -3,6 +3,7 @@ using Xunit;
 
 public class ServiceTests {
 	static int Coins() { Singleton<GameDataManager>.Instance.addConin_Count(0); return Commondata.coin_count; }
+
 	[Fact]
 	public void MenuLoginOpensTheMenusLoginOkPanelAndOkClosesItTheSessionSurvivesARestartAndLogoutEndsIt() {
 		string prefs = TestKit.Saved("");
