@@ -45,7 +45,7 @@ public class ConiPiece : PieceDefinition
 		{
 			addedWeight += weights[i];
 		
-			if(weights[i] > 0 && addedWeight > selected)
+			if(weights[i] > 0 && addedWeight >= selected)
 			{
 				return i;
 			}

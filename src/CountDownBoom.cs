@@ -48,7 +48,7 @@ public class CountDownBoom : PieceDefinition
 		{
 			addedWeight += weights[i];
 			
-			if(weights[i] > 0 && addedWeight > selected)
+			if(weights[i] > 0 && addedWeight >= selected)
 			{
 				return i;
 			}

@@ -53,7 +53,7 @@ public class PopPieceOff : PieceDefinition
 		{
 			addedWeight += weights[i];
 		
-			if(weights[i] > 0 && addedWeight > selected)
+			if(weights[i] > 0 && addedWeight >= selected)
 			{
 				return i;
 			}

@@ -102,6 +102,12 @@ public class GoalTests {
 		var colours = new HashSet<int>();
 		foreach (Board b in JMFUtils.gm.board) if (b.pd is CountDownBoom) colours.Add(b.piece.slotNum);
 		Assert.True(colours.Count > 1, BoardSetup.BoardText());
+		// a colour weighed 0 is never a bomb's, not even when the pick is the whole weight
+		new Runner(LoadTests.Prefs(), 1, "3", new[] { "WinningConditions.isHaveCountDownBoom=true", "WinningConditions.countDownBoomSpawn=20",
+			"CountDownBoom.weights=0,1,1,1,1" }).Exec("wait 1.5");
+		colours.Clear();
+		foreach (Board b in JMFUtils.gm.board) if (b.pd is CountDownBoom) colours.Add(b.piece.slotNum);
+		Assert.True(colours.Count > 1 && !colours.Contains(0), BoardSetup.BoardText());
 	}
 
 	[Fact]
