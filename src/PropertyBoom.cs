@@ -224,6 +224,8 @@ public class PropertyBoom : MonoBehaviour {
 						break;
 					}
 					Property_Boom(i,j);
+					// One drop fires once: the outer scan over the columns ends too.
+					i=gm.boardWidth;
 					break;
 				}
 			}

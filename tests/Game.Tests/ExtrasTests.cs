@@ -16,7 +16,7 @@ public class ExtrasTests {
 
 	[Fact]
 	public void BoostersHitTheBoardAndBuyWhenNoneLeft() {
-		var r = Level(3, ",\"GuideDatas_guide_level\":49,\"global_item_property_num_one\":1,\"global_item_property_num_nine\":1,\"global_item_property_num_h\":1,\"global_item_property_num_v\":1,\"global_item_property_ref\":1",
+		var r = Level(3, ",\"GuideDatas_guide_level\":49,\"global_item_property_num_one\":2,\"global_item_property_num_nine\":1,\"global_item_property_num_h\":1,\"global_item_property_num_v\":1,\"global_item_property_ref\":1",
 			"WinningConditions.numToGet=99,99", "WinningConditions.scoreToReach=99999");
 		string before = BoardSetup.BoardText();
 		r.Exec("drag property_ref 0 0");
@@ -24,6 +24,13 @@ public class ExtrasTests {
 		Assert.NotEqual(before, BoardSetup.BoardText());
 		Assert.True(Open("ResetBoardAnimation/title") && Open("ResetBoardAnimation/guanzi") && Open("ResetBoardAnimation/guanzigai"));
 		r.Exec("wait 1");
+		// Dropped between cells 4,4 and 5,4, in reach of both: it fires once.
+		Vector3 from = Camera.main.WorldToScreenPoint(Engine.FindPath("property_one", true).transform.position);
+		Engine.SetMouse(from); Engine.SetMouseButton(0, true); Engine.Step();
+		Engine.SetMouse(Camera.main.WorldToScreenPoint((Gm.board[4, 4].position + Gm.board[5, 4].position) / 2)); Engine.Step();
+		Engine.SetMouseButton(0, false); Engine.Step();
+		Assert.Equal(1, PropertyData.property_num_one);
+		r.Exec("wait 2");
 		int score = Gm.score;
 		r.Exec("drag property_one 4 4");
 		r.Exec("wait 2");
@@ -41,7 +48,7 @@ public class ExtrasTests {
 		Assert.True(Gm.score >= score + 9 * 10);
 		score = Gm.score;
 		r.Exec("drag property_v 6 4");
-		r.Exec("wait 7");
+		r.Exec("wait 8");
 		Assert.Equal(0, PropertyData.property_num_v);
 		Assert.True(Gm.score > score + 9 * 10);
 		Assert.True(Full());
