@@ -21,7 +21,8 @@ public class PropertyControl : MonoBehaviour {
     public AudioPlayer audioPlayer;
     private List<GameObject> property_array = new List<GameObject>();
     private List<GameObject> onScreenParticles = new List<GameObject>();
-    private int height_x, ver_y;
+    // The pieces counted on the hovered row or column, kept until another row or column is hovered.
+    private int height_x, ver_y, num, num_shu;
     private float leiji_time;
     private const float move_time_snowman = 0.3f;
 
@@ -552,7 +553,6 @@ public class PropertyControl : MonoBehaviour {
                 }
                 break;
             case 4:
-                int num = 0;
                 int num_2 = 0;
                 // New row: reset the timer, cancel pending marker reveals, count pieces and hide
                 // every marker. The next call on the same row starts the wave.
@@ -560,10 +560,11 @@ public class PropertyControl : MonoBehaviour {
                 {
                     leiji_time = 0;
                     ver_y = v;
+                    num = 0;
                     // This also stops CheckForDeletedParticles and any hit or snow coroutine this
                     // component is running.
                     StopAllCoroutines();
-                    for (int i = 0; i < gm.boardWidth - 1; i++)
+                    for (int i = 0; i < gm.boardWidth; i++)
                     {
                         Board target_board = gm.board[i, v];
                         if (target_board != null && target_board.piece != null && target_board.piece.thisPiece != null)
@@ -582,7 +583,7 @@ public class PropertyControl : MonoBehaviour {
                     // in 0.1 s after the previous one.
                     if (leiji_time == 0)
                     {
-                        for (int i = 0; i < gm.boardWidth - 1; i++)
+                        for (int i = 0; i < gm.boardWidth; i++)
                         {
                             Board position_board = gm.board[i, v];
                             if (position_board != null && position_board.panel != null && position_board.panel.defaultPanel != null)
@@ -617,7 +618,6 @@ public class PropertyControl : MonoBehaviour {
                 }
                 break;
             case 5:
-                int num_shu = 0;
                 int num_shu_second = 0;
                 // Same scheme as the row case, for column u, with the wave running from index
                 // boardHeight-1 down.
@@ -625,8 +625,9 @@ public class PropertyControl : MonoBehaviour {
                 {
                     leiji_time = 0;
                     height_x = u;
+                    num_shu = 0;
                     StopAllCoroutines();
-                    for (int i = gm.boardHeight - 1; i > 0; i--)
+                    for (int i = gm.boardHeight - 1; i >= 0; i--)
                     {
                         Board target_board = gm.board[u, i];
                         if (target_board != null && target_board.piece != null && target_board.piece.thisPiece != null)
