@@ -1095,9 +1095,9 @@ public bool treasureRequiredWin = true;
 		 */
 		while(true) {
 			// This second search draws coordinates at random with repeats and accepts any filled
-			// board whose piece is not special. It keeps trying until one is found.
+			// board, special or not. It keeps trying until one is found.
 			Board boardResult = boards[Random.Range(0, gm.boardWidth), Random.Range(0, gm.boardHeight)];
-			if(boardResult.isFilled && !(boardResult.piece.pd.isSpecial))
+			if(boardResult.isFilled)
             {
                 return boardResult;
             }

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 using static TestKit;
@@ -77,6 +78,12 @@ public class ExtrasTests {
 		r = Level(3, ",\"GuideDatas_guide_level\":49,\"PetsDatas_currentPetId\":0");
 		r.Exec("wait 5");
 		Assert.Equal(1, Count<HorizontalPiece>() + Count<VerticalPiece>());
+		// On a board of line pieces alone it takes one of them (without a normal piece the search never ended).
+		r = Level(3, ",\"GuideDatas_guide_level\":49,\"PetsDatas_currentPetId\":0", "GameManager.pieceLayout=" +
+			string.Join(";", Enumerable.Range(0, 81).Select(i => i / 9 + "," + i % 9 + ",1," + (i / 9 + 2 * (i % 9)) % 5)));
+		r.Exec("wait 5");
+		Assert.Equal(81, Count<HorizontalPiece>() + Count<VerticalPiece>());
+		Assert.Contains("sound: convertingSpecialFx", Engine.DeviceLog);
 		// Pet 1 (PetSkill_2): 40 pieces of colour 0 give one single-cell booster.
 		r = Level(3, ",\"GuideDatas_guide_level\":49,\"PetsDatas_currentPetId\":1");
 		Assert.Equal("40", Text("Pet2/SkillInfoBorder/SkillNum"));
