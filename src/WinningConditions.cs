@@ -1191,11 +1191,12 @@ public bool treasureRequiredWin = true;
 					// Icons stack 3 units apart: the first at y -3, the next at -6.
 					g.transform.localPosition = new Vector3(1, -(num*3+3));
 					
-					if(textHolder)
+					if(textHolder) {
 						desc[i] = ((GameObject)Instantiate(textHolder)).GetComponent<TextMesh>();
 					
-					desc[i].transform.parent = placeholderPanel.transform;
-					desc[i].transform.localPosition = new Vector3(5, -(num*3+3));
+						desc[i].transform.parent = placeholderPanel.transform;
+						desc[i].transform.localPosition = new Vector3(5, -(num*3+3));
+					}
 					
 					num ++;
 				}
@@ -1304,7 +1305,7 @@ public bool treasureRequiredWin = true;
             
 
             List<BoardPanel> tempList = new List<BoardPanel>(chocolatePanelList);
-            int[] newArrayRef = { 0, 0 };
+            int[] newArrayRef = { -1, -1 };
             // Chocolates are tried in random order. Each one tries its neighbours at +y, +x, -y,
             // then -x. The first open cell found is the only one that spreads this turn.
             while (tempList.Count > 0)
@@ -1340,7 +1341,7 @@ public bool treasureRequiredWin = true;
                 
                 tempList.RemoveAt(index);
             }
-            if (newArrayRef[0] != 0 && newArrayRef[1] != 0)
+            if (newArrayRef[0] != -1 && newArrayRef[1] != -1)
             {
                 gm.board[newArrayRef[0], newArrayRef[1]].panel.setType(gm.panelTypes[12], 1);
             }
@@ -1453,7 +1454,7 @@ public bool treasureRequiredWin = true;
             }
             else
             {
-                int[] newArrayRef = { 0, 0 };
+                int[] newArrayRef = { -1, -1 };
                 List<int[]> tempInt = new List<int[]>();
                 if (canSpawPanel(thisPanel[0], thisPanel[1] + 1))
                 {
@@ -1494,7 +1495,7 @@ public bool treasureRequiredWin = true;
                 {
                     continue;
                 }
-                if (newArrayRef[0] != 0 && newArrayRef[1] != 0)
+                if (newArrayRef[0] != -1 && newArrayRef[1] != -1)
                 {
                     gm.board[newArrayRef[0], newArrayRef[1]].panel.setType(gm.panelTypes[15], board.panel.durability);
                     // The old cell is reset to panel type 0 with durability 0 after the monster is
