@@ -152,11 +152,11 @@ public class GameUIManager : MonoBehaviour
 	void OnApplicationPause (bool pause_state)
 	{
 		// Losing focus during play opens the pause panel. Any other focus change resets the time
-		// scale.
+		// scale, unless the pause panel is open.
 		if (pause_state && gm.gameState != GameState.GameOver) {
 			showPausePanel ();
 		}
-		else {
+		else if (!PausePanel.activeSelf) {
 			Time.timeScale = 1.0f;
 		}
 	}
@@ -184,6 +184,14 @@ public class GameUIManager : MonoBehaviour
 
 		AppLovin.InitializeSdk();
 		AppLovin.PreloadInterstitial();
+	}
+
+	void OnDestroy ()
+	{
+		// Releases the static ad handlers that initAds added.
+		GoogleMobileAd.OnInterstitialLoaded -= OnInterstisialsLoaded;
+		GoogleMobileAd.OnInterstitialOpened -= OnInterstisialsOpen;
+		GoogleMobileAd.OnAdInAppRequest -= OnInAppRequest;
 	}
 
 	void initBannerAds ()
@@ -647,14 +655,15 @@ public class GameUIManager : MonoBehaviour
 			ScoreLable.text = score.ToString ();
 		}
 
-		// Integer division sets the thresholds. The activeSelf checks make each star and its sound
-		// fire only once. starStatus keeps the highest star reached.
-		if (typeCurrentCount >= totalcount / 3 && !star_on [0].gameObject.activeSelf) {
+		// The thresholds are a third and two thirds of totalcount, compared without integer division
+		// so none drops to zero. The activeSelf checks make each star and its sound fire only once.
+		// starStatus keeps the highest star reached.
+		if (typeCurrentCount * 3 >= totalcount && !star_on [0].gameObject.activeSelf) {
 			starStatus = 1;
 			star_on [0].gameObject.SetActive (true);
 			audioPlayer.get_OneStar.play_withoutGM (audioPlayer);
 		}
-		if (typeCurrentCount >= totalcount * 2 / 3 && !star_on [1].gameObject.activeSelf) {
+		if (typeCurrentCount * 3 >= totalcount * 2 && !star_on [1].gameObject.activeSelf) {
 			starStatus = 2;
 			star_on [1].gameObject.SetActive (true);
 			audioPlayer.get_OneStar.play_withoutGM (audioPlayer);
@@ -842,6 +851,11 @@ public class GameUIManager : MonoBehaviour
 	public void RestartGame ()
 	{
 		audioPlayer.button_click_ok.play ();
+		if (Time.timeScale == 0.0f) {
+			Commondata.pause = false;
+			Time.timeScale = 1.0f;
+		}
+		DestroyAdsView ();
 		makeAinmationIdle ();
 		Commondata.isGotoPlayPanel = true;
 		Application.LoadLevel ("map");
@@ -916,7 +930,6 @@ public class GameUIManager : MonoBehaviour
 	void subtractHeart ()
 	{
 		Singleton<GameDataManager>.Instance.decrHeartNum ();
-		Commondata.coin_count -= 1;
 		long currentTime = GetTimeStamp ();
 		int notification;
 		int oldId = PlayerPrefs.GetInt ("HeartNotisId", 0);
@@ -948,10 +961,9 @@ public class GameUIManager : MonoBehaviour
 				// 75600 + 28800 + 1200 = 40800.
 				secondsuntilnextday = 86400-dt.Hour*60*60-dt.Minute*60-dt.Second+28800+(fivetime-delatime);  //用于设置第二天上午8点以后推送的消息
 			}
-			else if(dt.Hour<=8){
-				// Pushes a reminder that would fire at or before 08:59 to 08:00 instead. Example:
+			else if(dt.Hour<8){
+				// Pushes a reminder that would fire before 08:00 to 08:00 instead. Example:
 				// target 07:30:00 with a 600 s wait gives 28800 - 27000 + 600 = 2400 seconds.
-				// After 08:00 within that hour the sum can come out smaller than the wait.
 				secondsuntilnextday = 28800-dt.Hour*60*60-dt.Minute*60-dt.Second+(fivetime-delatime);
 			}
 			else{
@@ -1545,8 +1557,8 @@ public class GameUIManager : MonoBehaviour
 				lvietoms = lvietoms + level;
 				lengthd = passlvienum + 1;
 			} else {
-				lvietoms = string.Empty;
-				lengthd = 0;
+				lvietoms = level.ToString ();
+				lengthd = 1;
 			}
 			
 		} else {

@@ -77,7 +77,7 @@ public class GameWinAddCoinSkill : MonoBehaviour {
 		tuowei.SetActive(true);
 		// Levels start at 1, so level n reads table entry n-1.
 		int pet_coin = PetGameData.Pet4Skill[PetGameData.AllPetsLv[3]-1];
-		iTween.MoveTo(tuowei,iTween.Hash("position",GameWinCoin.transform.position,"speed",1.5f,"easytype",iTween.EaseType.easeOutQuad,"oncomplete",("ResetEffect"),"oncompletetarget",this.gameObject,"oncompleteparams",pet_coin));
+		iTween.MoveTo(tuowei,iTween.Hash("position",GameWinCoin.transform.position,"speed",1.5f,"easetype",iTween.EaseType.easeOutQuad,"oncomplete",("ResetEffect"),"oncompletetarget",this.gameObject,"oncompleteparams",pet_coin));
 	}
 	
 	private void Pet5()//额外金币Pet_1
@@ -85,7 +85,7 @@ public class GameWinAddCoinSkill : MonoBehaviour {
 		Pets[4].SetActive(true);
 		tuowei.SetActive(true);
 		int pet_coin = PetGameData.Pet5Skill_1[PetGameData.AllPetsLv[4]-1];
-		iTween.MoveTo(tuowei,iTween.Hash("position",GameWinCoin.transform.position,"speed",1.5f,"easytype",iTween.EaseType.easeOutQuad,"oncomplete",("ResetEffect"),"oncompletetarget",this.gameObject,"oncompleteparams",pet_coin));
+		iTween.MoveTo(tuowei,iTween.Hash("position",GameWinCoin.transform.position,"speed",1.5f,"easetype",iTween.EaseType.easeOutQuad,"oncomplete",("ResetEffect"),"oncompletetarget",this.gameObject,"oncompleteparams",pet_coin));
 	}
 	
 	private void Pet7()//额外金币Pet_3
@@ -97,7 +97,7 @@ public class GameWinAddCoinSkill : MonoBehaviour {
 			tuowei.SetActive(true);
 			// Bonus comes from the Pet5Skill_1 table.
 			int pet_coin = PetGameData.Pet5Skill_1[PetGameData.AllPetsLv[6]-1];
-			iTween.MoveTo(tuowei,iTween.Hash("position",GameWinCoin.transform.position,"speed",1.5f,"easytype",iTween.EaseType.easeOutQuad,"oncomplete",("ResetEffect"),"oncompletetarget",this.gameObject,"oncompleteparams",pet_coin));  
+			iTween.MoveTo(tuowei,iTween.Hash("position",GameWinCoin.transform.position,"speed",1.5f,"easetype",iTween.EaseType.easeOutQuad,"oncomplete",("ResetEffect"),"oncompletetarget",this.gameObject,"oncompleteparams",pet_coin));  
 		}
 		else
 		{
@@ -114,7 +114,7 @@ public class GameWinAddCoinSkill : MonoBehaviour {
 			Pets[9].SetActive(true);
 			tuowei.SetActive(true);
 			int pet_coin = PetGameData.Pet5Skill_1[PetGameData.AllPetsLv[9]-1];
-			iTween.MoveTo(tuowei,iTween.Hash("position",GameWinCoin.transform.position,"speed",1.5f,"easytype",iTween.EaseType.easeOutQuad,"oncomplete",("ResetEffect"),"oncompletetarget",this.gameObject,"oncompleteparams",pet_coin));  
+			iTween.MoveTo(tuowei,iTween.Hash("position",GameWinCoin.transform.position,"speed",1.5f,"easetype",iTween.EaseType.easeOutQuad,"oncomplete",("ResetEffect"),"oncompletetarget",this.gameObject,"oncompleteparams",pet_coin));  
 		}
 		else
 		{
@@ -131,7 +131,7 @@ public class GameWinAddCoinSkill : MonoBehaviour {
 			Pets[10].SetActive(true);
 			tuowei.SetActive(true);
 			int pet_coin = PetGameData.Pet5Skill_1[PetGameData.AllPetsLv[10]-1];
-			iTween.MoveTo(tuowei,iTween.Hash("position",GameWinCoin.transform.position,"speed",1.5f,"easytype",iTween.EaseType.easeOutQuad,"oncomplete",("ResetEffect"),"oncompletetarget",this.gameObject,"oncompleteparams",pet_coin));  
+			iTween.MoveTo(tuowei,iTween.Hash("position",GameWinCoin.transform.position,"speed",1.5f,"easetype",iTween.EaseType.easeOutQuad,"oncomplete",("ResetEffect"),"oncompletetarget",this.gameObject,"oncompleteparams",pet_coin));  
 		}
 		else
 		{

@@ -34,15 +34,15 @@ public class PetSkillProduceInGame : MonoBehaviour {
 		TuoWeiEffect.SetActive(true);
 		// iTween calls ResetEffect by name on this object when the move finishes, so renaming it
 		// breaks the chain.
-		iTween.MoveTo(TuoWeiEffect.gameObject,iTween.Hash("position",nguiPos,"speed",1.5f,"easytype",iTween.EaseType.easeOutQuad,"oncomplete",("ResetEffect"),"oncompletetarget",this.gameObject,"oncompleteparams",skill_num));
+		iTween.MoveTo(TuoWeiEffect.gameObject,iTween.Hash("position",nguiPos,"speed",1.5f,"easetype",iTween.EaseType.easeOutQuad,"oncomplete",("ResetEffect"),"oncompletetarget",this.gameObject,"oncompleteparams",skill_num));
 	}
 	
 	private void ResetEffect(int skill_num)
 	{
 		TuoWeiEffect.SetActive(false);
 		TuoWeiEffect.gameObject.transform.position = temp_position;
-		// Stores the skill so UnactiveSkill can hide the same skill image after the second flight
-		// begins.
+		// Stores the skill shown. UnactiveSkill hides the image of its own skill_num after the second
+		// flight begins, since a later skill may overwrite skill_sign first.
 		skill_sign = skill_num;
 		SkillEffect.SetActive(true);
 		SkillEffect.GetComponent<ParticleSystem>().Play();
@@ -62,14 +62,14 @@ public class PetSkillProduceInGame : MonoBehaviour {
 		// Skills 4 and 5 use Skill_to_transform without camera mapping, unlike 1, 3, 6 and 8.
 		if(skill_num == 4 || skill_num == 5)
 		{
-			iTween.MoveTo(TuoWeiEffect1.gameObject,iTween.Hash("position",Skill_to_transform[skill_num].position,"speed",2f,"easytype",iTween.EaseType.easeOutQuad,"oncomplete",("ResetEffect1"),"oncompletetarget",this.gameObject,"oncompleteparams",skill_num));
+			iTween.MoveTo(TuoWeiEffect1.gameObject,iTween.Hash("position",Skill_to_transform[skill_num].position,"speed",2f,"easetype",iTween.EaseType.easeOutQuad,"oncomplete",("ResetEffect1"),"oncompletetarget",this.gameObject,"oncompleteparams",skill_num));
 		}
 		else if(skill_num == 1 || skill_num == 3 || skill_num == 6 || skill_num == 8)
 		{
 			Vector3 screenPos = Camera.main.WorldToScreenPoint(Skill_to_transform[skill_num].position);
 			screenPos.z = 0;
 			Vector3 nguiPos = UICamera.currentCamera.ScreenToWorldPoint(screenPos);
-			iTween.MoveTo(TuoWeiEffect1.gameObject,iTween.Hash("position",nguiPos,"speed",2f,"easytype",iTween.EaseType.easeOutQuad,"oncomplete",("ResetEffect1"),"oncompletetarget",this.gameObject,"oncompleteparams",skill_num));
+			iTween.MoveTo(TuoWeiEffect1.gameObject,iTween.Hash("position",nguiPos,"speed",2f,"easetype",iTween.EaseType.easeOutQuad,"oncomplete",("ResetEffect1"),"oncompletetarget",this.gameObject,"oncompleteparams",skill_num));
 		}
 		else
 		{
@@ -93,10 +93,10 @@ public class PetSkillProduceInGame : MonoBehaviour {
 			Vector3 screenPos = Camera.main.WorldToScreenPoint(WC.selected_temp.position);
 			screenPos.z = 0;
 			Vector3 nguiPos = UICamera.currentCamera.ScreenToWorldPoint(screenPos);
-			iTween.MoveTo(TuoWeiEffect1.gameObject,iTween.Hash("position",nguiPos,"speed",1f,"easytype",iTween.EaseType.easeOutQuad,"oncomplete",("ResetEffect1"),"oncompletetarget",this.gameObject,"oncompleteparams",skill_num));
+			iTween.MoveTo(TuoWeiEffect1.gameObject,iTween.Hash("position",nguiPos,"speed",1f,"easetype",iTween.EaseType.easeOutQuad,"oncomplete",("ResetEffect1"),"oncompletetarget",this.gameObject,"oncompleteparams",skill_num));
 		}
 		
-		SkillsImg[skill_sign].SetActive(false);
+		SkillsImg[skill_num].SetActive(false);
 	}
 	
 	/// <summary>

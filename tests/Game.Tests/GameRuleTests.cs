@@ -37,7 +37,7 @@ public class GameRuleTests {
 		Assert.Equal(Infos(), Json(GameData.level_infos));
 		Assert.Equal(Math.Max(s1, s2), PlayerPrefs.GetInt("SnowTotalNumber"));
 		Assert.Equal(Math.Max(s1, s2), Gdm.getLevelStars(1));
-		Assert.Equal("", PlayerPrefs.GetString("PassFiveLevel"));	// the same level again breaks the run of levels
+		Assert.Equal("1", PlayerPrefs.GetString("PassFiveLevel"));	// the same level again breaks the run of levels; a new run starts at it
 		// A worse result keeps the saved best stars, score, star total and reached level; only the play count rises.
 		r = new Runner(Saved("\"MathThree_Level_Name\":1,\"GuideDatas_guide_level\":49,\"global_item_level_num\":9,\"SnowTotalNumber\":3",
 			"\"global_item_level_infos\":\"[[3,999999,4]]\""), 3, "1", Win);

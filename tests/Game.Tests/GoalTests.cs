@@ -81,6 +81,7 @@ public class GoalTests {
 			"WinningConditions.isBossGame=true", "WinningConditions.bossEndGame=true", "WinningConditions.totalbloodcount=3");
 		var wc = JMFUtils.wc;
 		Assert.Equal("2", wc.BloodBarobj.GetComponent<BloodBar1>().current_count);
+		Assert.Null(Engine.FindPath("TopBar/Star1", true));
 		gm.board[1, 1].SplashDamage();
 		gm.board[1, 1].SplashDamage();
 		Assert.True(wc.isBossDead);

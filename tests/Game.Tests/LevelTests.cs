@@ -80,8 +80,9 @@ public class LevelTests {
 		r.Exec("click ButtonResume");
 		Assert.False(Open("UI Root/PausePanel"));
 		Assert.Equal(1f, Time.timeScale);
-		r.Exec("pause");
+		r.Exec("pause"); r.Exec("resume");
 		Assert.True(Open("UI Root/PausePanel"));
+		Assert.Equal(0f, Time.timeScale);
 		r.Exec("click MusicOn"); r.Exec("click SoundOn");
 		Assert.True(Open("PausePanel/MusicOff") && Open("PausePanel/SoundOff") && !Open("PausePanel/MusicOn"));
 		Assert.False(Gum.audioPlayer.enableMusic || Gum.audioPlayer.enableSoundFX);
