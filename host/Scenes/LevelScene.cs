@@ -196,8 +196,7 @@ public static class LevelScene {
 		gum.PanelBG = gea.PanelBG = Panel("PanelBG", uiRoot);
 		gum.PausePanel = Panel("PausePanel", uiRoot);
 		Btn(gum.PausePanel, "ButtonResume", gum, "hidePausePanel");
-		// Restart closes the pause first (its list runs both), so the map is not left frozen.
-		Button(Btn(gum.PausePanel, "ButtonRestart", gum, "hidePausePanel"), gum, "RestartGame");
+		Btn(gum.PausePanel, "ButtonRestart", gum, "RestartGame");
 		Btn(gum.PausePanel, "ButtonExit", gum, "ExitGame");
 		// Its close resumes as Resume does, and ExitPanelClose puts the top bar's pause buttons back.
 		Button(Btn(gum.PausePanel, "ButtonClose", gum, "hidePausePanel"), gum, "ExitPanelClose");

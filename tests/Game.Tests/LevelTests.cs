@@ -93,6 +93,7 @@ public class LevelTests {
 		r = Level(3);
 		r.Exec("click ButtonPause"); r.Exec("click ButtonRestart"); r.Exec("wait 1");
 		Assert.Equal("map", Application.loadedLevelName);
+		Assert.Equal(1f, Time.timeScale);
 		Assert.Equal("3", Text("PanelPlay/bg/Panel/LevelNumber"));
 	}
 
