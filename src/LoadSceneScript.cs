@@ -86,8 +86,7 @@ public class LoadSceneScript : MonoBehaviour
 				float toProgress = 0;
 				AsyncOperation op = Application.LoadLevelAsync (scene);
 				op.allowSceneActivation = false;
-				// If progress has not moved past the displayed value, this loop yields nothing and
-				// spins within the same frame until progress changes.
+				// When progress has not moved past the displayed value, the loop waits a frame for it.
 				while (op.progress < 0.9f) {
 						toProgress = op.progress;
 						while (displayProgress < toProgress) {
@@ -97,6 +96,7 @@ public class LoadSceneScript : MonoBehaviour
 								SetLoadingPercentage (displayProgress);
 								yield return new WaitForEndOfFrame ();
 						}
+						yield return new WaitForEndOfFrame ();
 				}
 				// Once loading is done, the bar is animated the rest of the way to full before the
 				// scene is activated.
