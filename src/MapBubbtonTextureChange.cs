@@ -24,9 +24,9 @@ public class MapBubbtonTextureChange : MonoBehaviour {
 		// Levels up to one past the last cleared level are open; higher ones get the locked
 		// sprite.
 		int canClickLevelNum=data.level_num+1;
-		// Only buttons 1 to level_num are visited; each must exist as a GameObject named by its
-		// number or Find returns null.
-		for (int i=1;i<=data.level_num;i++) 
+		// Every button on the map is visited, buttons 1 to the child count; each must exist as a
+		// GameObject named by its number or Find returns null.
+		for (int i=1;i<=transform.childCount;i++) 
 		{
 			// level_num is set to 1 for every button, so the boss branch never runs.
 			int level_num=1;

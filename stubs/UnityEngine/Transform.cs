@@ -49,6 +49,7 @@ namespace UnityEngine {
 		}
 
 		public Transform GetChild(int index) { return children[index]; }
+		public int childCount { get { return children.Count; } }
 		public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
 		// Child by name or "a/b" path; inactive children too.
 		public Transform Find(string name) {

@@ -15,6 +15,7 @@ public class MapTests {
 		Assert.Contains("UI Root/Map/2/Bg/Sprite 2: star_full\nUI Root/Map/2/Bg/Sprite 3: star_empty", s);
 		Assert.Contains("UI Root/Map/10/Background: level_open", s);
 		Assert.Contains("UI Root/Map/11/Background: level_locked", s);
+		Assert.Equal("level_locked", Engine.FindPath("UI Root/Map/11", true).GetComponent<UIButtonExtended>().normalSprite);
 		Assert.Contains("World3D/2/Stars/Star2: star\nWorld3D/3/text", s);
 		Assert.Contains("World3D/11/WEIKAIQI: locked", s);
 		r.Exec("click 11"); r.Exec("touch 12/Pad"); r.Exec("wait 1");
