@@ -20,8 +20,8 @@ public class MissisonManager : MonoBehaviour
 		{
 		
 				// Ticks are 100 ns each, so dividing by 10^7 gives seconds; 172800 s divided by
-				// 86400 makes Day_num 2.
-				long second = (System.DateTime.Now.Ticks - long.Parse (PlayerPrefs.GetString ("MissionData", "0"))) / 10000000;
+				// 86400 makes Day_num 2. With no time saved yet, today is day 0.
+				long second = (System.DateTime.Now.Ticks - long.Parse (PlayerPrefs.GetString ("MissionData", System.DateTime.Now.Ticks.ToString ()))) / 10000000;
 				// This throws once the elapsed seconds exceed the int range, which is about 68
 				// years.
 				int Day_num = int.Parse (second.ToString ()) / m;

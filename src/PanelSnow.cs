@@ -47,7 +47,8 @@ public class PanelSnow : MonoBehaviour
         }
         shieldLayer.SetActive(true);
         snowMission.SetActive(false);
-        addLevelSprite();
+        // The buttons are made at the first opening and kept for the later ones.
+        if (total == 0) addLevelSprite();
     }
     public void CloseLayer()
     {

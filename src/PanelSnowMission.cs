@@ -69,8 +69,11 @@ public class PanelSnowMission : MonoBehaviour {
     {
         int snowTotalnumber = PlayerPrefs.GetInt("SnowTotalNumber", 0);
         int snowNumber = PlayerPrefs.GetInt("SnowRewardNomber", 0);
-        // SnowRewardNomber indexes the reward tables, so it must stay below their length.
-        if (snowTotalnumber >= SnowMissionGameData.snowNumber[snowNumber])
+        // SnowRewardNomber indexes the reward tables; once the last reward is claimed it equals their
+        // length, and the last reward is shown with nothing left to claim.
+        bool allClaimed = snowNumber >= SnowMissionGameData.snowNumber.Count;
+        if (allClaimed) snowNumber = SnowMissionGameData.snowNumber.Count - 1;
+        if (!allClaimed && snowTotalnumber >= SnowMissionGameData.snowNumber[snowNumber])
         {
             CollectBtn.gameObject.SetActive(false);
             RewardBtn.gameObject.SetActive(true);

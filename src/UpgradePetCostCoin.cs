@@ -26,6 +26,8 @@ public class UpgradePetCostCoin : MonoBehaviour {
 				UpgradeButton.SetActive (false);
 				MaxLabel.SetActive (true);
 			} else {
+				UpgradeButton.SetActive (true);
+				MaxLabel.SetActive (false);
 				// The cost of going from level L to L+1 is read at index L, so the table needs
 				// entries for levels 1 to 9.
 				UpgradePetNeedMoney = PetGameData.PetUpdateLvNeedCoin [PetLv];

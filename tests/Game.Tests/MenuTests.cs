@@ -150,6 +150,9 @@ public class MenuTests {
 		r.Exec("click UI Root/PetPanel/Upgrade4/InfoButton1");
 		r.Exec("wait 0.1");
 		Assert.Contains("Upgrade4/SkillInfo/Value: 350", r.Exec("show"));
+		r.Exec("click UI Root/PetPanel/Select0");	// a pet below level 10
+		r.Exec("wait 0.2");
+		Assert.True(On("UI Root/PetPanel/Upgrade4/UpgradeButton") && !On("UI Root/PetPanel/Upgrade4/Max"));
 		Assert.Empty(Engine.Errors);
 	}
 

@@ -111,6 +111,10 @@ public class RewardTests {
 		Run(r, "click ButtonCookie", "wait 0.3");
 		Assert.True(Open("Cookie3/DuiGou") && !Open("Cookie3/ButtonReward"));	// paid once
 		Assert.Empty(Engine.Errors);
+		r = Map("\"global_item_level_num\":31");	// no start time saved yet: day 0
+		Run(r, "click ButtonCookie", "wait 0.3");
+		Assert.False(Open("Cookie1/Lock"));	// today's mission open
+		Assert.Empty(Engine.Errors);
 	}
 
 	[Fact]
@@ -131,6 +135,9 @@ public class RewardTests {
 		Assert.Equal("27", Text("PanelSnow/SnowNum"));	// stars still to win: 12 levels below 3 stars, plus 3 for level 17
 		Transform btns = Engine.FindPath("PanelSnow/BtnPanel", true).transform;
 		Assert.Equal("1,2,3,5,6,7,9,10,11,13,14,15,17", string.Join(",", btns.Cast<Transform>().Select(t => t.name)));
+		Run(r, "click ButtonCloseSnow", "click ButtonSnow", "click ButtonCollect", "wait 0.1");	// opened again: the same buttons
+		Assert.Equal("27", Text("PanelSnow/SnowNum"));
+		Assert.Equal(13, btns.childCount);
 		Assert.Equal(new Vector3(480 - 165, 100, 0), btns.Find("17").localPosition);	// page 2
 		// Swipe left to page 2: the panel moves by a page (480 * 0.0025) and page marker di1 is current.
 		Engine.SetMouse(new Vector3(600, 1270, 0)); Engine.SetMouseButton(0, true); Engine.Step();
@@ -141,6 +148,11 @@ public class RewardTests {
 		Run(r, "click BtnPanel/14", "wait 0.3");
 		Assert.Equal("14", Text("PanelPlay/bg/Panel/LevelNumber"));
 		Assert.Equal(14, PlayerPrefs.GetInt("MathThree_Level_Name"));
+		Assert.Empty(Engine.Errors);
+		r = Map("\"SnowTotalNumber\":400,\"SnowRewardNomber\":8");	// the last reward claimed
+		Run(r, "click ButtonSnow", "click ButtonSnowReward", "wait 2.5", "click ButtonCloseSnowMission", "click ButtonSnow");
+		Assert.True(Open("PanelSnowMission/ButtonCollect") && !Open("PanelSnowMission/ButtonSnowReward"));
+		Assert.Equal("340", Text("PanelSnowMission/Num"));
 		Assert.Empty(Engine.Errors);
 	}
 
