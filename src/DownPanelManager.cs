@@ -57,15 +57,12 @@ public class DownPanelManager : MonoBehaviour {
 		int snowTotalNumber=PlayerPrefs.GetInt("SnowTotalNumber",0);
 		int snowRewardNomber=PlayerPrefs.GetInt("SnowRewardNomber",0);
 		// Counts snow rewards reached in order from the first unclaimed one and stops at the first
-		// threshold not yet passed; the comparison is strict, so equal totals do not count.
+		// threshold not yet reached; a total equal to a threshold reaches it, as in the snow panel.
 		for(int i=snowRewardNomber;i<snowNumberAllCount;i++)
 		{
-			if (snowTotalNumber>SnowMissionGameData.snowNumber[i]) {
+			if (snowTotalNumber>=SnowMissionGameData.snowNumber[i]) {
 				count++;		
 			}else {
-				// The label text is only written when the loop breaks; if every remaining
-				// threshold is passed the badge shows with its old number.
-				SnowLbl.transform.Find("bg").Find("Label").gameObject.GetComponent<UILabel>().text=count.ToString();
 				break;
 			}
 		}
@@ -75,6 +72,7 @@ public class DownPanelManager : MonoBehaviour {
 		}else 
 		{
 			SnowLbl.gameObject.SetActive(true);
+			SnowLbl.transform.Find("bg").Find("Label").gameObject.GetComponent<UILabel>().text=count.ToString();
 		}
 	}
 	
