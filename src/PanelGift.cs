@@ -16,7 +16,7 @@ public class PanelGift : MonoBehaviour {
 	public void selectPanel()
 	{		
 		// The int overload of Random.Range leaves out the upper bound.
-		num = Random.Range(0,2);
+		num = Random.Range(0,3);
 		Debug.Log("num: "+num);
 		Debug.Log("panels.Length: "+giftPanels.Length);
 		// The loop goes through three entries, so giftPanels needs at least 3 elements.

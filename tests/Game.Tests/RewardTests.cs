@@ -161,7 +161,6 @@ public class RewardTests {
 		var r = Map();
 		Run(r, "click ButtonGift", "wait 0.6");
 		Assert.Equal(1, new[] { "Gift1", "Gift2", "Gift3" }.Count(g => Open("PanelGift/" + g)));
-		Assert.False(Open("PanelGift/Gift3"));
 		r.Exec("click ButtonCloseGift");
 		Assert.False(Open("UI Root/PanelGift"));
 		Assert.Empty(Engine.Errors);
