@@ -30,9 +30,9 @@ public class PetInfoManager : MonoBehaviour {
 			return;
 		}
 		
-		// The startup bar state reflects only whether pet 0 is unlocked, whichever pet is shown
-		// first.
-		if(data.petUnlockOrNot[0]==1)
+		// The startup bar state reflects whether the pet shown first is unlocked (pet 0 when none is
+		// chosen, as in InitPetShow).
+		if(data.petUnlockOrNot[Mathf.Max(PetGameData.current_click_pet_ID, 0)]==1)
 		{
 			downBars[0].SetActive(false);
 			downBars[1].SetActive(true);
