@@ -12,7 +12,7 @@ public class GoogleAchievements : MonoBehaviour {
 		SA_Singleton<GooglePlayManager>.Instance.LoadAchievements();
 
 	}
-	private void OnDestroy() {
+	private void OnDisable() {
 		// Static events outlive this object; unsubscribe only while the manager still exists,
 		// since the singleton may already be gone during shutdown.
 		if(!SA_Singleton<GooglePlayManager>.IsDestroyed) {

@@ -24,7 +24,7 @@ public class GoogleFriendsList : MonoBehaviour {
         SA_Singleton<GooglePlayManager>.Instance.LoadFriends();
 	}
 	
-	void OnDestroy() {
+	void OnDisable() {
         // Each singleton is checked separately because either may be destroyed first at shutdown.
         if (!SA_Singleton<GooglePlayConnection>.IsDestroyed) {
 			GooglePlayConnection.ActionConnectionResultReceived 	-= ActionConnectionResultReceived;
@@ -50,7 +50,10 @@ public class GoogleFriendsList : MonoBehaviour {
 		friendNumber.text = count.ToString()+" friends";
 		
         // Rows are spaced 75 units apart by list index, so a skipped friend leaves a gap; rows
-        // from earlier loads are not removed.
+        // from an earlier load are removed first.
+        foreach (Transform row in friendsParent.transform) {
+            if (row.gameObject != friendPre) Destroy(row.gameObject);
+        }
         for (int i = 0; i < count; i++) { 
             GameObject aitem;
             string playerId = FriendsList[i];
@@ -82,7 +85,7 @@ public class GoogleFriendsList : MonoBehaviour {
 					Debug.Log("hasIconImage: No");
 				}
 				
-				if(player.hasHiResImage && player.icon != null) {
+				if(player.hasHiResImage && player.image != null) {
 					Debug.Log("hasImage: Yes");
 				} else{
 					Debug.Log("hasImage: No");

@@ -84,8 +84,6 @@ public class WRPSampleListener : MonoBehaviour
 		FacebookMainCallback.CallAppRequestAsDirectRequestFailedEvent += CallAppRequestAsDirectRequestFailedSample;
 		FacebookMainCallback.CallAppRequestAsDirectRequestSuccessEvent += CallAppRequestAsDirectRequestSuccessSample;
 		FacebookMainCallback.convertUrlToTexture2dSuccessEvent += convertUrlToTexture2dSuccessSample;
-		// This subscription has no matching removal in OnDisable, so a disabled or destroyed
-		// listener still receives the single-texture event.
 		FacebookMainCallback.convertUrlToTexture2dSuccessEventMy += convertUrlToTexture2dSuccessSampleMy;
 		FacebookMainCallback.convertUrlToTexture2dFailedEvent += convertUrlToTexture2dFailedSample;
 	}
@@ -143,6 +141,7 @@ public class WRPSampleListener : MonoBehaviour
 		FacebookMainCallback.CallAppRequestAsDirectRequestFailedEvent -= CallAppRequestAsDirectRequestFailedSample;
 		FacebookMainCallback.CallAppRequestAsDirectRequestSuccessEvent -= CallAppRequestAsDirectRequestSuccessSample;
 		FacebookMainCallback.convertUrlToTexture2dSuccessEvent -= convertUrlToTexture2dSuccessSample;
+		FacebookMainCallback.convertUrlToTexture2dSuccessEventMy -= convertUrlToTexture2dSuccessSampleMy;
 		FacebookMainCallback.convertUrlToTexture2dFailedEvent -= convertUrlToTexture2dFailedSample;
 	}
 

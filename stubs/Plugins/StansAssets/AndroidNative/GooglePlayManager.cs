@@ -51,9 +51,9 @@ public class GPLeaderBoard {
 
 public class GooglePlayerTemplate {
 	public string playerId, name;
-	public Texture2D icon;
+	public Texture2D icon, image;
 	public bool hasIconImage { get { return icon != null; } }
-	public bool hasHiResImage { get { return icon != null; } }
+	public bool hasHiResImage { get { return image != null; } }
 }
 
 public class GooglePlayManager : SA_Singleton<GooglePlayManager> {
@@ -72,7 +72,7 @@ public class GooglePlayManager : SA_Singleton<GooglePlayManager> {
 
 	public List<GPAchievement> Achievements = new List<GPAchievement>();
 	public List<string> friendsList = new List<string>();
-	public GooglePlayerTemplate player = new GooglePlayerTemplate { playerId = "local_player", name = "Local Player", icon = new Texture2D(96, 96) };
+	public GooglePlayerTemplate player = new GooglePlayerTemplate { playerId = "local_player", name = "Local Player", icon = new Texture2D(96, 96), image = new Texture2D(512, 512) };
 	Dictionary<string, GooglePlayerTemplate> players = new Dictionary<string, GooglePlayerTemplate>();
 
 	internal static void Reset() {
@@ -110,7 +110,7 @@ public class GooglePlayManager : SA_Singleton<GooglePlayManager> {
 			foreach (string f in PlayerPrefs.GetString("GPStandIn_friends").Split(';', StringSplitOptions.RemoveEmptyEntries)) {
 				string[] a = f.Split(',');
 				friendsList.Add(a[0]);
-				players[a[0]] = new GooglePlayerTemplate { playerId = a[0], name = a[1], icon = new Texture2D(96, 96) };
+				players[a[0]] = new GooglePlayerTemplate { playerId = a[0], name = a[1], icon = new Texture2D(96, 96), image = new Texture2D(512, 512) };
 			}
 		}
 		ActionFriendsListLoaded(new GooglePlayResult(Connected));
