@@ -205,9 +205,9 @@ public class MainButton : MonoBehaviour
 		public void PlayButton ()
 		{
 				if (banner1 != null) {
-						// The banner reference is not set to null here, so Back_MainPanel will not
-						// create a new one.
+						// The banner reference is cleared, so Back_MainPanel creates a new one.
 						GoogleMobileAd.DestroyBanner (banner1.id);
+						banner1 = null;
 				}
 				ap.button_click.play_withoutGM (ap);
 				MainPanel.SetActive (false);

@@ -46,6 +46,12 @@ public class PanelSnowMission : MonoBehaviour {
 
     private void initBannerAds()
     {
+        // A banner from an earlier opening, loaded or not, goes before the new one is made.
+        if (banner1 != null)
+        {
+            banner1.OnLoadedAction -= OnBannerLoadedAction;
+            GoogleMobileAd.DestroyBanner(banner1.id);
+        }
         banner1 = GoogleMobileAd.CreateAdBanner(TextAnchor.LowerCenter, GADBannerSize.SMART_BANNER);
         banner1.OnLoadedAction += OnBannerLoadedAction;
         banner1.ShowOnLoad = false;
@@ -111,8 +117,8 @@ public class PanelSnowMission : MonoBehaviour {
         gameObject.SetActive(false);
         if (banner1 != null)
         {
-            if (banner1.IsOnScreen)
-                GoogleMobileAd.DestroyBanner(banner1.id);
+            banner1.OnLoadedAction -= OnBannerLoadedAction;
+            GoogleMobileAd.DestroyBanner(banner1.id);
         }
 
 		downManage.setSnowLblText (); 
