@@ -109,8 +109,8 @@ public class PanelDailyReward : MonoBehaviour {
 					// A refill landing at 20:00 or later is moved to 08:00 the next day. For
 					// example, 21:30 becomes 10.5 h later.
 					thisTimePoint = (24 - (thisTime.Hour)) * 60 * 60 - (thisTime.Minute) * 60 - (thisTime.Second) + 28800 + (fulltime - timediff);
-				} else if (thisTime.Hour <= 8) {
-					// A refill landing at 08:00 or earlier is moved to 08:00 the same day.
+				} else if (thisTime.Hour < 8) {
+					// A refill landing before 08:00 is moved to 08:00 the same day.
 					thisTimePoint = (8 - (thisTime.Hour)) * 60 * 60 - (thisTime.Minute) * 60 - (thisTime.Second) + (fulltime - timediff);
 				} else {
 					thisTimePoint = fulltime - timediff;

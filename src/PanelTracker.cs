@@ -14,7 +14,8 @@ public class PanelTracker : MonoBehaviour {
 
 		// OnMouseUpAsButton only fires on an object with a collider; its center is pushed 10 +
 		// size along z.
-		BoxCollider collider = gameObject.AddComponent<BoxCollider>();
+		BoxCollider collider = gameObject.GetComponent<BoxCollider>();
+		if (collider == null) collider = gameObject.AddComponent<BoxCollider>();
 
 		switch(gm.boardType){
 		case BoardType.Square:

@@ -23,6 +23,11 @@ public class UIHoverProxy : MonoBehaviour
 	
 	void OnHover (bool isOver)
 	{
+		// Messages still reach this component after Start disabled it for want of a target.
+		if (target == null)
+		{
+			return;
+		}
 		// Passes NGUI hover events on to the target. DontRequireReceiver avoids an error when the
 		// target has no OnHover.
 		target.SendMessage("OnHover", isOver, SendMessageOptions.DontRequireReceiver);
