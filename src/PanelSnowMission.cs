@@ -46,6 +46,12 @@ public class PanelSnowMission : MonoBehaviour {
 
     private void initBannerAds()
     {
+        // A banner from an earlier opening, loaded or not, goes before the new one is made.
+        if (banner1 != null)
+        {
+            banner1.OnLoadedAction -= OnBannerLoadedAction;
+            GoogleMobileAd.DestroyBanner(banner1.id);
+        }
         banner1 = GoogleMobileAd.CreateAdBanner(TextAnchor.LowerCenter, GADBannerSize.SMART_BANNER);
         banner1.OnLoadedAction += OnBannerLoadedAction;
         banner1.ShowOnLoad = false;
@@ -69,8 +75,11 @@ public class PanelSnowMission : MonoBehaviour {
     {
         int snowTotalnumber = PlayerPrefs.GetInt("SnowTotalNumber", 0);
         int snowNumber = PlayerPrefs.GetInt("SnowRewardNomber", 0);
-        // SnowRewardNomber indexes the reward tables, so it must stay below their length.
-        if (snowTotalnumber >= SnowMissionGameData.snowNumber[snowNumber])
+        // SnowRewardNomber indexes the reward tables; once the last reward is claimed it equals their
+        // length, and the last reward is shown with nothing left to claim.
+        bool allClaimed = snowNumber >= SnowMissionGameData.snowNumber.Count;
+        if (allClaimed) snowNumber = SnowMissionGameData.snowNumber.Count - 1;
+        if (!allClaimed && snowTotalnumber >= SnowMissionGameData.snowNumber[snowNumber])
         {
             CollectBtn.gameObject.SetActive(false);
             RewardBtn.gameObject.SetActive(true);
@@ -108,8 +117,8 @@ public class PanelSnowMission : MonoBehaviour {
         gameObject.SetActive(false);
         if (banner1 != null)
         {
-            if (banner1.IsOnScreen)
-                GoogleMobileAd.DestroyBanner(banner1.id);
+            banner1.OnLoadedAction -= OnBannerLoadedAction;
+            GoogleMobileAd.DestroyBanner(banner1.id);
         }
 
 		downManage.setSnowLblText (); 
