@@ -512,11 +512,10 @@ public bool treasureRequiredWin = true;
                         Vector2 temp = new Vector2(gp.master.arrayRef[0], gp.master.arrayRef[1]);
                         if (temp == pos && !gp.master.isFalling)
                         {
-                            gp.pd.onPieceDestroyed(gp);
                             gp.removePiece();
                             // Same rule as for treasures: leave the loop right after Remove. A
-                            // monster reaching its goal cell is a loss path: it sets noMoreType to
-                            // 2 and starts end-of-game.
+                            // monster reaching its goal cell is a loss path, not counted as
+                            // collected: it sets noMoreType to 2 and starts end-of-game.
                             upMonsterList.Remove(gp);
                             noMoreType = 2;
                             StartCoroutine(gameOver());

@@ -93,8 +93,10 @@ public class GoalTests {
 
 	[Fact]
 	public void ClimbingMonsterAtTheTopLoses() {
-		var gm = Play(out var r, 4, ";4,7,9,5", "", "WinningConditions.isUpMonsterGame=true", "WinningConditions.upMonsterCollected=0,0,0,0,0,2",
-			"WinningConditions.upMonsterGoal=4:8");
+		// the one monster of the goal escapes: not collected, so no win
+		var gm = Play(out var r, 4, ";4,7,9,5", "", "WinningConditions.isUpMonsterGame=true", "WinningConditions.upMonsterCollected=0,0,0,0,0,1",
+			"WinningConditions.upMonsterGoal=4:8", "WinningConditions.isScoreGame=false", "WinningConditions.isGetTypesGame=false");
+		Assert.Equal(1, JMFUtils.wc.upMonsterCollected[5]);
 		Assert.Equal(2, JMFUtils.wc.noMoreType);
 		Assert.True(gm.gum.monsterwon.activeSelf);
 	}
