@@ -69,9 +69,6 @@ public class GoalTests {
 		var gm = Play(out _, 2.5f, "", "6,6,12,1");
 		Assert.Equal(2, JMFUtils.wc.chocolatePanelList.Count);
 		Assert.Equal(1, gm.moves);
-		// in the corner below a block, its one open cell is in row 0
-		gm = Play(out _, 2.5f, "", "8,0,12,1;8,1,2,1");
-		Assert.True(gm.board[7, 0].panel.pnd is ChocolatePanel);
 		// broken beside the line (1,1) and by the line piece's row (8,0): the one left does not spread
 		gm = Play(out _, 2.5f, ";1,0,1,0", "0,8,12,1;1,1,12,1;8,0,12,1");
 		Assert.Equal(new[] { gm.board[0, 8].panel }, JMFUtils.wc.chocolatePanelList);

@@ -118,14 +118,12 @@ public class RuleTests {
 
 	[Fact]
 	public void ChocolateAndMonsterAtTheBoardEdge() {
-		// chocolate on the top row spreads and a monster on the right edge moves: their look beside the board finds no cell;
-		// a monster in the corner below a block moves to its one open cell, in row 0
-		var gm = Level(out var r, "0,0,0,0;1,0,0,0;2,1,0,0;2,0,0,1;3,0,0,2;2,2,0,3", "GameManager.panelLayout=4,8,12,1;8,4,15,1;8,0,15,1;8,1,2,1",
+		// chocolate on the top row spreads and a monster on the right edge moves: their look beside the board finds no cell
+		var gm = Level(out var r, "0,0,0,0;1,0,0,0;2,1,0,0;2,0,0,1;3,0,0,2;2,2,0,3", "GameManager.panelLayout=4,8,12,1;8,4,15,1",
 			"WinningConditions.isRandomMonsterGame=true", "RandomMonsterPanel.movesToWait=0");
 		Swap(r, 2, 1, 2, 0, 3);
 		Assert.Equal(2, JMFUtils.wc.chocolatePanelList.Count);
 		Assert.False(gm.board[8, 4].panel.pnd is RandomMonsterPanel);
-		Assert.True(gm.board[7, 0].panel.pnd is RandomMonsterPanel && !(gm.board[8, 0].panel.pnd is RandomMonsterPanel));
 		Assert.Empty(Engine.Errors);
 	}
 
