@@ -449,8 +449,8 @@ public bool treasureRequiredWin = true;
 				treasureCollect = true;
 				foreach(Vector2 pos in treasureGoal){
 					foreach( GamePiece gp in treasureList){
-                        Vector2 temp = new Vector2(gp.master.arrayRef[0], gp.master.arrayRef[1]);
-                        if (temp == pos && !gp.master.isFalling)
+                        Vector2 piecePos = new Vector2(gp.master.arrayRef[0], gp.master.arrayRef[1]);
+                        if (piecePos == pos && !gp.master.isFalling)
                         {
                             gp.pd.onPieceDestroyed(gp);
                             gp.removePiece();
@@ -509,8 +509,8 @@ public bool treasureRequiredWin = true;
                 {
                     foreach (GamePiece gp in upMonsterList)
                     {
-                        Vector2 temp = new Vector2(gp.master.arrayRef[0], gp.master.arrayRef[1]);
-                        if (temp == pos && !gp.master.isFalling)
+                        Vector2 piecePos = new Vector2(gp.master.arrayRef[0], gp.master.arrayRef[1]);
+                        if (piecePos == pos && !gp.master.isFalling)
                         {
                             gp.removePiece();
                             // Same rule as for treasures: leave the loop right after Remove. A
@@ -581,10 +581,10 @@ public bool treasureRequiredWin = true;
             else if(Type == 5)
             {
                 // The boss goal shows 1 until the boss is dead, then 0.
-                int a = 1;
+                int bossLeft = 1;
                 if (isBossDead)
-                    a = 0;
-                gum.changeTopTargetTypeLable(i, a);
+                    bossLeft = 0;
+                gum.changeTopTargetTypeLable(i, bossLeft);
             }
             else if(Type == 6)
                 gum.changeTopTargetTypeLable(i, upMonsterCollected[indexNum]);
@@ -1144,7 +1144,7 @@ public bool treasureRequiredWin = true;
         pos.z = 0;
 
         Vector3 worldpos = UICamera.currentCamera.ScreenToWorldPoint(pos);
-        GameObject obj = (GameObject)Instantiate(popEffect, popEffect.transform.position, Quaternion.identity);
+        GameObject obj = Instantiate(popEffect, popEffect.transform.position, Quaternion.identity);
         obj.transform.parent = popEffect.transform.parent;
 
         obj.gameObject.SetActive(true);
@@ -1178,7 +1178,7 @@ public bool treasureRequiredWin = true;
 					// slotList receives the active goal type indices in ascending order.
 					gm.slotList.Add(i);
 					
-					GameObject g = Instantiate(gm.pieceTypes[0].skin[i]) as GameObject;
+					GameObject g = Instantiate(gm.pieceTypes[0].skin[i]);
 					g.transform.parent = placeholderPanel.transform;
 					
 					Bounds bounds = JMFUtils.findObjectBounds(g);
@@ -1191,7 +1191,7 @@ public bool treasureRequiredWin = true;
 					g.transform.localPosition = new Vector3(1, -(num*3+3));
 					
 					if(textHolder) {
-						desc[i] = ((GameObject)Instantiate(textHolder)).GetComponent<TextMesh>();
+						desc[i] = Instantiate(textHolder).GetComponent<TextMesh>();
 					
 						desc[i].transform.parent = placeholderPanel.transform;
 						desc[i].transform.localPosition = new Vector3(5, -(num*3+3));
@@ -1426,69 +1426,69 @@ public bool treasureRequiredWin = true;
     {
         yield return new WaitForSeconds(0f);
         List<BoardPanel> tempPanel = new List<BoardPanel>();
-        List<int> tempIndex = new List<int>();
+        List<int> tempMoves = new List<int>();
         // The lists are copied first because the counters are changed below. randomMonsterMove
         // must stay parallel to randomMosnsterList, with entry i belonging to monster i.
         foreach (BoardPanel b in randomMosnsterList)
         {
             tempPanel.Add(b);       
         }
-        foreach (int index in randomMonsterMove)
+        foreach (int moves in randomMonsterMove)
         {
-            tempIndex.Add(index);   
+            tempMoves.Add(moves);   
         }
         
         for(int i = 0; i < tempPanel.Count; i++)
         {
             Board board = tempPanel[i].master;
-            int[] thisPanel = board.panel.master.arrayRef;
+            int[] monsterPos = board.panel.master.arrayRef;
             // A monster due to move with durability 2 is raised to 3 before it moves, and it
             // carries that durability to its new cell.
-            if(board.panel.durability == 2 && tempIndex[i] <= 0){
+            if(board.panel.durability == 2 && tempMoves[i] <= 0){
                 board.panel.durability = 3;
             }
-            if (tempIndex[i] > 0)
+            if (tempMoves[i] > 0)
             {
                 randomMonsterMove[i]--;
             }
             else
             {
                 int[] newArrayRef = { -1, -1 };
-                List<int[]> tempInt = new List<int[]>();
-                if (canSpawPanel(thisPanel[0], thisPanel[1] + 1))
+                List<int[]> openCells = new List<int[]>();
+                if (canSpawPanel(monsterPos[0], monsterPos[1] + 1))
                 {
                     int[] tempArrayRef = new int[2];
-                    tempArrayRef[0] = thisPanel[0];
-                    tempArrayRef[1] = thisPanel[1] + 1;
-                    tempInt.Add(tempArrayRef);
+                    tempArrayRef[0] = monsterPos[0];
+                    tempArrayRef[1] = monsterPos[1] + 1;
+                    openCells.Add(tempArrayRef);
                 }
-                if (canSpawPanel(thisPanel[0] + 1, thisPanel[1]))
+                if (canSpawPanel(monsterPos[0] + 1, monsterPos[1]))
                 {
                     int[] tempArrayRef = new int[2];
-                    tempArrayRef[0] = thisPanel[0] + 1;
-                    tempArrayRef[1] = thisPanel[1];
-                    tempInt.Add(tempArrayRef);
+                    tempArrayRef[0] = monsterPos[0] + 1;
+                    tempArrayRef[1] = monsterPos[1];
+                    openCells.Add(tempArrayRef);
                 }
-                if (canSpawPanel(thisPanel[0], thisPanel[1] - 1))
+                if (canSpawPanel(monsterPos[0], monsterPos[1] - 1))
                 {
                     int[] tempArrayRef = new int[2];
-                    tempArrayRef[0] = thisPanel[0];
-                    tempArrayRef[1] = thisPanel[1] - 1;
-                    tempInt.Add(tempArrayRef);
+                    tempArrayRef[0] = monsterPos[0];
+                    tempArrayRef[1] = monsterPos[1] - 1;
+                    openCells.Add(tempArrayRef);
                 }
-                if (canSpawPanel(thisPanel[0] - 1, thisPanel[1]))
+                if (canSpawPanel(monsterPos[0] - 1, monsterPos[1]))
                 {
                     int[] tempArrayRef = new int[2];
-                    tempArrayRef[0] = thisPanel[0] - 1;
-                    tempArrayRef[1] = thisPanel[1];
-                    tempInt.Add(tempArrayRef);
+                    tempArrayRef[0] = monsterPos[0] - 1;
+                    tempArrayRef[1] = monsterPos[1];
+                    openCells.Add(tempArrayRef);
                 }
                 // Random.Range(0, 0) returns 0, so an empty candidate list is harmless here. It is
                 // caught on the next line.
-                int randomResult = UnityEngine.Random.Range(0, tempInt.Count);
-                if (tempInt.Count > 0)
+                int randomResult = UnityEngine.Random.Range(0, openCells.Count);
+                if (openCells.Count > 0)
                 {
-                    newArrayRef = tempInt[randomResult];
+                    newArrayRef = openCells[randomResult];
                 }
                 else
                 {
@@ -1552,7 +1552,7 @@ public bool treasureRequiredWin = true;
         // The position given to Instantiate is in world space. Once parented, localPosition is set
         // again so the boss sits at the centre of the boss cells' box, relative to the game
         // manager.
-        BossPanelobj = Instantiate(BossSprite, new Vector3((xmin + xmax) / 2, (ymin + ymax) / 2, -79), Quaternion.identity) as GameObject;
+        BossPanelobj = Instantiate(BossSprite, new Vector3((xmin + xmax) / 2, (ymin + ymax) / 2, -79), Quaternion.identity);
         BossPanelobj.transform.parent = gm.gameObject.transform;
         BossPanelobj.transform.localPosition = new Vector3((xmin + xmax) / 2, (ymin + ymax) / 2, -79);
         BossIdleStatus = BossPanelobj.transform.FindChild("BossPanel").gameObject;
