@@ -46,9 +46,9 @@ public class BossPanel : PanelDefinition
 		if(current_blood < 0)
 			current_blood =0;
 				
-		float ff = 0f;		
-		bool b = false;
-		bool bb = false;
+		float bloodValue = 0f;		
+		bool swimStage = false;
+		bool deadStage = false;
 		// Integer thirds. With a total of 30, health 20 down to 10 shows the swim stage and 9 down
 		// to 0 shows the dead stage; above 20 neither flag is set.
 		if(current_blood<= ((wc.totalbloodcount*2)/3) && current_blood >= wc.totalbloodcount/3)
@@ -56,29 +56,29 @@ public class BossPanel : PanelDefinition
 			wc.BossIdleStatus.SetActive(false);
 			wc.BossSwim.SetActive(true);
 			wc.BossDead.SetActive(false);			
-			b = true;
+			swimStage = true;
 		}
 		else if(current_blood <= wc.totalbloodcount/3)
 		{	
 			wc.BossIdleStatus.SetActive(false);
 			wc.BossSwim.SetActive(false);
 			wc.BossDead.SetActive(true);
-			bb = true;
+			deadStage = true;
 		}
 					
-		foreach(BoardPanel b1 in wc.bossPanelList)
+		foreach(BoardPanel panel in wc.bossPanelList)
 		{			
 			// Durability tracks the stage: 3 drops to 2 on entering the swim stage, and 2 drops to
 			// 1 on entering the dead stage. At 0 health every panel drops straight to 0.
-			if( (b1.durability==3&&b) || (b1.durability==2&&bb) || (current_blood==0&&bb))
+			if( (panel.durability==3&&swimStage) || (panel.durability==2&&deadStage) || (current_blood==0&&deadStage))
 			{
 				if(current_blood <= 0)
-					b1.durability = 0;
+					panel.durability = 0;
 				else
-					b1.durability --;
-				if(b1.durability <= 0)
+					panel.durability --;
+				if(panel.durability <= 0)
 				{						
-					b1.ForceDestryPanels();
+					panel.ForceDestryPanels();
 						
 					if(JMFUtils.isPooling)
 					{
@@ -101,9 +101,9 @@ public class BossPanel : PanelDefinition
 			
 		}
 		
-		ff = ((float)current_blood/wc.totalbloodcount);
+		bloodValue = ((float)current_blood/wc.totalbloodcount);
 		wc.BloodBarobj.GetComponent<BloodBar1>().current_count = current_blood.ToString();
-		wc.BloodBarobj.GetComponent<BloodBar1>().bloodValue = ff;
+		wc.BloodBarobj.GetComponent<BloodBar1>().bloodValue = bloodValue;
 		wc.BloodBarobj.GetComponent<BloodBar1>().setBoolBarStatus();
 		
 		playAudioVisuals(bp);
@@ -118,35 +118,35 @@ public class BossPanel : PanelDefinition
 		if(current_blood < 0)
 			current_blood =0;
 				
-		float ff = 0f;		
-		bool b = false;
-		bool bb = false;
+		float bloodValue = 0f;		
+		bool swimStage = false;
+		bool deadStage = false;
 		if(current_blood<= ((wc.totalbloodcount*2)/3) && current_blood >= wc.totalbloodcount/3)
 		{	
 			wc.BossIdleStatus.SetActive(false);
 			wc.BossSwim.SetActive(true);
 			wc.BossDead.SetActive(false);			
-			b = true;
+			swimStage = true;
 		}
 		else if(current_blood <= wc.totalbloodcount/3)
 		{	
 			wc.BossIdleStatus.SetActive(false);
 			wc.BossSwim.SetActive(false);
 			wc.BossDead.SetActive(true);
-			bb = true;
+			deadStage = true;
 		}
 					
-		foreach(BoardPanel b1 in wc.bossPanelList)
+		foreach(BoardPanel panel in wc.bossPanelList)
 		{			
-			if( (b1.durability==3&&b) || (b1.durability==2&&bb) || (current_blood==0&&bb))
+			if( (panel.durability==3&&swimStage) || (panel.durability==2&&deadStage) || (current_blood==0&&deadStage))
 			{
 				if(current_blood <= 0)
-					b1.durability = 0;
+					panel.durability = 0;
 				else
-					b1.durability --;
-				if(b1.durability <= 0)
+					panel.durability --;
+				if(panel.durability <= 0)
 				{											
-					b1.ForceDestryPanels();
+					panel.ForceDestryPanels();
 						
 					if(JMFUtils.isPooling)
 						PoolManager.Pools["Particles"].Spawn(BossDeadEffect.transform, wc.BossPanelobj.transform.position, Quaternion.identity);
@@ -165,9 +165,9 @@ public class BossPanel : PanelDefinition
 			
 		}
 		
-		ff = ((float)current_blood/wc.totalbloodcount);
+		bloodValue = ((float)current_blood/wc.totalbloodcount);
 		wc.BloodBarobj.GetComponent<BloodBar1>().current_count = current_blood.ToString();
-		wc.BloodBarobj.GetComponent<BloodBar1>().bloodValue = ff;
+		wc.BloodBarobj.GetComponent<BloodBar1>().bloodValue = bloodValue;
 		wc.BloodBarobj.GetComponent<BloodBar1>().setBoolBarStatus();
 		
 		playAudioVisuals(bp);
