@@ -375,7 +375,7 @@ public class GuideManager : MonoBehaviour {
 
 			//记录是时候提示过
 			if(Guidedata.current_level > Guidedata.guide_and_level){
-				Singleton<GameDataManager>.Instance.ChangeGuideLevelgameL((int)Guidedata.current_level);
+				Singleton<GameDataManager>.Instance.ChangeGuideLevelgameL(Guidedata.current_level);
 			 }
 
 		}else{
@@ -411,10 +411,10 @@ public class GuideManager : MonoBehaviour {
 		bgh.SetActive (false);
 		GameObject bgv = obj_bg.transform.Find ("bg_v").gameObject;
 		bgv.SetActive (false);
-		GameObject bgpp = obj_topbg.transform.Find ("bg_8_0").gameObject;
-		bgpp.SetActive (false);
-		GameObject bgteachers = obj_topbg.transform.Find ("bg_8_1").gameObject;
-		bgteachers.SetActive (false);
+		GameObject bgtop8_0 = obj_topbg.transform.Find ("bg_8_0").gameObject;
+		bgtop8_0.SetActive (false);
+		GameObject bgtop8_1 = obj_topbg.transform.Find ("bg_8_1").gameObject;
+		bgtop8_1.SetActive (false);
 		
 		obj_showlabelSprite_10_3.SetActive(false);
 		obj_label_10_3.SetActive(false);
@@ -428,13 +428,13 @@ public class GuideManager : MonoBehaviour {
 
 	}
 	/// <summary>
-	/// tag 0 resets every cell on the board; any other value raises only the cells listed for the
+	/// order 0 resets every cell on the board; any other value raises only the cells listed for the
 	/// current step, plus special cases.
 	/// </summary>
-	void resetBoardSortLayer(int tag)
+	void resetBoardSortLayer(int order)
 	{
 		//0 reset 2 switch
-		if (tag == 0) {
+		if (order == 0) {
 			for(int i=0;i<gm.boardWidth;i++)
 			{
 				for(int j=0;j<gm.boardHeight;j++)
@@ -445,7 +445,7 @@ public class GuideManager : MonoBehaviour {
 						tk2dSprite spriteRender=current_board.piece.thisPiece.gameObject.GetComponent<tk2dSprite>();
 						if(spriteRender)
 						{
-							spriteRender.SortingOrder = tag;
+							spriteRender.SortingOrder = order;
 						}
 					}
 					
@@ -455,7 +455,7 @@ public class GuideManager : MonoBehaviour {
 						SpriteRenderer spriteRender=current_board.panel.defaultPanel.gameObject.GetComponent<SpriteRenderer>();
 						if(spriteRender)
 						{
-							spriteRender.sortingOrder = tag;
+							spriteRender.sortingOrder = order;
 						}
 					}
 					if(current_board!=null&&current_board.panel!=null&&current_board.panel.backPanel!=null)
@@ -463,7 +463,7 @@ public class GuideManager : MonoBehaviour {
 						SpriteRenderer spriteRender=current_board.panel.backPanel.gameObject.GetComponent<SpriteRenderer>();
 						if(spriteRender)
 						{
-							spriteRender.sortingOrder = tag;
+							spriteRender.sortingOrder = order;
 						}
 					}
 					if(current_board!=null&&current_board.panel!=null&&current_board.panel.frontPanel!=null)
@@ -471,7 +471,7 @@ public class GuideManager : MonoBehaviour {
 						SpriteRenderer spriteRender=current_board.panel.frontPanel.gameObject.GetComponent<SpriteRenderer>();
 						if(spriteRender)
 						{
-							spriteRender.sortingOrder = tag;
+							spriteRender.sortingOrder = order;
 						}
 					}
 				}
@@ -491,7 +491,7 @@ public class GuideManager : MonoBehaviour {
 					tk2dSprite spriteRender=current_board.piece.thisPiece.gameObject.GetComponent<tk2dSprite>();
 					if(spriteRender)
 					{
-						spriteRender.SortingOrder = tag;
+						spriteRender.SortingOrder = order;
 					}
 				}
 				//画板
@@ -500,7 +500,7 @@ public class GuideManager : MonoBehaviour {
 					SpriteRenderer spriteRender=current_board.panel.defaultPanel.gameObject.GetComponent<SpriteRenderer>();
 					if(spriteRender)
 					{
-						spriteRender.sortingOrder = tag;
+						spriteRender.sortingOrder = order;
 					}
 				}
 				if(current_board!=null&&current_board.panel!=null&&current_board.panel.backPanel!=null)
@@ -508,7 +508,7 @@ public class GuideManager : MonoBehaviour {
 					SpriteRenderer spriteRender=current_board.panel.backPanel.gameObject.GetComponent<SpriteRenderer>();
 					if(spriteRender)
 					{
-						spriteRender.sortingOrder = tag;
+						spriteRender.sortingOrder = order;
 					}
 				}
 				if(current_board!=null&&current_board.panel!=null&&current_board.panel.frontPanel!=null)
@@ -516,7 +516,7 @@ public class GuideManager : MonoBehaviour {
 					SpriteRenderer spriteRender=current_board.panel.frontPanel.gameObject.GetComponent<SpriteRenderer>();
 					if(spriteRender)
 					{
-						spriteRender.sortingOrder = tag;
+						spriteRender.sortingOrder = order;
 					}
 				}
 				
@@ -525,8 +525,6 @@ public class GuideManager : MonoBehaviour {
 			//7关引导交换时的box
 			if (Guidedata.current_level == 6) {
 				if (Guidedata.current_guide_level == 1) {
-					int boardpoint_x = 5;
-					int boardpoint_y = 6;
 					
 					Board current_board2 = gm.board [5, 5];
 					for (int i = 0; i < gm.boardWidth; i++) {
@@ -539,7 +537,7 @@ public class GuideManager : MonoBehaviour {
 									continue;
 								tk2dSprite spriteRender = current_board.piece.thisPiece.gameObject.GetComponent<tk2dSprite>();
 								if (spriteRender) {
-									spriteRender.SortingOrder = tag;
+									spriteRender.SortingOrder = order;
 								}
 							}
 							
@@ -547,19 +545,19 @@ public class GuideManager : MonoBehaviour {
 							if (current_board != null && current_board.panel != null && current_board.panel.defaultPanel != null) {
 								SpriteRenderer spriteRender = current_board.panel.defaultPanel.gameObject.GetComponent<SpriteRenderer>();
 								if (spriteRender) {
-									spriteRender.sortingOrder = tag;
+									spriteRender.sortingOrder = order;
 								}
 							}
 							if (current_board != null && current_board.panel != null && current_board.panel.backPanel != null) {
 								SpriteRenderer spriteRender = current_board.panel.backPanel.gameObject.GetComponent<SpriteRenderer>();
 								if (spriteRender) {
-									spriteRender.sortingOrder = tag;
+									spriteRender.sortingOrder = order;
 								}
 							}
 							if (current_board != null && current_board.panel != null && current_board.panel.frontPanel != null) {
 								SpriteRenderer spriteRender = current_board.panel.frontPanel.gameObject.GetComponent<SpriteRenderer>();
 								if (spriteRender) {
-									spriteRender.sortingOrder = tag;
+									spriteRender.sortingOrder = order;
 								}
 							}
 						}
@@ -580,7 +578,7 @@ public class GuideManager : MonoBehaviour {
 								tk2dSprite spriteRender=current_board.piece.thisPiece.gameObject.GetComponent<tk2dSprite>();
 								if(spriteRender)
 								{
-									spriteRender.SortingOrder = tag;
+									spriteRender.SortingOrder = order;
 								}
 							}
 							//画板
@@ -589,7 +587,7 @@ public class GuideManager : MonoBehaviour {
 								SpriteRenderer spriteRender=current_board.panel.defaultPanel.gameObject.GetComponent<SpriteRenderer>();
 								if(spriteRender)
 								{
-									spriteRender.sortingOrder = tag;
+									spriteRender.sortingOrder = order;
 								}
 							}
 							if(current_board!=null&&current_board.panel!=null&&current_board.panel.backPanel!=null)
@@ -597,7 +595,7 @@ public class GuideManager : MonoBehaviour {
 								SpriteRenderer spriteRender=current_board.panel.backPanel.gameObject.GetComponent<SpriteRenderer>();
 								if(spriteRender)
 								{
-									spriteRender.sortingOrder = tag;
+									spriteRender.sortingOrder = order;
 								}
 							}
 							if(current_board!=null&&current_board.panel!=null&&current_board.panel.frontPanel!=null)
@@ -605,7 +603,7 @@ public class GuideManager : MonoBehaviour {
 								SpriteRenderer spriteRender=current_board.panel.frontPanel.gameObject.GetComponent<SpriteRenderer>();
 								if(spriteRender)
 								{
-									spriteRender.sortingOrder = tag;
+									spriteRender.sortingOrder = order;
 								}
 							}
 						}
