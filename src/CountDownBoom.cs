@@ -94,7 +94,7 @@ public class CountDownBoom : PieceDefinition
 		}
 	}
 
-	public override void onPieceDestroyed(GamePiece gp, float waittiem)
+	public override void onPieceDestroyed(GamePiece gp, float waittime)
 	{
 		gm.animScript.doAnim(animType.COUNTDOWNMATCH, gp.master.arrayRef[0], gp.master.arrayRef[1]);
 	}
