@@ -519,8 +519,6 @@ public class GameUIManager : MonoBehaviour
 
 	void InitTargetPanel (List<List<int>> typeList)
 	{
-		int typeNum = typeList.Count;
-
 		// The group is chosen by goal count: one goal uses element 0. typeList must hold at least
 		// one entry and no more than topTargetGroup.Length entries.
 		GameObject panelGroup = topTargetGroup [typeList.Count - 1];
@@ -537,46 +535,45 @@ public class GameUIManager : MonoBehaviour
 			UISprite icon = item.GetComponent<UISprite> ();
 			// Each entry is [goal kind 1..12, sub-index or -1, required count]. The sub-index
 			// selects the skin and the count array for kinds 1, 3 and 6.
-			int first = typeList [i] [0];
-			int second = typeList [i] [1];
-			int forth = typeList [i] [2];
-			if (first == 1) {
+			int goalKind = typeList [i] [0];
+			int subIndex = typeList [i] [1];
+			if (goalKind == 1) {
 
-				icon.spriteName = normalpiece_skin [second].spriteName;
+				icon.spriteName = normalpiece_skin [subIndex].spriteName;
 
-				changeTopTargetTypeLable (i, wc.numToGet [second]);
+				changeTopTargetTypeLable (i, wc.numToGet [subIndex]);
 
-			} else if (first == 2) {
+			} else if (goalKind == 2) {
 				icon.spriteName = randomMonster_skin.spriteName;
 				changeTopTargetTypeLable (i, wc.randomMonsterNeed);
-			} else if (first == 3) {
-				icon.spriteName = Treasure_skin [second].spriteName;
-				changeTopTargetTypeLable (i, wc.spawnTreasuerType [second]);
-			} else if (first == 4) {
+			} else if (goalKind == 3) {
+				icon.spriteName = Treasure_skin [subIndex].spriteName;
+				changeTopTargetTypeLable (i, wc.spawnTreasuerType [subIndex]);
+			} else if (goalKind == 4) {
 				icon.spriteName = shade_skin.spriteName;
 				changeTopTargetTypeLable (i, wc.shadesRequiredNeed);
-			} else if (first == 5) {
+			} else if (goalKind == 5) {
 				icon.spriteName = boss_skin.spriteName;
 				changeTopTargetTypeLable (i, 1);
-			} else if (first == 6) {
-				icon.spriteName = upMonster_skin [second].spriteName;
-				changeTopTargetTypeLable (i, wc.upMonsterCollected [second]);
-			} else if (first == 7) {
+			} else if (goalKind == 6) {
+				icon.spriteName = upMonster_skin [subIndex].spriteName;
+				changeTopTargetTypeLable (i, wc.upMonsterCollected [subIndex]);
+			} else if (goalKind == 7) {
 				icon.spriteName = lollipop_skin.spriteName;
 				changeTopTargetTypeLable (i, wc.lollipopNeed);
-			} else if (first == 8) {
+			} else if (goalKind == 8) {
 				icon.spriteName = Christmastree_skin.spriteName;
 				changeTopTargetTypeLable (i, wc.christmasTreeRequiredNeed);
-			} else if (first == 9) {
+			} else if (goalKind == 9) {
 				icon.spriteName = colorJelly_skin.spriteName;
 				changeTopTargetTypeLable (i, wc.needColorJelly);
-			} else if (first == 10) {
+			} else if (goalKind == 10) {
 				icon.spriteName = specialHV_skin.spriteName;
 				changeTopTargetTypeLable (i, wc.SpecialHVNeed);
-			} else if (first == 11) {
+			} else if (goalKind == 11) {
 				icon.spriteName = specialBoom_skin.spriteName;
 				changeTopTargetTypeLable (i, wc.SpecialBoomNeed);
-			} else if (first == 12) {
+			} else if (goalKind == 12) {
 				icon.spriteName = specialRainbow_skin.spriteName;
 				changeTopTargetTypeLable (i, wc.SpecialRainbowNeed);
 			}
@@ -945,31 +942,31 @@ public class GameUIManager : MonoBehaviour
 		if (oldId != 0) {
 			AndroidNotificationManager.instance.CancelLocalNotification (oldId, true);
 		}
-		if (Singleton<GameDataManager>.Instance.getHeartNum () < 5) {
+		if (Singleton<GameDataManager>.Instance.getHeartNum () < ConfigData.maxLife) {
 			// Each missing heart adds 600 seconds of refill time. Example: with 3 hearts, 600 * (5
 			// - 3) = 1200 s until full.
-			int fivetime = 600 * (5 - Singleton<GameDataManager>.Instance.getHeartNum ());
+			int fivetime = ConfigData.every_heart_need_time * (ConfigData.maxLife - Singleton<GameDataManager>.Instance.getHeartNum ());
 			// Seconds already passed since the stored heart time. Subtracting them shortens the
 			// wait so the reminder fires when the refill timer completes.
-			int delatime = Convert.ToInt32 (currentTime - (long)long.Parse (Singleton<GameDataManager>.Instance.getHeartTime ())); 			//走过的时间
+			int delatime = Convert.ToInt32 (currentTime - long.Parse (Singleton<GameDataManager>.Instance.getHeartTime ())); 			//走过的时间
 			DateTime dt = DateTime.Now.AddSeconds (fivetime - delatime);
-			int secondsuntilnextday;
+			int noticeDelay;
 			if(dt.Hour>=20){
 				// Pushes a reminder that would fire at 20:00 or later to 08:00 the next day. It
 				// adds the seconds left until midnight of the target time, plus 28800 (8 hours),
 				// plus the wait itself. Example: target 21:00:00 with a 1200 s wait gives 86400 -
 				// 75600 + 28800 + 1200 = 40800.
-				secondsuntilnextday = 86400-dt.Hour*60*60-dt.Minute*60-dt.Second+28800+(fivetime-delatime);  //用于设置第二天上午8点以后推送的消息
+				noticeDelay = 86400-dt.Hour*60*60-dt.Minute*60-dt.Second+28800+(fivetime-delatime);  //用于设置第二天上午8点以后推送的消息
 			}
 			else if(dt.Hour<8){
 				// Pushes a reminder that would fire before 08:00 to 08:00 instead. Example:
 				// target 07:30:00 with a 600 s wait gives 28800 - 27000 + 600 = 2400 seconds.
-				secondsuntilnextday = 28800-dt.Hour*60*60-dt.Minute*60-dt.Second+(fivetime-delatime);
+				noticeDelay = 28800-dt.Hour*60*60-dt.Minute*60-dt.Second+(fivetime-delatime);
 			}
 			else{
-				secondsuntilnextday = fivetime - delatime;
+				noticeDelay = fivetime - delatime;
 			}
-			notification = AndroidNotificationManager.instance.ScheduleLocalNotification ("Heart", "Your life is full, play game now!", secondsuntilnextday);
+			notification = AndroidNotificationManager.instance.ScheduleLocalNotification ("Heart", "Your life is full, play game now!", noticeDelay);
 		} else {
 			notification = 0;
 		}
@@ -1163,7 +1160,7 @@ public class GameUIManager : MonoBehaviour
 		audioPlayer.button_click_ok.play ();
 		// Extra moves or time cost 1800 coins. With fewer coins the purchase panel is replaced by
 		// the no-coin notice and nothing changes.
-		if (Commondata.coin_count < 1800) {
+		if (Commondata.coin_count < Constants.buy_movetime_need_coin) {
 			NoMoreCoin.SetActive (true);
 		} else {
 			audioPlayer.coin_use.play ();
@@ -1180,7 +1177,7 @@ public class GameUIManager : MonoBehaviour
 			} else if (wc.noMoreType == 3 || wc.noMoreType == 2) {
 				wc.noMoreType = 0;
 			}
-			Singleton<GameDataManager>.Instance.addConin_Count (-1800);
+			Singleton<GameDataManager>.Instance.addConin_Count (-Constants.buy_movetime_need_coin);
 			changeCoinNumLabel ();
 			// isBuy 1 marks a continue and 2 marks a declined offer. The game state has to be
 			// reset to active before routineCheck restarts.
@@ -1261,7 +1258,7 @@ public class GameUIManager : MonoBehaviour
 		if (score > Level_Top_Score) {
 			GameData.level_infos [level - 1] [1] = Convert.ToInt32 (score);
 			data.level_infos [level - 1] [1] = Convert.ToInt32 (score);
-			Level_Top_Score = (int)Convert.ToInt32 (score);
+			Level_Top_Score = Convert.ToInt32 (score);
 		} else {
 			
 		}
@@ -1404,9 +1401,9 @@ public class GameUIManager : MonoBehaviour
 				// Maps the board cell through the main camera to screen space, then through the UI
 				// camera to world space. This lets the effect fly in the NGUI layer. z is cleared
 				// before the second conversion.
-				Vector3 mouseWorldPoint2 = Camera.main.WorldToScreenPoint (gm.board [attackX, attackY].position);
-				mouseWorldPoint2.z = 0;
-				Vector3 targetPos = UICamera.currentCamera.ScreenToWorldPoint (mouseWorldPoint2);
+				Vector3 cellScreenPoint = Camera.main.WorldToScreenPoint (gm.board [attackX, attackY].position);
+				cellScreenPoint.z = 0;
+				Vector3 targetPos = UICamera.currentCamera.ScreenToWorldPoint (cellScreenPoint);
 
 				//产生ineffect
 				GameObject ineff;
@@ -1504,39 +1501,39 @@ public class GameUIManager : MonoBehaviour
 			return coinnum.ToString ();
 		} else {
 			if (coinnum / 1000000 == 0) {
-				int lastHundredThousand = (coinnum % 1000);
-				string lastHundredThousandStr;
-				if (lastHundredThousand < 10) {
-					lastHundredThousandStr = "00" + lastHundredThousand;
-				} else if (lastHundredThousand < 100) {
-					lastHundredThousandStr = "0" + lastHundredThousand;
+				int unitsGroup = (coinnum % 1000);
+				string unitsGroupStr;
+				if (unitsGroup < 10) {
+					unitsGroupStr = "00" + unitsGroup;
+				} else if (unitsGroup < 100) {
+					unitsGroupStr = "0" + unitsGroup;
 				} else {
-					lastHundredThousandStr = lastHundredThousand.ToString ();
+					unitsGroupStr = unitsGroup.ToString ();
 				}
 
-				return coinnum / 1000 + "," + lastHundredThousandStr;
+				return coinnum / 1000 + "," + unitsGroupStr;
 			} else {
-				int lastMillion = (coinnum % 1000000) / 1000;
-				string lastMillionStr;
-				if (lastMillion < 10) {
-					lastMillionStr = "00" + lastMillion;
-				} else if (lastMillion < 100) {
-					lastMillionStr = "0" + lastMillion;
+				int thousandsGroup = (coinnum % 1000000) / 1000;
+				string thousandsGroupStr;
+				if (thousandsGroup < 10) {
+					thousandsGroupStr = "00" + thousandsGroup;
+				} else if (thousandsGroup < 100) {
+					thousandsGroupStr = "0" + thousandsGroup;
 				} else {
-					lastMillionStr = lastMillion.ToString ();
+					thousandsGroupStr = thousandsGroup.ToString ();
 				}
 
-				int lastHundredThousand = (coinnum % 1000000) % 1000;
-				string lastHundredThousandStr;
-				if (lastHundredThousand < 10) {
-					lastHundredThousandStr = "00" + lastHundredThousand;
-				} else if (lastHundredThousand < 100) {
-					lastHundredThousandStr = "0" + lastHundredThousand;
+				int unitsGroup = (coinnum % 1000000) % 1000;
+				string unitsGroupStr;
+				if (unitsGroup < 10) {
+					unitsGroupStr = "00" + unitsGroup;
+				} else if (unitsGroup < 100) {
+					unitsGroupStr = "0" + unitsGroup;
 				} else {
-					lastHundredThousandStr = lastHundredThousand.ToString ();
+					unitsGroupStr = unitsGroup.ToString ();
 				}
 
-				return coinnum / 1000000 + "," + lastMillionStr + "," + lastHundredThousandStr;
+				return coinnum / 1000000 + "," + thousandsGroupStr + "," + unitsGroupStr;
 			}
 		}
 	}
@@ -1544,28 +1541,28 @@ public class GameUIManager : MonoBehaviour
 	public void setThroughFiveConsecutiveNumber (int level)
 	{
 		
-		string lvietoms = PlayerPrefs.GetString ("PassFiveLevel", string.Empty);
-		int lengthd = 0;
-		if (lvietoms != string.Empty) {
-			string[] lvieles = lvietoms.Split (new Char[]{ ',' });
+		string passedLevels = PlayerPrefs.GetString ("PassFiveLevel", string.Empty);
+		int streakLength = 0;
+		if (passedLevels != string.Empty) {
+			string[] passedLevelList = passedLevels.Split (new Char[]{ ',' });
 			
-			int passlvienum = lvieles.Length;
+			int passedCount = passedLevelList.Length;
 			// The achievement streak grows only when this level is exactly one past the last
 			// stored level. Example: "3,4" plus level 5 gives "3,4,5" with length 3.
-			if (level - int.Parse (lvieles [passlvienum - 1]) == 1) {
-				lvietoms = lvietoms + ",";
-				lvietoms = lvietoms + level;
-				lengthd = passlvienum + 1;
+			if (level - int.Parse (passedLevelList [passedCount - 1]) == 1) {
+				passedLevels = passedLevels + ",";
+				passedLevels = passedLevels + level;
+				streakLength = passedCount + 1;
 			} else {
-				lvietoms = level.ToString ();
-				lengthd = 1;
+				passedLevels = level.ToString ();
+				streakLength = 1;
 			}
 			
 		} else {
-			lvietoms = level.ToString ();
-			lengthd = 1;
+			passedLevels = level.ToString ();
+			streakLength = 1;
 		}
-		PlayerPrefs.SetString ("PassFiveLevel", lvietoms);
-		SubmitAchievement.Instance.submitPassFiveLevel (lengthd);
+		PlayerPrefs.SetString ("PassFiveLevel", passedLevels);
+		SubmitAchievement.Instance.submitPassFiveLevel (streakLength);
 	}
 }
