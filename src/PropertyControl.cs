@@ -22,7 +22,7 @@ public class PropertyControl : MonoBehaviour {
     private List<GameObject> property_array = new List<GameObject>();
     private List<GameObject> onScreenParticles = new List<GameObject>();
     // The pieces counted on the hovered row or column, kept until another row or column is hovered.
-    private int height_x, ver_y, num, num_shu;
+    private int height_x, ver_y, num_heng, num_shu;
     private float leiji_time;
     private const float move_time_snowman = 0.3f;
 
@@ -283,20 +283,18 @@ public class PropertyControl : MonoBehaviour {
             }
         }
 
-        Board board_h = gm.board[(gm.boardWidth - 1) / 2, tag];
-
         // The charge is spent only if at least one tile in the row was cleared.
         if (flag_yes == true)
         {
             GameDataManager.Instance.addPropertyNumH(-1);
             gum.changePropertystatus(4);
             Board board_0 = gm.board[0, tag];
-            Board board_7 = gm.board[gm.boardWidth - 1, tag];
+            Board board_last = gm.board[gm.boardWidth - 1, tag];
 
             // Placed 1.5 above the row, so the sweep sprite runs from the first column to the
             // last.
             Vector3 beginporition = new Vector3(board_0.position.x, board_0.position.y + 1.5f, board_0.position.z);
-            Vector3 endposition = new Vector3(board_7.position.x, board_7.position.y + 1.5f, board_7.position.z);
+            Vector3 endposition = new Vector3(board_last.position.x, board_last.position.y + 1.5f, board_last.position.z);
 
 
             Animation_lucar(beginporition, endposition, move_time_lucar * (gm.boardWidth - 1));
@@ -346,12 +344,12 @@ public class PropertyControl : MonoBehaviour {
             GameDataManager.Instance.addPropertyNumV(-1);
             gum.changePropertystatus(5);
 
-            Board board_7 = gm.board[tag, gm.boardHeight - 1];
+            Board board_last = gm.board[tag, gm.boardHeight - 1];
             Board board_0 = gm.board[tag, 0];
 
             // Runs from the boardHeight-1 tile to the 0 tile over the same total time as the
             // stagger.
-            AniMation_snowman(board_7.position, board_0.position, move_time_snowman * (gm.boardHeight - 1));
+            AniMation_snowman(board_last.position, board_0.position, move_time_snowman * (gm.boardHeight - 1));
             audioPlayer.game_prop5.play_withoutGM(audioPlayer);
         }
     }
@@ -399,19 +397,19 @@ public class PropertyControl : MonoBehaviour {
 
         // The integer Random.Range excludes its upper bound, so this is 1 or 2.
         int pice_tag = Random.Range(1, 3);
-        PieceDefinition pda_id = gm.pieceTypes[pice_tag];
-        int slota_id = _board.piece.slotNum;
+        PieceDefinition piece_def = gm.pieceTypes[pice_tag];
+        int slot_num = _board.piece.slotNum;
         // The tile is reset to pieceTypes[1] or [2] and keeps its slotNum.
-        _board.reset(pda_id, slota_id);
+        _board.reset(piece_def, slot_num);
 
         GameObject s_obj = Instantiate(snow_road) as GameObject;
         JMFUtils.autoScale(s_obj);
-        TweenAlpha position = s_obj.GetComponent<TweenAlpha>();
-        position.from = 1;
-        position.to = 0;
-        position.duration = move_time_snowman * (gm.boardHeight - 1);
-        position.ResetToBeginning();
-        position.Play();
+        TweenAlpha alpha_tween = s_obj.GetComponent<TweenAlpha>();
+        alpha_tween.from = 1;
+        alpha_tween.to = 0;
+        alpha_tween.duration = move_time_snowman * (gm.boardHeight - 1);
+        alpha_tween.ResetToBeginning();
+        alpha_tween.Play();
         s_obj.SetActive(true);
 
         s_obj.transform.parent = _board.piece.thisPiece.gameObject.transform;
@@ -553,14 +551,14 @@ public class PropertyControl : MonoBehaviour {
                 }
                 break;
             case 4:
-                int num_2 = 0;
+                int num_heng_second = 0;
                 // New row: reset the timer, cancel pending marker reveals, count pieces and hide
                 // every marker. The next call on the same row starts the wave.
                 if (ver_y != v)
                 {
                     leiji_time = 0;
                     ver_y = v;
-                    num = 0;
+                    num_heng = 0;
                     // This also stops CheckForDeletedParticles and any hit or snow coroutine this
                     // component is running.
                     StopAllCoroutines();
@@ -569,7 +567,7 @@ public class PropertyControl : MonoBehaviour {
                         Board target_board = gm.board[i, v];
                         if (target_board != null && target_board.piece != null && target_board.piece.thisPiece != null)
                         {
-                            num++;
+                            num_heng++;
                         }
                     }
                     for (int i = 0; i < property_array.Count; i++)
@@ -590,8 +588,8 @@ public class PropertyControl : MonoBehaviour {
                             {
                                 property_array[i].SetActive(false);
                                 property_array[i].transform.position = new Vector3(position_board.position.x, position_board.position.y, -80);
-                                StartCoroutine(destroyInTimeRoutine(property_array[i], 0.1f * num_2));
-                                num_2++;
+                                StartCoroutine(destroyInTimeRoutine(property_array[i], 0.1f * num_heng_second));
+                                num_heng_second++;
                             }
                             else
                             {
@@ -604,7 +602,7 @@ public class PropertyControl : MonoBehaviour {
                     {
                         // Past 0.5 s plus 0.1 s per counted piece the timer returns to 0, so the
                         // wave replays. With 8 pieces that is 1.3 s.
-                        if (leiji_time > 0.5f + 0.1f * num)
+                        if (leiji_time > 0.5f + 0.1f * num_heng)
                         {
                             leiji_time = leiji_time + Time.deltaTime;
                             leiji_time = 0;
@@ -704,27 +702,27 @@ public class PropertyControl : MonoBehaviour {
     {
         yield return new WaitForSeconds(delay);
         obj.SetActive(true);
-        TweenAlpha position = obj.GetComponent<TweenAlpha>();
-        position.from = 1;
-        position.to = 0;
-        position.duration = 0.5f;
-        position.ResetToBeginning();
-        position.Play();
+        TweenAlpha alpha_tween = obj.GetComponent<TweenAlpha>();
+        alpha_tween.from = 1;
+        alpha_tween.to = 0;
+        alpha_tween.duration = 0.5f;
+        alpha_tween.ResetToBeginning();
+        alpha_tween.Play();
     }
 
     /* Render a particle system explosion wherever it has been requested. */
-    public void createEffect(int var, Vector3 effect_pos)
+    public void createEffect(int effect_tag, Vector3 effect_pos)
     {
         GameObject expl;
         /* Instantiate the requested explosion effect. */
         if (gm.usingPoolManager)
         {
-            // var indexes ParticleExamples, so it must be one of the effect_tag_* values, 0 to 7.
-            expl = PoolManager.Pools["Particles"].Spawn(ParticleExamples[var].transform).gameObject as GameObject;
+            // effect_tag indexes ParticleExamples, so it must be one of the effect_tag_* values, 0 to 7.
+            expl = PoolManager.Pools["Particles"].Spawn(ParticleExamples[effect_tag].transform).gameObject;
         }
         else
         {
-            expl = Instantiate(ParticleExamples[var]) as GameObject;
+            expl = Instantiate(ParticleExamples[effect_tag]) as GameObject;
         }
         expl.SetActive(true);
         ParticleSystem ps = expl.GetComponent<ParticleSystem>();

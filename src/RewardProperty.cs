@@ -51,8 +51,8 @@ public class RewardProperty : MonoBehaviour
         t_pos.to = to_position[getTag(game_level)].transform.localPosition;
         t_pos.duration = 0.6f;
         t_pos.Play();
-        UI2DSprite sprtie_name = move_sprite.GetComponent<UI2DSprite>();
-        sprtie_name.sprite2D = sprite_name[getTag(game_level)];
+        UI2DSprite move_localSprite = move_sprite.GetComponent<UI2DSprite>();
+        move_localSprite.sprite2D = sprite_name[getTag(game_level)];
     }
 
     public void MoveEnd()
@@ -92,10 +92,10 @@ public class RewardProperty : MonoBehaviour
         bg.SetActive(false);
     }
 
-    private int getTag(int tag)
+    private int getTag(int level)
     {
         int num = 0;
-        switch (tag)
+        switch (level)
         {
             case 5:
                 num = 0;

@@ -14,12 +14,11 @@ public class TargetGetFromGame : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		// Fills the goal panel from the level's goal types; runs once at Start.
-		int[] NtG = wc.numToGet;
 		int TargetCount = 0;
 		// The goal type count picks the group layout, so it must be at least 1 and no more than
 		// TargetGroup.Length.
-		int TargetType = gm.gum.typeList.Count;//declare way of win goal type
-		GameObject tgroup = TargetGroup[TargetType-1];
+		int TargetTypeCount = gm.gum.typeList.Count;//declare way of win goal type
+		GameObject tgroup = TargetGroup[TargetTypeCount-1];
 		tgroup.SetActive(true);
 		foreach(Transform c in tgroup.transform){
 			grouplist.Add(c.gameObject);
@@ -27,8 +26,8 @@ public class TargetGetFromGame : MonoBehaviour {
 		
 		// Goals with a zero required count, or at or beyond NumOfActiveType, are skipped and do
 		// not use a slot.
-		for(int i=0;i<TargetType;i++){
-			int NoptyetGet = 0;
+		for(int i=0;i<TargetTypeCount;i++){
+			int collectedCount = 0;
 			if(gm.gum.typeList[i][2] > 0 && i < gm.NumOfActiveType){
 				GameObject tgs =grouplist[TargetCount];
 				
@@ -43,45 +42,45 @@ public class TargetGetFromGame : MonoBehaviour {
 					targetsprite.spriteName = gm.gum.normalpiece_skin[color].spriteName;
 					// Colored pieces report matches made so far, while the other types subtract a
 					// remaining need from the required count.
-					NoptyetGet = gm.matchCount[color];
+					collectedCount = gm.matchCount[color];
 				}else if(objecttype == 2){
 					targetsprite.spriteName = gm.gum.randomMonster_skin.spriteName;
-					NoptyetGet =gm.gum.typeList[i][2] - wc.randomMonsterNeed; 
+					collectedCount =gm.gum.typeList[i][2] - wc.randomMonsterNeed; 
 				}else if(objecttype == 3){
 					targetsprite.spriteName = gm.gum.Treasure_skin[color].spriteName;
-					NoptyetGet =gm.gum.typeList[i][2] - wc.spawnTreasuerType[color];
+					collectedCount =gm.gum.typeList[i][2] - wc.spawnTreasuerType[color];
 				}else if(objecttype == 4){
 					targetsprite.spriteName = gm.gum.shade_skin.spriteName;
-					NoptyetGet =gm.gum.typeList[i][2] - wc.shadesRequiredNeed;
+					collectedCount =gm.gum.typeList[i][2] - wc.shadesRequiredNeed;
 				}else if(objecttype == 5){
 					targetsprite.spriteName = gm.gum.boss_skin.spriteName;
 					// The boss goal counts 1 once the boss is dead, otherwise 0.
 					if(wc.isBossDead == true){
-						NoptyetGet = 1;
+						collectedCount = 1;
 					}else{
-						NoptyetGet = 0;
+						collectedCount = 0;
 					}
 				}else if(objecttype == 6){
 					targetsprite.spriteName = gm.gum.upMonster_skin[color].spriteName;
-					NoptyetGet =gm.gum.typeList[i][2] - wc.upMonsterCollected[color];
+					collectedCount =gm.gum.typeList[i][2] - wc.upMonsterCollected[color];
 				}else if(objecttype == 7){
 					targetsprite.spriteName = gm.gum.lollipop_skin.spriteName;
-					NoptyetGet =gm.gum.typeList[i][2] - wc.lollipopNeed;
+					collectedCount =gm.gum.typeList[i][2] - wc.lollipopNeed;
 				}else if(objecttype == 8){
 					targetsprite.spriteName = gm.gum.Christmastree_skin.spriteName;
-					NoptyetGet =gm.gum.typeList[i][2] - wc.christmasTreeRequiredNeed;
+					collectedCount =gm.gum.typeList[i][2] - wc.christmasTreeRequiredNeed;
 				}else if(objecttype == 9){
 					targetsprite.spriteName = gm.gum.colorJelly_skin.spriteName;
-					NoptyetGet =gm.gum.typeList[i][2] - wc.needColorJelly;
+					collectedCount =gm.gum.typeList[i][2] - wc.needColorJelly;
 				}else if(objecttype == 10){
 					targetsprite.spriteName = gm.gum.specialHV_skin.spriteName;
-					NoptyetGet = gm.gum.typeList[i][2] - wc.SpecialHVNeed;
+					collectedCount = gm.gum.typeList[i][2] - wc.SpecialHVNeed;
 				}else if(objecttype == 11){
 					targetsprite.spriteName = gm.gum.specialBoom_skin.spriteName;
-					NoptyetGet = gm.gum.typeList[i][2] - wc.SpecialBoomNeed;
+					collectedCount = gm.gum.typeList[i][2] - wc.SpecialBoomNeed;
 				}else if(objecttype == 12){
 					targetsprite.spriteName = gm.gum.specialRainbow_skin.spriteName;
-					NoptyetGet = gm.gum.typeList[i][2] - wc.SpecialRainbowNeed;
+					collectedCount = gm.gum.typeList[i][2] - wc.SpecialRainbowNeed;
 				}
 				
 				GameObject enough = null;
@@ -107,7 +106,7 @@ public class TargetGetFromGame : MonoBehaviour {
 				
 				if(enough != null && noenough != null){
 					// With 3 required, 2 collected shows the not-enough marker and 3 shows enough.
-					if(NoptyetGet < gm.gum.typeList[i][2]){		
+					if(collectedCount < gm.gum.typeList[i][2]){		
 						enough.SetActive(false);
 						noenough.SetActive(true);
 					}else{
@@ -119,11 +118,11 @@ public class TargetGetFromGame : MonoBehaviour {
 				// After a won attack-bear game only the collected count is shown, not "got /
 				// required".
 				if(wc.isAttackBearGame == true && wc.isPlayerWon() == true){
-					string GetCount = NoptyetGet.ToString();
+					string GetCount = collectedCount.ToString();
 					tgs.transform.FindChild("count").GetComponent<UILabel>().text = GetCount;
 					TargetCount++;
 				}else{
-					string GetCount = NoptyetGet.ToString()+" / "+ gm.gum.typeList[i][2].ToString();
+					string GetCount = collectedCount.ToString()+" / "+ gm.gum.typeList[i][2].ToString();
 					tgs.transform.FindChild("count").GetComponent<UILabel>().text = GetCount;
 					TargetCount++;
 				}
