@@ -20,9 +20,9 @@ public class PetSkill_1 : PetsFather {
 	public override void Skill_LineErase()
 	{
 
-		// Random.Range on ints excludes the max, so star is 1 to 100 and a probability of P fires
+		// Random.Range on ints excludes the max, so roll is 1 to 100 and a probability of P fires
 		// P% of the time.
-		int star = Random.Range(1,101);
+		int roll = Random.Range(1,101);
 		// The first game with this pet always triggers the skill, then marks the pet as used so
 		// later games roll the chance.
 		if(PetGameData.FirstTakePet[0] == 0)
@@ -30,7 +30,7 @@ public class PetSkill_1 : PetsFather {
 			StartCoroutine("SkillBegin");
 			Singleton<GameDataManager>.Instance.FirstTakePetValue(0);
 		}
-		else if(star <= Skill_Triger_Probability)
+		else if(roll <= Skill_Triger_Probability)
 		{
 			StartCoroutine("SkillBegin");
 		}

@@ -66,7 +66,7 @@ public class PetSkill_10 : PetsFather {
 	
 	public override void Skill_Wipe()
 	{
-		int star = Random.Range(1,101);
+		int roll = Random.Range(1,101);
 		// The first game with this pet always fires; later games roll against
 		// Skill_Triger_Probability.
 		if(PetGameData.FirstTakePet[9] == 0)
@@ -74,7 +74,7 @@ public class PetSkill_10 : PetsFather {
 			StartCoroutine("SkillBegin");
 			Singleton<GameDataManager>.Instance.FirstTakePetValue(9);
 		}
-		else if(star <= Skill_Triger_Probability)
+		else if(roll <= Skill_Triger_Probability)
 		{
 			StartCoroutine("SkillBegin");
 		}

@@ -74,13 +74,13 @@ public class PetSkill_11 : PetsFather {
 	
 	public override void Skill_Step()
 	{
-		int star = Random.Range(1,101);
+		int roll = Random.Range(1,101);
 		if(PetGameData.FirstTakePet[10] == 0)
 		{
 			StartCoroutine("SkillBegin");
 			Singleton<GameDataManager>.Instance.FirstTakePetValue(10);
 		}
-		else if(star <= Skill_Triger_Probability)
+		else if(roll <= Skill_Triger_Probability)
 		{
 			StartCoroutine("SkillBegin");
 		}

@@ -21,13 +21,13 @@ public class PetSkill_3 : PetsFather {
 	/// </summary>
 	public override void Skill_Bomb()
 	{
-		int star = Random.Range(1,101);
+		int roll = Random.Range(1,101);
 		if(PetGameData.FirstTakePet[2] == 0)
 		{
 			StartCoroutine("SkillBegin");
 			Singleton<GameDataManager>.Instance.FirstTakePetValue(2);
 		}
-		else if(star <= Skill_Triger_Probability)
+		else if(roll <= Skill_Triger_Probability)
 		{
 			StartCoroutine("SkillBegin");
 		}

@@ -38,13 +38,13 @@ public class PetSkill_8 : PetsFather {
 	public override void Skill_Step()
 	{
 		// First game always fires; afterwards it fires with the level's percent chance.
-		int star = Random.Range(1,101);
+		int roll = Random.Range(1,101);
 		if(PetGameData.FirstTakePet[7] == 0)
 		{
 			StartCoroutine("SkillBegin");
 			Singleton<GameDataManager>.Instance.FirstTakePetValue(7);
 		}
-		else if(star <= Skill_Triger_Probability)
+		else if(roll <= Skill_Triger_Probability)
 		{
 			StartCoroutine("SkillBegin");
 		}

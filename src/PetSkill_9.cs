@@ -34,13 +34,13 @@ public class PetSkill_9 : PetsFather
 	
 	public override void Skill_Bomb()
 	{
-		int star = Random.Range(1,101);
+		int roll = Random.Range(1,101);
 		if(PetGameData.FirstTakePet[8] == 0)
 		{
 			StartCoroutine("SkillBegin");
 			Singleton<GameDataManager>.Instance.FirstTakePetValue(8);
 		}
-		else if(star <= Skill_Triger_Probability)
+		else if(roll <= Skill_Triger_Probability)
 		{
 			StartCoroutine("SkillBegin");
 		}
