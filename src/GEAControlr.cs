@@ -66,10 +66,10 @@ public class GEAControlr : MonoBehaviour {
 	}
 	
 	
-	IEnumerator playStarMuisc(int time)
+	IEnumerator playStarMuisc(int starIndex)
 	{
 		// Unlike the panel sounds, the star sound below plays regardless of GameData.Sound_state.
-		yield return new WaitForSeconds(0.5f + time*0.5f);
+		yield return new WaitForSeconds(0.5f + starIndex*0.5f);
 
 		Debug.Log("transitionsStar");
 		audioPlayer.transitionsStar.play_withoutGM(audioPlayer);

@@ -13,12 +13,12 @@ public class PetSkillProduceInGame : MonoBehaviour {
 	public WinningConditions WC;
 
 	private int skill_sign;
-	private Vector3 temp_position;
+	private Vector3 trail_start_position;
 	
 	void Start () 
 	{
 		// Remembers the trail's start so ResetEffect can return it there for the next skill.
-		temp_position = TuoWeiEffect.gameObject.transform.position;
+		trail_start_position = TuoWeiEffect.gameObject.transform.position;
 	}
 	
 	
@@ -40,7 +40,7 @@ public class PetSkillProduceInGame : MonoBehaviour {
 	private void ResetEffect(int skill_num)
 	{
 		TuoWeiEffect.SetActive(false);
-		TuoWeiEffect.gameObject.transform.position = temp_position;
+		TuoWeiEffect.gameObject.transform.position = trail_start_position;
 		// Stores the skill shown. UnactiveSkill hides the image of its own skill_num after the second
 		// flight begins, since a later skill may overwrite skill_sign first.
 		skill_sign = skill_num;
