@@ -8,12 +8,12 @@ public class DrawImage : MonoBehaviour {
 	public Sprite DogTexture;
 
 	private Rect rect ;
-	private Vector2 vec2;
+	private Vector2 pivot;
 	private Vector3 scale;
 
 	void Start () {
 		rect =DogTexture.rect;
-		vec2 = new Vector2 (0.5f, 0.5f);
+		pivot = new Vector2 (0.5f, 0.5f);
 		rawPicTexture.sprite = DogTexture;
 		scale=rawPicTexture.transform.localScale;
 
@@ -42,7 +42,7 @@ public class DrawImage : MonoBehaviour {
 				myPictrue=WRPSampleListener.instance.MyProfilePic;
 				rect = new Rect (0, 0, myPictrue.width,myPictrue.height);
 				
-				rawPicTexture.sprite =Sprite.Create(myPictrue,rect,vec2,100);
+				rawPicTexture.sprite =Sprite.Create(myPictrue,rect,pivot,100);
 				// Scales the sprite so any picture shows at the size 61 units gives at the
 				// starting scale, e.g. a 122-pixel picture gets half the original scale.
 				rawPicTexture.transform.localScale=new Vector3(61*scale.x/rect.width,61*scale.y/rect.height,1f);
@@ -53,7 +53,7 @@ public class DrawImage : MonoBehaviour {
 				if (p.hasIconImage) {
 					myPictrue=p.icon;
 					rect = new Rect (0, 0, myPictrue.width,myPictrue.height);
-					rawPicTexture.sprite =Sprite.Create(myPictrue,rect,vec2,100); 
+					rawPicTexture.sprite =Sprite.Create(myPictrue,rect,pivot,100); 
 					rawPicTexture.transform.localScale=new Vector3(61*scale.x/rect.width,61*scale.y/rect.height,1f);
 					GameData.hasDrawImage=true;
 				} else {

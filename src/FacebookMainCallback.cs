@@ -242,19 +242,19 @@ public class FacebookMainCallback : MonoBehaviour
     public void getMyDetailsSuccess(string myId, string myName, string myProfileLink, string myHometownId, string myHometownName, string myLocationId, string myLocationName, string myGender, string myTimeZone, string myUsername)
     {
         // A new array is built on each call, so listeners never share one between calls.
-        string[] _objectArray = new string[10];
-        _objectArray[0] = myId;
-        _objectArray[1] = myName;
-        _objectArray[2] = myProfileLink;
-        _objectArray[3] = myHometownId;
-        _objectArray[4] = myHometownName;
-        _objectArray[5] = myLocationId;
-        _objectArray[6] = myLocationName;
-        _objectArray[7] = myGender;
-        _objectArray[8] = myTimeZone;
-        _objectArray[9] = myUsername;
+        string[] myDetails = new string[10];
+        myDetails[0] = myId;
+        myDetails[1] = myName;
+        myDetails[2] = myProfileLink;
+        myDetails[3] = myHometownId;
+        myDetails[4] = myHometownName;
+        myDetails[5] = myLocationId;
+        myDetails[6] = myLocationName;
+        myDetails[7] = myGender;
+        myDetails[8] = myTimeZone;
+        myDetails[9] = myUsername;
         if (getMyDetailsSuccessEvent != null)
-            getMyDetailsSuccessEvent(_objectArray);
+            getMyDetailsSuccessEvent(myDetails);
         print("getMyDetailsSuccess " + myName);
     }
 
@@ -306,9 +306,9 @@ public class FacebookMainCallback : MonoBehaviour
             allAppRequestsReceiverSuccessEvent(objectIdOfAppReq, from_id, from_name, receivedData, receivedMessage);
         print("allAppRequestsReceiverSuccess ");
         // Logs one line per sender name, so a long request list produces many log lines.
-        foreach (string _str in from_name)
+        foreach (string senderName in from_name)
         {
-            print(_str);
+            print(senderName);
         }
     }
 
@@ -455,12 +455,12 @@ public class FacebookMainCallback : MonoBehaviour
     }
 
     /// <summary>
-    /// Despite the plural parameter name, this passes one Texture2D.
+    /// This passes one Texture2D.
     /// </summary>
-    public void convertUrlToTexture2dSuccessMy(Texture2D textures)
+    public void convertUrlToTexture2dSuccessMy(Texture2D texture)
     {
         if (convertUrlToTexture2dSuccessEventMy != null)
-            convertUrlToTexture2dSuccessEventMy(textures);
+            convertUrlToTexture2dSuccessEventMy(texture);
     }
 
     public void convertUrlToTexture2dFailed(string error)

@@ -55,14 +55,14 @@ public class GoogleLeaderBoards : MonoBehaviour {
             }
 
 			
-			GPLeaderBoard board = SA_Singleton<GooglePlayManager>.Instance.GetLeaderBoard(LEVELLEADERBOARD_ID);
+			GPLeaderBoard levelBoard = SA_Singleton<GooglePlayManager>.Instance.GetLeaderBoard(LEVELLEADERBOARD_ID);
 			// Reads the cached score loaded with the boards, not a fresh query.
-			long cLevelscore = board.GetCurrentPlayerScore(GPBoardTimeSpan.ALL_TIME, GPCollectionType.GLOBAL).LongScore;
+			long cLevelscore = levelBoard.GetCurrentPlayerScore(GPBoardTimeSpan.ALL_TIME, GPCollectionType.GLOBAL).LongScore;
             Debug.Log(LEVELLEADERBOARD_NAME + "  score" + cLevelscore);
 
 
-            GPLeaderBoard board2 = SA_Singleton<GooglePlayManager>.Instance.GetLeaderBoard(STARSLEADERBOARD_ID);
-            long cStarScore = board2.GetCurrentPlayerScore(GPBoardTimeSpan.ALL_TIME, GPCollectionType.GLOBAL).LongScore;
+            GPLeaderBoard starsBoard = SA_Singleton<GooglePlayManager>.Instance.GetLeaderBoard(STARSLEADERBOARD_ID);
+            long cStarScore = starsBoard.GetCurrentPlayerScore(GPBoardTimeSpan.ALL_TIME, GPCollectionType.GLOBAL).LongScore;
             Debug.Log(STARSLEADERBOARD_NAME + "  score" + cStarScore);
 
 		}  else {

@@ -27,8 +27,8 @@ public class PanelPetAds : MonoBehaviour {
 			Debug.Log ("bgnum = " + bgnum);
 			petBg.sprite2D = pets [bgnum];
 			size = petBg.localSize;
-			Vector2 size1 = pets [bgnum].rect.size;
-			petBg.transform.localScale = new Vector3 ((size.y * 1.5f) / (size1.y), (size.x * 1.5f) / (size1.x), 1.5f);
+			Vector2 spriteSize = pets [bgnum].rect.size;
+			petBg.transform.localScale = new Vector3 ((size.y * 1.5f) / (spriteSize.y), (size.x * 1.5f) / (spriteSize.x), 1.5f);
 			name.text = GameData.PetName [bgnum];
 		}
 	}

@@ -369,9 +369,9 @@ public class WRPSampleListener : MonoBehaviour
 		}
 	}
 	
-	void convertUrlToTexture2dSuccessSampleMy(Texture2D textures)
+	void convertUrlToTexture2dSuccessSampleMy(Texture2D texture)
 	{
-		MyProfilePic = textures;
+		MyProfilePic = texture;
 	}
 
 	void convertUrlToTexture2dFailedSample(string error)
