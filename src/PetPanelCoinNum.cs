@@ -32,49 +32,49 @@ public class PetPanelCoinNum : MonoBehaviour {
 			if (coin/1000000 == 0)
 			{
 				// Pads the lower group to three digits so 1005 shows as "1,005", not "1,5".
-				int i = coin%1000;
-				string ii;
-				if (i < 10)
+				int lastGroup = coin%1000;
+				string lastGroupText;
+				if (lastGroup < 10)
 				{
-					ii ="00"+i;
-				}else if (i < 100)
+					lastGroupText ="00"+lastGroup;
+				}else if (lastGroup < 100)
 				{
-					ii="0"+i;
+					lastGroupText="0"+lastGroup;
 				}else
 				{
-					ii =i.ToString();
+					lastGroupText =lastGroup.ToString();
 				}
-				return ((coin)/1000)+","+ii;
+				return ((coin)/1000)+","+lastGroupText;
 			}
 			else
 			{
 				// Middle group: 1234567 % 1000000 / 1000 = 234.
-				int i = coin%1000000/1000;
-				string ii;
-				if (i < 10)
+				int middleGroup = coin%1000000/1000;
+				string middleGroupText;
+				if (middleGroup < 10)
 				{
-					ii ="00"+i;
-				}else if (i < 100)
+					middleGroupText ="00"+middleGroup;
+				}else if (middleGroup < 100)
 				{
-					ii="0"+i;
+					middleGroupText="0"+middleGroup;
 				}else
 				{
-					ii =i.ToString();
+					middleGroupText =middleGroup.ToString();
 				}
 				
-				int j = coin%1000000%1000;
-				string jj;
-				if (j < 10)
+				int lastGroup = coin%1000000%1000;
+				string lastGroupText;
+				if (lastGroup < 10)
 				{
-					jj ="00"+j;
-				}else if (j < 100)
+					lastGroupText ="00"+lastGroup;
+				}else if (lastGroup < 100)
 				{
-					jj="0"+j;
+					lastGroupText="0"+lastGroup;
 				}else
 				{
-					jj =j.ToString();
+					lastGroupText =lastGroup.ToString();
 				}
-				return ((coin)/1000000)+","+ii+","+jj;
+				return ((coin)/1000000)+","+middleGroupText+","+lastGroupText;
 			}
 		}
 	}
