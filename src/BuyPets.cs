@@ -71,22 +71,22 @@ public class BuyPets : MonoBehaviour
     public void buyPets_costRMB()//人民币购买宠物
     {
         ap.button_click.play_withoutGM(ap);
-        int isFirstBuyf = PlayerPrefs.GetInt("first_buy_pet", 0);        
+        int firstBuyDone = PlayerPrefs.GetInt("first_buy_pet", 0);        
         // Coin count is always compared with 0 here and nothing is deducted on this path.
         if (Commondata.coin_count>=0)
         {
             // Paid odds: 0-19 gives A (20%), 20-69 gives B (50%), 70-99 gives C (30%).
-            int RateAorSRate = UnityEngine.Random.Range(0, 100);
-            if (RateAorSRate >= 0 && RateAorSRate < 20)
+            int gradeRoll = UnityEngine.Random.Range(0, 100);
+            if (gradeRoll >= 0 && gradeRoll < 20)
                 BuyPetId = UnityEngine.Random.Range(9, 11);
-            else if (RateAorSRate >= 20 && RateAorSRate < 70)
+            else if (gradeRoll >= 20 && gradeRoll < 70)
                 BuyPetId = UnityEngine.Random.Range(4, 9); //B 五只 4-8% 
             else
                 BuyPetId = UnityEngine.Random.Range(0, 4);
 
 			// The first paid draw becomes the current pet; the flag is stored so this happens once
 			// per install.
-			if (isFirstBuyf == 0) {
+			if (firstBuyDone == 0) {
 				Singleton<GameDataManager>.Instance.SetCurrentPetId(BuyPetId);//第一次购买宠物是随机宠物
 				petmanager.ShowPetInfo(BuyPetId.ToString());
 				PlayerPrefs.SetInt("first_buy_pet", 1);
