@@ -152,13 +152,13 @@ public class GameDataManager : Singleton<GameDataManager>{
 	/// </summary>
 	public int getLevelNumber(){
 
-		int level = PlayerPrefs.GetInt("MathThree_Level_Name",0);
+		int level = PlayerPrefs.GetInt(ConfigData.level_name,0);
 		return level;
 	}
 	
 
 	public void setLevelNumber(int level){
-		PlayerPrefs.SetInt("MathThree_Level_Name", level);
+		PlayerPrefs.SetInt(ConfigData.level_name, level);
 	}
 	
 	public void SetCurrentPetId(int PetID){
@@ -222,26 +222,26 @@ public class GameDataManager : Singleton<GameDataManager>{
 	}
 
 
-	public void ChangeLevelLCookit(bool var){
-		guidedata.guide_select_cookit = var;
-		Guidedata.guide_is_select_cookit=var;
+	public void ChangeLevelLCookit(bool seen){
+		guidedata.guide_select_cookit = seen;
+		Guidedata.guide_is_select_cookit=seen;
 
 	}
 	
-	public void ChangeLevelLSnow(bool var){
-		guidedata.guide_select_snow = var;
-		Guidedata.guide_is_select_snow=var;
+	public void ChangeLevelLSnow(bool seen){
+		guidedata.guide_select_snow = seen;
+		Guidedata.guide_is_select_snow=seen;
 		
 	}
 	
-	public void ChangeLevelLSpin(bool var){
-		guidedata.guide_select_spin = var;
-		Guidedata.guide_is_select_spin=var;
+	public void ChangeLevelLSpin(bool seen){
+		guidedata.guide_select_spin = seen;
+		Guidedata.guide_is_select_spin=seen;
 	}
 
-	public void ChangeGuideLevelgameL(int var){
-		guidedata.guide_level=var;
-		Guidedata.guide_and_level=var;
+	public void ChangeGuideLevelgameL(int level){
+		guidedata.guide_level=level;
+		Guidedata.guide_and_level=level;
 	}
 
 	//得到现在的关卡数
