@@ -92,7 +92,7 @@ public class LevelScneShopManager : MonoBehaviour
         GameObject target = null; 
         float x=0;
          if(tag==tag_coins){ 
-             tag=1;  
+             tag=tag_package;  
         }
         audioPlayer.button_click.play_withoutGM(audioPlayer);
         Vector3 effect_pos;
@@ -237,7 +237,7 @@ public class LevelScneShopManager : MonoBehaviour
         }
         else
         {
-            ChangePanelAndButton(3);
+            ChangePanelAndButton(tag_coins);
         } 
     }
 
@@ -254,7 +254,7 @@ public class LevelScneShopManager : MonoBehaviour
         }
         else
         {
-            ChangePanelAndButton(3);
+            ChangePanelAndButton(tag_coins);
         } 
     }
     public void Button_Booster_PropertyOne2()
@@ -268,7 +268,7 @@ public class LevelScneShopManager : MonoBehaviour
         }
         else
         {
-            ChangePanelAndButton(3);
+            ChangePanelAndButton(tag_coins);
         } 
     }
     public void Button_Booster_PropertyNine1()
@@ -282,7 +282,7 @@ public class LevelScneShopManager : MonoBehaviour
         }
         else
         {
-            ChangePanelAndButton(3);
+            ChangePanelAndButton(tag_coins);
         } 
     }
     public void Button_Booster_PropertyNine2()
@@ -296,7 +296,7 @@ public class LevelScneShopManager : MonoBehaviour
         }
         else
         {
-            ChangePanelAndButton(3);
+            ChangePanelAndButton(tag_coins);
         } 
     }
     public void Button_Booster_PropertyH1()
@@ -310,7 +310,7 @@ public class LevelScneShopManager : MonoBehaviour
         }
         else
         {
-            ChangePanelAndButton(3);
+            ChangePanelAndButton(tag_coins);
         } 
     }
     public void Button_Booster_PropertyH2()
@@ -324,7 +324,7 @@ public class LevelScneShopManager : MonoBehaviour
         }
         else
         {
-            ChangePanelAndButton(3);
+            ChangePanelAndButton(tag_coins);
         } 
     }
     public void Button_Booster_PropertyV1()
@@ -338,7 +338,7 @@ public class LevelScneShopManager : MonoBehaviour
         }
         else
         {
-            ChangePanelAndButton(3);
+            ChangePanelAndButton(tag_coins);
         } 
     }
     public void Button_Booster_PropertyV2()
@@ -352,7 +352,7 @@ public class LevelScneShopManager : MonoBehaviour
         }
         else
         {
-            ChangePanelAndButton(3);
+            ChangePanelAndButton(tag_coins);
         } 
     }
     public void Button_Booster_PropertyReFreash1()
@@ -366,7 +366,7 @@ public class LevelScneShopManager : MonoBehaviour
         }
         else
         {
-            ChangePanelAndButton(3);
+            ChangePanelAndButton(tag_coins);
         } 
     }
     public void Button_Booster_PropertyReFreash2()
@@ -380,7 +380,7 @@ public class LevelScneShopManager : MonoBehaviour
         }
         else
         {
-            ChangePanelAndButton(3);
+            ChangePanelAndButton(tag_coins);
         } 
     }
     /// <summary>
@@ -408,32 +408,32 @@ public class LevelScneShopManager : MonoBehaviour
     }
 
       /// <summary>
-      /// Var indexes ParticleExamples; an empty or missing array makes this do nothing.
+      /// Index picks the ParticleExamples entry; an empty or missing array makes this do nothing.
       /// </summary>
-      public void createEffect(int var,Vector3 effect_pos)  
+      public void createEffect(int index,Vector3 effect_pos)  
     {  
        if (ParticleExamples == null || ParticleExamples.Length == 0)  
        {  
                    return;  
        }  
     
-       GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(ParticleExamples[var]);  
+       GameObject effect = (GameObject)UnityEngine.Object.Instantiate(ParticleExamples[index]);  
     
-        if (gameObject == null)  
+        if (effect == null)  
         {  
             return;  
         }  
-        gameObject.SetActive(true);  
-        ParticleSystem particleSystem = gameObject.GetComponent<ParticleSystem>();  
+        effect.SetActive(true);  
+        ParticleSystem particleSystem = effect.GetComponent<ParticleSystem>();  
         // Only looping systems get a Lifespan; one-shot effects are left as they are.
         if (particleSystem!=null && particleSystem.loop)  
         {  
             particleSystem.gameObject.AddComponent<Lifespan>();  
         }  
         // Takes x and y from the given position and keeps the clone's own z.
-        gameObject.transform.localPosition = new Vector3(effect_pos.x,effect_pos.y,gameObject.transform.localPosition.z);  
+        effect.transform.localPosition = new Vector3(effect_pos.x,effect_pos.y,effect.transform.localPosition.z);  
     
-        onScreenParticles.Add(gameObject);  
+        onScreenParticles.Add(effect);  
     }  
     
     /// <summary>
