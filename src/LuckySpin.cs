@@ -4,16 +4,16 @@ using System.Collections;
 public class LuckySpin : MonoBehaviour {
 
 	/// <summary>
-	/// Holds the current arrow angle in degrees, despite the name.
+	/// Holds the current arrow angle in degrees.
 	/// </summary>
-	private float arengeSpeed;
+	private float arrowAngle;
 	public Transform ArrowIcon;
 	public static float addSpeed;
 	public static float nowTime;
 	public static bool isStop=true;
 	public static bool isRotation;
 	private bool isResult;
-	private float startArenge;
+	private float startAngle;
 	public GameObject LuckySprite;
 	public GameObject shieldLayer;
 	public Sprite[] Lucky;
@@ -28,7 +28,7 @@ public class LuckySpin : MonoBehaviour {
 	private int num;
 	// Use this for initialization
 	void Start () {
-		arengeSpeed=ArrowIcon.localEulerAngles.z;
+		arrowAngle=ArrowIcon.localEulerAngles.z;
 		addSpeed=30f;
 		UILabel lbl=spinCoin.GetComponent<UILabel>();
 
@@ -60,22 +60,22 @@ public class LuckySpin : MonoBehaviour {
 			isResult=false;
 			SaveAnge=Random.Range(-180,180);
 			
-			arengeSpeed=SaveAnge;
-			ArrowIcon.localEulerAngles=new Vector3(0,0,-arengeSpeed);
-			startArenge=arengeSpeed;
+			arrowAngle=SaveAnge;
+			ArrowIcon.localEulerAngles=new Vector3(0,0,-arrowAngle);
+			startAngle=arrowAngle;
 			
 		}
 		if (isRotation) {
-			ArrowIcon.localEulerAngles=new Vector3(0,0,-arengeSpeed);
-			arengeSpeed=arengeSpeed+addSpeed;
+			ArrowIcon.localEulerAngles=new Vector3(0,0,-arrowAngle);
+			arrowAngle=arrowAngle+addSpeed;
 			guangquan.gameObject.SetActive(true);
 		}
 		if (isStop) {			
 			// Every 30 degrees of travel the step drops by one, so from 30 the wheel stops after
 			// 30 reductions.
-			if (arengeSpeed-startArenge>30) {
+			if (arrowAngle-startAngle>30) {
 				addSpeed--;
-				startArenge=arengeSpeed;
+				startAngle=arrowAngle;
 			}
 			// The prize is awarded once, when the step reaches exactly zero.
 			if (addSpeed==0&&!isResult) {
@@ -93,41 +93,41 @@ public class LuckySpin : MonoBehaviour {
 			Lastz=Lastz-360;
 		}
 		
-		GetRandomArenge(Lastz);
+		GivePrizeForAngle(Lastz);
 		
 	}
 	
-	private int GetRandomArenge(float n){
+	private int GivePrizeForAngle(float angle){
 		
 		string AddScore="x1";
 		// Eight 45-degree sectors; num is a 1-based index into the Lucky sprites and must stay
 		// within its length.
-		if (n>=0&&n<45) {
+		if (angle>=0&&angle<45) {
 			num=1;
 			Singleton<GameDataManager>.Instance.addConin_Count(500);
 			AddScore="x500";
-		} else if (n>=45&&n<90) {
+		} else if (angle>=45&&angle<90) {
 			num=8;
 			Singleton<GameDataManager>.Instance.addPropertyNumRef(1);
-		} else if (n>=90&&n<135) {
+		} else if (angle>=90&&angle<135) {
 			num=7;
 			Singleton<GameDataManager>.Instance.addPropertyNumOne(1);
-		} else if (n>=135&&n<180) {
+		} else if (angle>=135&&angle<180) {
 			num=6;
 			Singleton<GameDataManager>.Instance.addPropertyNumV(1);
-		} else if (n>=-180&&n<-135) {
+		} else if (angle>=-180&&angle<-135) {
 			num=5;			
 			Singleton<GameDataManager>.Instance.addPropertyNumH(1);
-		}else if (n>=-135&&n<-90) {
+		}else if (angle>=-135&&angle<-90) {
 			num=4;
 			Singleton<GameDataManager>.Instance.addPropertyNumNine(1);
 			Singleton<GameDataManager>.Instance.addPropertyNumH(1);
 			Singleton<GameDataManager>.Instance.addPropertyNumOne(1);
-		} else if (n>=-90&&n<-45) {
+		} else if (angle>=-90&&angle<-45) {
 			num=3;
 			Singleton<GameDataManager>.Instance.addConin_Count(1000);
 			AddScore="x1000";
-		} else if (n>=-45&&n<0) {
+		} else if (angle>=-45&&angle<0) {
 			num=2;
 			Singleton<GameDataManager>.Instance.addPropertyNumNine(1);
 		}

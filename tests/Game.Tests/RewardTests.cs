@@ -49,7 +49,7 @@ public class RewardTests {
 		Assert.Empty(Engine.Errors);
 	}
 
-	// Sector of the arrow's angle -> prize sprite (LuckySpin.GetRandomArenge), from -180 in steps of 45.
+	// Sector of the arrow's angle -> prize sprite (LuckySpin.GivePrizeForAngle), from -180 in steps of 45.
 	static readonly string[] Sectors = { "lucky_h", "lucky_nine_h_one", "lucky_1000", "lucky_nine", "lucky_500", "lucky_ref", "lucky_one", "lucky_v" };
 	static int[] Goods() { return new[] { Commondata.coin_count, PropertyData.property_num_one, PropertyData.property_num_nine, PropertyData.property_num_h, PropertyData.property_num_v, PropertyData.property_num_ref }; }
 	static void SpinAndCheckPrize(Runner r, int cost) {
