@@ -5,7 +5,7 @@ using GameDataEditor;
 public class ButtonClickScript : MonoBehaviour{
 	private  Vector3 target = new Vector3();
 	private  Vector3 down=new Vector3();
-	private float predela;
+	private float lastDragDelta;
 	
 	
 	public Transform startTransform;  
@@ -92,25 +92,25 @@ public class ButtonClickScript : MonoBehaviour{
 				
 				target = Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x,Input.mousePosition.y,camera.nearClipPlane));
 				
-				float tt = (target.y-down.y);
+				float dragDelta = (target.y-down.y);
 				
 				// Example: a vertical drag of 0.01 world units moves the camera 35 units along z.
-				v3.z +=tt*3500 ;
+				v3.z +=dragDelta*3500 ;
 				
 				
 				// If the drag delta equals the previous frame's, the camera is not moved.
-				if(tt==predela){return;}
+				if(dragDelta==lastDragDelta){return;}
 				v3 = new Vector3(v3.x,v3.y, Mathf.Clamp(v3.z,startTransform.position.z,endTransform.position.z));  
 				
 				
 				transform.position = v3;
 				
-				predela=tt;
+				lastDragDelta=dragDelta;
 				
 				
 				// Moving the press point by the applied delta makes each frame apply only the new
 				// drag, not the total since press.
-				down.y+=tt;
+				down.y+=dragDelta;
 			}
 		}
 		

@@ -117,36 +117,36 @@ public class PanelLucky : MonoBehaviour {
 		if (n / 1000 == 0) {
 			return n.ToString ();
 		} else if (n / 1000000 == 0) {
-			int a = n%1000;
-			string sa;
-			if(a < 10){
-				sa = "00"+a;
-			}else if(a < 100){
-				sa = "0"+a;
+			int units = n%1000;
+			string unitsText;
+			if(units < 10){
+				unitsText = "00"+units;
+			}else if(units < 100){
+				unitsText = "0"+units;
 			}else{
-				sa = a.ToString();
+				unitsText = units.ToString();
 			}
-			return (n / 1000) +","+ sa;
+			return (n / 1000) +","+ unitsText;
 		} else {
-			int b = (n % 1000000) / 1000;
-			string sb;
-			if(b < 10){
-				sb = "00"+b;
-			}else if(b < 100){
-				sb = "0"+b;
+			int thousands = (n % 1000000) / 1000;
+			string thousandsText;
+			if(thousands < 10){
+				thousandsText = "00"+thousands;
+			}else if(thousands < 100){
+				thousandsText = "0"+thousands;
 			}else{
-				sb = b.ToString();
+				thousandsText = thousands.ToString();
 			}
-			int a = (n % 1000000) % 1000;
-			string sa;
-			if(a < 10){
-				sa = "00"+a;
-			}else if(a < 100){
-				sa = "0"+a;
+			int units = (n % 1000000) % 1000;
+			string unitsText;
+			if(units < 10){
+				unitsText = "00"+units;
+			}else if(units < 100){
+				unitsText = "0"+units;
 			}else{
-				sa = a.ToString();
+				unitsText = units.ToString();
 			}
-			return (n / 1000000) +","+ sb +","+ sa;
+			return (n / 1000000) +","+ thousandsText +","+ unitsText;
 		}
 	}
 }

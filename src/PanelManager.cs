@@ -133,8 +133,8 @@ public class PanelManager : MonoBehaviour
 	IEnumerator RestartGameLoadedLevel(){
 		// Waits so the UI Root is set up before PanelPlay is looked up by name.
 		yield return new WaitForSeconds(1f);
-		GameObject rect1 = GameObject.Find("UI Root");
-		GameObject planplay= rect1.transform.Find("PanelPlay").gameObject;
+		GameObject uiRoot = GameObject.Find("UI Root");
+		GameObject planplay= uiRoot.transform.Find("PanelPlay").gameObject;
 		PanelPlay panelScript = planplay.GetComponent<PanelPlay>();
 		panelScript.setPanelLevelNum();
 		panelScript.PlayMoveIn();

@@ -207,16 +207,16 @@ public class TargetManager : MonoBehaviour {
 			Debug.LogError("targetType config error");
 		}
 
-		string targetGroup ;
+		string bgName ;
 		// Slot 0's background child is "bg" and slot i's is "bg i".
 		for (int i=0; i<tarData.pieceNumbers; ++i) {
 			TargetGroup [i].gameObject.SetActive (true);
 			if (i==0) {
-				targetGroup = "bg";
+				bgName = "bg";
 			} else {
-				targetGroup = "bg "+i;
+				bgName = "bg "+i;
 			}
-			UISprite BG = TargetGroup [i].transform.Find (targetGroup).GetComponent<UISprite>() ;
+			UISprite BG = TargetGroup [i].transform.Find (bgName).GetComponent<UISprite>() ;
 			BG.spriteName = skin[tarData.pieceNames[i]-1].spriteName;
 
 			if (tarData.piecePerNumbers[i] != 0) {
