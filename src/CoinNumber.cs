@@ -33,53 +33,53 @@ public class CoinNumber : MonoBehaviour {
 		if ((num / 1000000) == 0)
 		{
 			// The low group is zero-padded to three digits so 5007 does not show as "5,7".
-			int sss=num % 1000;
-			string s;
-			if (sss<10)
+			int lowGroup=num % 1000;
+			string lowText;
+			if (lowGroup<10)
 			{
-				s="00"+sss;
+				lowText="00"+lowGroup;
 			}
-			else if (sss<100)
+			else if (lowGroup<100)
 			{
-				s = "0"+sss;
+				lowText = "0"+lowGroup;
 			}
 			else 
 			{
-				s=sss.ToString();
+				lowText=lowGroup.ToString();
 			}
-			return (num / 1000) + "," + s;
+			return (num / 1000) + "," + lowText;
 		}
 		// Middle group of a seven-digit-or-more count, e.g. 1234567 gives 234.
-		int tail =( num % 1000000) / 1000;
-		string tail1;
-		if (tail<10)
+		int middleGroup =( num % 1000000) / 1000;
+		string middleText;
+		if (middleGroup<10)
 		{
-			tail1="00"+tail;
+			middleText="00"+middleGroup;
 		}
-		else if (tail<100)
+		else if (middleGroup<100)
 		{
-			tail1="0"+tail;
+			middleText="0"+middleGroup;
 		}
 		else 
 		{
-			tail1 = tail.ToString();
+			middleText = middleGroup.ToString();
 		}
 
-		int tail2 = (num % 1000000) % 1000;
-		string tail21;
-		if (tail2<10)
+		int lastGroup = (num % 1000000) % 1000;
+		string lastText;
+		if (lastGroup<10)
 		{
-			tail21="00"+tail2;
+			lastText="00"+lastGroup;
 		}
-		else if (tail2<100)
+		else if (lastGroup<100)
 		{
-			tail21="0"+tail2;
+			lastText="0"+lastGroup;
 		}
 		else 
 		{
-			tail21 = tail2.ToString();
+			lastText = lastGroup.ToString();
 		}
-		return (num / 1000000) + "," + tail1 + "," + tail21;
+		return (num / 1000000) + "," + middleText + "," + lastText;
 	}
 
 }
