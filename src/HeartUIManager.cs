@@ -48,12 +48,12 @@ public class HeartUIManager : MonoBehaviour {
 			Singleton<GameDataManager>.Instance.setHeartTime(cur_time.ToString());
 		}
 		// Seconds since the last heart was credited; cast to int for display and comparison.
-		long haveoldTime=cur_time-long.Parse(Singleton<GameDataManager>.Instance.getHeartTime());
-		int time_cun=Convert.ToInt32(haveoldTime);
+		long secondsSinceStart=cur_time-long.Parse(Singleton<GameDataManager>.Instance.getHeartTime());
+		int elapsed=Convert.ToInt32(secondsSinceStart);
 
 		// Countdown to full hearts, e.g. 2 hearts missing need 1200 seconds.
 		int need_time=ConfigData.every_heart_need_time*(ConfigData.maxLife-Singleton<GameDataManager>.Instance.getHeartNum());
-		string str=ConvertTime(time_cun,need_time);
+		string str=ConvertTime(elapsed,need_time);
 		if (str.Equals("00:00")) 
 		{
 			heart_cd.text="MAX";
@@ -63,7 +63,7 @@ public class HeartUIManager : MonoBehaviour {
 		}
 		// Credits at most one heart per check, so a long absence refills one heart every sixth
 		// frame until caught up.
-		if (time_cun>ConfigData.every_heart_need_time)
+		if (elapsed>ConfigData.every_heart_need_time)
 		{
 			AddOneHeart();
 		}
@@ -92,10 +92,10 @@ public class HeartUIManager : MonoBehaviour {
 	/// Formats remaining seconds as mm:ss, e.g. 1200 minus 75 gives "18:45"; a negative remainder
 	/// shows "00:00".
 	/// </summary>
-	public string ConvertTime(int timec,int need_time) 
+	public string ConvertTime(int elapsed,int need_time) 
 	{
 		string result;
-		int needTime=need_time-timec;
+		int needTime=need_time-elapsed;
 		string m="0";
 		string s="0";
 		if (needTime>=0) 
@@ -105,11 +105,11 @@ public class HeartUIManager : MonoBehaviour {
 		}
 		if (int.Parse(m)<10) 
 		{
-			m="0"+m.ToString();
+			m="0"+m;
 		}
 		if (int.Parse(s)<10) 
 		{
-			s="0"+s.ToString();
+			s="0"+s;
 		}
 		result=m+":"+s;
 		return result;
