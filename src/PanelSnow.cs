@@ -20,7 +20,7 @@ public class PanelSnow : MonoBehaviour
     Vector2 pressendPoint;
     Vector2 beginPoint;
     private int pages = 0;
-    private int z = 0;
+    private int currentPage = 0;
     private int total = 0;
     private const float diff = 0.0025f;
     private float min_x = -240f;
@@ -117,7 +117,7 @@ public class PanelSnow : MonoBehaviour
                     y = 0;
                     //翻页
                     pages++;
-                    GameObject level_di = (GameObject)Instantiate(di, new Vector2(-40 + 45*pages, -162), di.transform.rotation) as GameObject;
+                    GameObject level_di = Instantiate(di, new Vector2(-40 + 45*pages, -162), di.transform.rotation) as GameObject;
                     level_di.transform.parent = gameObject.transform;
                     level_di.name = "di" + pages.ToString();
                 }
@@ -227,27 +227,27 @@ public class PanelSnow : MonoBehaviour
 
                     if (dis > max_x)
                     {
-                        z--;
-                        if (z < 0)
+                        currentPage--;
+                        if (currentPage < 0)
                         {
-                            z = 0;
+                            currentPage = 0;
                         }
                     }
-                    // Snaps the panel to page z, undoing the drag distance; z is clamped to 0
+                    // Snaps the panel to the current page, undoing the drag distance; currentPage is clamped to 0
                     // through pages.
-                    btnPanel.transform.Translate((z * 480 - dis) * diff, 0, 0);
+                    btnPanel.transform.Translate((currentPage * 480 - dis) * diff, 0, 0);
                 }
                 else
                 {
                     if (dis < min_x)
                     {
-                        z++;
-                        if (z > pages)
+                        currentPage++;
+                        if (currentPage > pages)
                         {
-                            z = pages;
+                            currentPage = pages;
                         }
                     }
-                    btnPanel.transform.Translate((-z * 480 - dis) * diff, 0, 0);
+                    btnPanel.transform.Translate((-currentPage * 480 - dis) * diff, 0, 0);
                 }
 
                 // The current page's marker is drawn at 0.7 alpha and the others at full alpha.
@@ -255,7 +255,7 @@ public class PanelSnow : MonoBehaviour
                 {
                     string name = "di" + i.ToString();
                     GameObject di =  transform.Find(name).gameObject;
-                    if (i == z)
+                    if (i == currentPage)
                     {
                         di.gameObject.GetComponent<UI2DSprite>().color = new Color(1f, 1f, 1f, 0.7f);
                     }
@@ -298,32 +298,32 @@ public class PanelSnow : MonoBehaviour
 
                 if (dis > max_x)
                 {
-                    z--;
-                    if (z < 0)
+                    currentPage--;
+                    if (currentPage < 0)
                     {
-                        z = 0;
+                        currentPage = 0;
                     }
                 }
-                btnPanel.transform.Translate((z * 480 - dis) * diff, 0, 0);
+                btnPanel.transform.Translate((currentPage * 480 - dis) * diff, 0, 0);
             }
             else
             {
                 if (dis < min_x)
                 {
-                    z++;
-                    if (z > pages)
+                    currentPage++;
+                    if (currentPage > pages)
                     {
-                        z = pages;
+                        currentPage = pages;
                     }
                 }
-                btnPanel.transform.Translate((-z * 480 - dis) * diff, 0, 0);
+                btnPanel.transform.Translate((-currentPage * 480 - dis) * diff, 0, 0);
             }
 
             for (int i = 0; i <= pages; i++)
             {
                 string name = "di" + i.ToString();
                 GameObject di = transform.Find(name).gameObject;
-                if (i == z)
+                if (i == currentPage)
                 {
                     di.gameObject.GetComponent<UI2DSprite>().color = new Color(1f, 1f, 1f, 0.7f);
                 }

@@ -74,12 +74,12 @@ public class PanelSnowMission : MonoBehaviour {
     public void showSprite()
     {
         int snowTotalnumber = PlayerPrefs.GetInt("SnowTotalNumber", 0);
-        int snowNumber = PlayerPrefs.GetInt("SnowRewardNomber", 0);
+        int rewardIndex = PlayerPrefs.GetInt("SnowRewardNomber", 0);
         // SnowRewardNomber indexes the reward tables; once the last reward is claimed it equals their
         // length, and the last reward is shown with nothing left to claim.
-        bool allClaimed = snowNumber >= SnowMissionGameData.snowNumber.Count;
-        if (allClaimed) snowNumber = SnowMissionGameData.snowNumber.Count - 1;
-        if (!allClaimed && snowTotalnumber >= SnowMissionGameData.snowNumber[snowNumber])
+        bool allClaimed = rewardIndex >= SnowMissionGameData.snowNumber.Count;
+        if (allClaimed) rewardIndex = SnowMissionGameData.snowNumber.Count - 1;
+        if (!allClaimed && snowTotalnumber >= SnowMissionGameData.snowNumber[rewardIndex])
         {
             CollectBtn.gameObject.SetActive(false);
             RewardBtn.gameObject.SetActive(true);
@@ -94,9 +94,9 @@ public class PanelSnowMission : MonoBehaviour {
             textlbl.text = collectStr;
             textlbl.GetComponent<I2.Loc.Localize>().SetTerm(collectStr);
         }
-        SnowSprite.transform.Find("Sprite").GetComponent<UISprite>().spriteName = sprites[SnowMissionGameData.rewardSprite[snowNumber]].name;
-        SnowSprite.transform.Find("Label").GetComponent<UILabel>().text = "x"+SnowMissionGameData.spriteNumber[snowNumber].ToString();
-        num.text = SnowMissionGameData.snowNumber[snowNumber].ToString();
+        SnowSprite.transform.Find("Sprite").GetComponent<UISprite>().spriteName = sprites[SnowMissionGameData.rewardSprite[rewardIndex]].name;
+        SnowSprite.transform.Find("Label").GetComponent<UILabel>().text = "x"+SnowMissionGameData.spriteNumber[rewardIndex].ToString();
+        num.text = SnowMissionGameData.snowNumber[rewardIndex].ToString();
         iTween.ScaleFrom(SnowSprite.gameObject, iTween.Hash("scale", new Vector3(0f, 0f, 0f), "time", .8f));
         particleSnow.gameObject.SetActive(true);
         // Particles and the shield layer are removed two seconds later.
