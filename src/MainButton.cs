@@ -396,8 +396,8 @@ public class MainButton : MonoBehaviour
 
 		public void OpenHeartShop ()
 		{
-				// The heart shop opens only while the player has fewer than 5 hearts.
-				if (Singleton<GameDataManager>.Instance.getHeartNum () < 5) {
+				// The heart shop opens only while the player has fewer than maxLife hearts.
+				if (Singleton<GameDataManager>.Instance.getHeartNum () < ConfigData.maxLife) {
 						HeartShop.SetActive (true);
 				}
 	

@@ -9,7 +9,7 @@ public class MissisonManager : MonoBehaviour
 		/// <summary>
 		/// 86400 seconds in a day.
 		/// </summary>
-		int m = 60 * 60 * 24;//一天时间
+		int secondsPerDay = 60 * 60 * 24;//一天时间
 		// Use this for initialization
 		void Start ()
 		{
@@ -24,7 +24,7 @@ public class MissisonManager : MonoBehaviour
 				long second = (System.DateTime.Now.Ticks - long.Parse (PlayerPrefs.GetString ("MissionData", System.DateTime.Now.Ticks.ToString ()))) / 10000000;
 				// This throws once the elapsed seconds exceed the int range, which is about 68
 				// years.
-				int Day_num = int.Parse (second.ToString ()) / m;
+				int Day_num = int.Parse (second.ToString ()) / secondsPerDay;
 				Debug.Log ("===================="+Day_num);
 				
 				// Every mission up to today is marked started; from day 7 on, all seven are
