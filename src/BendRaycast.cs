@@ -122,8 +122,8 @@ public class BendRaycast : MonoBehaviour {
 					}
 					
 					GameObject uiRoot1=GameObject.Find("UI Root");
-					GameObject panei2=uiRoot1.transform.FindChild("PanelPlay").gameObject ;
-					PanelPlay script = (PanelPlay)panei2.GetComponent("PanelPlay"); 
+					GameObject panelPlay=uiRoot1.transform.FindChild("PanelPlay").gameObject ;
+					PanelPlay script = (PanelPlay)panelPlay.GetComponent("PanelPlay"); 
 					script.setPanelLevelNum();
 					script.PlayMoveIn();
 					

@@ -68,8 +68,8 @@ public class LevelScenGuideManager : MonoBehaviour {
 		labelbg.SetActive (true);
 		UILabel label2 = label.GetComponent<UILabel> ();
 		// current_tag also indexes guideselectl_label, so its order must stay spin, snow, cookie.
-		string strl = GuideTypeData.guideselectl_label [current_tag];
-		label2.GetComponent<Localize>().SetTerm (strl);
+		string term = GuideTypeData.guideselectl_label [current_tag];
+		label2.GetComponent<Localize>().SetTerm (term);
 
 
 		switch (current_tag) 
@@ -86,8 +86,8 @@ public class LevelScenGuideManager : MonoBehaviour {
 			wman.transform.localPosition = new Vector3(-33,-81,0);
 			break;
 		case 2:
-			GameObject bgbg = this.gameObject.transform.Find ("bgcookie").gameObject;
-			bgbg.SetActive (true);
+			GameObject bgcookie = this.gameObject.transform.Find ("bgcookie").gameObject;
+			bgcookie.SetActive (true);
 			wman.transform.localPosition = new Vector3(24,-81,0);
 			break;
 		}

@@ -28,14 +28,14 @@ public class MapBubbtonTextureChange : MonoBehaviour {
 		// GameObject named by its number or Find returns null.
 		for (int i=1;i<=transform.childCount;i++) 
 		{
-			// level_num is set to 1 for every button, so the boss branch never runs.
-			int level_num=1;
+			// buttonKind is set to 1 for every button, so the boss branch never runs.
+			int buttonKind=1;
 			string buttonName=string.Empty+i;
 			GameObject btnObj = GameObject.Find(buttonName);
 			UIButtonExtended btnScript=btnObj.GetComponent<UIButtonExtended>();
 			GameObject _Background=btnObj.transform.Find("Background").gameObject;
 			UISprite _sprite=_Background.GetComponent<UISprite>();
-				if (level_num==1){
+				if (buttonKind==1){
 					
 					if (canClickLevelNum<int.Parse(buttonName))
 			    	{
@@ -60,7 +60,7 @@ public class MapBubbtonTextureChange : MonoBehaviour {
 					
 					
 				}
-				else if (level_num==2)
+				else if (buttonKind==2)
 				{
 					
 					if (canClickLevelNum<int.Parse(buttonName))

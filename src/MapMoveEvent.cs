@@ -34,18 +34,18 @@ public class MapMoveEvent : MonoBehaviour {
 	private void initMapPosition()
 	{
 		if (current_levelnum > 0) {
-			GameObject tempObj=map.transform.Find (current_levelnum.ToString()).gameObject;
-			if(-tempObj.transform.localPosition.y>=0)
+			GameObject levelMarker=map.transform.Find (current_levelnum.ToString()).gameObject;
+			if(-levelMarker.transform.localPosition.y>=0)
 			{
 				this.transform.localPosition=new Vector3(this.transform.localPosition.x,0,this.transform.localPosition.z);
 			}
-			else if(-tempObj.transform.localPosition.y<=-5600)
+			else if(-levelMarker.transform.localPosition.y<=-5600)
 			{
 				this.transform.localPosition=new Vector3(this.transform.localPosition.x,-5600,this.transform.localPosition.z);
 			}
 			else
 			{
-				this.transform.localPosition=new Vector3(this.transform.localPosition.x,-tempObj.transform.localPosition.y,this.transform.localPosition.z);
+				this.transform.localPosition=new Vector3(this.transform.localPosition.x,-levelMarker.transform.localPosition.y,this.transform.localPosition.z);
 			}
 		}
 	}
