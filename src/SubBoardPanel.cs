@@ -94,7 +94,7 @@ public class SubBoardPanel {
 				// durability 1 gives 0, 2 gives 1, and 5 gives 2.
 				subPanel = PoolManager.Pools[panelPoolName].Spawn(spnd.skin[ Mathf.Min(spnd.skin.Length - 1, Mathf.Abs(this.durability - 1)) ].transform).gameObject;
 			}else{
-				subPanel = GameObject.Instantiate(spnd.skin[ Mathf.Min(spnd.skin.Length - 1, Mathf.Abs(this.durability - 1)) ]);
+				subPanel = GameObject.Instantiate(spnd.skin[ Mathf.Min(spnd.skin.Length - 1, Mathf.Abs(this.durability - 1)) ]) as GameObject;
 			}
 		}else{
 			Debug.Log("No panel skin available. Have you forgotten to skin the panel script?");

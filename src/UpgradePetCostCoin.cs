@@ -50,7 +50,7 @@ public class UpgradePetCostCoin : MonoBehaviour {
 		{
 			Singleton<GameDataManager>.Instance.addConin_Count(-UpgradePetNeedMoney);
 			// Clones the effect template in place, leaving the template itself untouched.
-			GameObject effect = Instantiate(UpgradeEffect, UpgradeEffect.transform.position, UpgradeEffect.transform.rotation);
+			GameObject effect = (GameObject)Instantiate(UpgradeEffect, UpgradeEffect.transform.position, UpgradeEffect.transform.rotation);
 			effect.SetActive(true);
 
 			Singleton<GameDataManager>.Instance.ChangePetLevel(PetGameData.current_show_pet_id);

@@ -1144,7 +1144,7 @@ public bool treasureRequiredWin = true;
         pos.z = 0;
 
         Vector3 worldpos = UICamera.currentCamera.ScreenToWorldPoint(pos);
-        GameObject obj = Instantiate(popEffect, popEffect.transform.position, Quaternion.identity);
+        GameObject obj = (GameObject)Instantiate(popEffect, popEffect.transform.position, Quaternion.identity);
         obj.transform.parent = popEffect.transform.parent;
 
         obj.gameObject.SetActive(true);
@@ -1178,7 +1178,7 @@ public bool treasureRequiredWin = true;
 					// slotList receives the active goal type indices in ascending order.
 					gm.slotList.Add(i);
 					
-					GameObject g = Instantiate(gm.pieceTypes[0].skin[i]);
+					GameObject g = Instantiate(gm.pieceTypes[0].skin[i]) as GameObject;
 					g.transform.parent = placeholderPanel.transform;
 					
 					Bounds bounds = JMFUtils.findObjectBounds(g);
@@ -1191,7 +1191,7 @@ public bool treasureRequiredWin = true;
 					g.transform.localPosition = new Vector3(1, -(num*3+3));
 					
 					if(textHolder) {
-						desc[i] = Instantiate(textHolder).GetComponent<TextMesh>();
+						desc[i] = ((GameObject)Instantiate(textHolder)).GetComponent<TextMesh>();
 					
 						desc[i].transform.parent = placeholderPanel.transform;
 						desc[i].transform.localPosition = new Vector3(5, -(num*3+3));
@@ -1552,7 +1552,7 @@ public bool treasureRequiredWin = true;
         // The position given to Instantiate is in world space. Once parented, localPosition is set
         // again so the boss sits at the centre of the boss cells' box, relative to the game
         // manager.
-        BossPanelobj = Instantiate(BossSprite, new Vector3((xmin + xmax) / 2, (ymin + ymax) / 2, -79), Quaternion.identity);
+        BossPanelobj = Instantiate(BossSprite, new Vector3((xmin + xmax) / 2, (ymin + ymax) / 2, -79), Quaternion.identity) as GameObject;
         BossPanelobj.transform.parent = gm.gameObject.transform;
         BossPanelobj.transform.localPosition = new Vector3((xmin + xmax) / 2, (ymin + ymax) / 2, -79);
         BossIdleStatus = BossPanelobj.transform.FindChild("BossPanel").gameObject;
