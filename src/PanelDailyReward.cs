@@ -96,10 +96,10 @@ public class PanelDailyReward : MonoBehaviour {
 				
 			}
 				
-			if (Singleton<GameDataManager>.Instance.getHeartNum () < 5) {
+			if (Singleton<GameDataManager>.Instance.getHeartNum () < ConfigData.maxLife) {
 					
 				// Each missing life takes 600 s. With 3 lives, the full refill takes 1200 s.
-				int fulltime = 600 * (5 - Singleton<GameDataManager>.Instance.getHeartNum ());
+				int fulltime = ConfigData.every_heart_need_time * (ConfigData.maxLife - Singleton<GameDataManager>.Instance.getHeartNum ());
 					
 				int timediff = System.Convert.ToInt32 ((timestamp - long.Parse (Singleton<GameDataManager>.Instance.getHeartTime ())));
 				System.DateTime thisTime = System.DateTime.Now.AddSeconds (fulltime - timediff);

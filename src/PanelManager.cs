@@ -156,7 +156,7 @@ public class PanelManager : MonoBehaviour
 
 	public void OpenHeartPanel(){
 		// The refill panel opens only when lives are below the maximum of 5.
-		if(Singleton<GameDataManager>.Instance.getHeartNum()<5){
+		if(Singleton<GameDataManager>.Instance.getHeartNum()<ConfigData.maxLife){
 			heartPanel.SetActive(true);
 			shieldLayer.SetActive(true);
 		}
