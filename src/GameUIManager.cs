@@ -250,17 +250,17 @@ public class GameUIManager : MonoBehaviour
 	void showLoseAds ()
 	{
 		// Three equal outcomes. The third only offers the video for moves when one is preloaded.
-		int ii =  UnityEngine.Random.Range(0, 3);
-		if (ii == 0) {
+		int adChoice =  UnityEngine.Random.Range(0, 3);
+		if (adChoice == 0) {
 			GoogleMobileAd.ShowInterstitialAd ();
-		} else if(ii == 1) {
+		} else if(adChoice == 1) {
 			if(AppLovin.IsIncentInterstitialReady()) {
 				Debug.Log("AppLovin Interstitial Ads is Ready");
 				AppLovin.ShowInterstitial();
 			} else {
 				Debug.Log("AppLovin Interstitial Ads is not Ready");
 			}
-		} else if(ii == 2) {
+		} else if(adChoice == 2) {
 			if(AppLovin.IsPreloadedInterstitialVideo()) {
 				GameObject ChoiceView = PanelAds.transform.Find ("PanelEarnmoves").gameObject;
 				ChoiceView.SetActive (true);
